@@ -7,16 +7,11 @@ using System.Text;
 using System.Windows.Forms;
 using DorteVel.CodeplugArea;
 using DorteVel.FrequencyFile_Area;
-using DorteVel.RadioHardwareAccess;
 using System.IO;
 using System.Security.Cryptography;
-using Trident.PCBlocks.Connectivity;
-using Trident.PCBlocks;
 using System.Data.OleDb;
 using System.Resources;
-using DorteVel.CommonToBothTestModes;
 using DorteVel.Util.Common.Control;
-using DorteVel.RadioWideSettings;
 namespace DorteVel
 {
 	public partial class Form1 : Form
@@ -39,13 +34,34 @@ namespace DorteVel
 		public static int ConnectedRadioModelIndex = 0;
 		public static byte selectedDefaultRevertIndex = 0;
 
+		// Form state used across the Form1 parts
+		IDisplayDetail displayDetail;
+		public char[] model;
+		byte prevSiteIndex;
+		byte prevChanIndex;
+		byte prevZoneIndex;
+		int dragNodeType;
+		int selectedNetIndexCodeplug;
+		bool DragDropInProgress;
+		bool ignoreSaveAsCodeplug;
+		public bool isCSARadio;
+		bool messageShown;
+		bool isErrorFr;
+		bool ignoreContactNameUpdates;
+		bool ignoreKnobWrnMsg;
+		bool isUndoFrOn;
+		CpContact contactEditObject;
+		CpZone zoneEditObject;
+		public ushort FirmwareVersion;
+		public ushort BootcodeVersion;
 
-		private enum DragNodeType {
-			SINGLE_CONTACT,
-			ALL_CONTACTS,
-			SINGLE_REPEATER,
+
+		private enum eDragNodeType {
+			CONTACT,
+			CONTACTS,
+			CHANNEL,
 			ALL_REPEATERS,
-			INVALID
+			NONE
 		}
 
 		#endregion
@@ -541,13 +557,13 @@ namespace DorteVel
 		private void tabFrequencyPage_Click(object sender, EventArgs e)
 		{
 			// The AfterSelect handler is removed so that selecting a node here does not raise it.
-			// It is not re-added afterwards.
+			// It is re-added once the tree is refreshed.
 			treeViewFrequencies.AfterSelect -= new TreeViewEventHandler(treeViewFrequencies_AfterSelect);
 			EnableCutCopyPaste(false);
 			if (treeViewFrequencies.SelectedNode == null)
 				treeViewFrequencies.SelectedNode = treeViewFrequencies.TopNode;
 			RefreshFrequencyTreeview();
-			treeViewFrequencies.AfterSelect -= new TreeViewEventHandler(treeViewFrequencies_AfterSelect);
+			treeViewFrequencies.AfterSelect += new TreeViewEventHandler(treeViewFrequencies_AfterSelect);
 
 		}
 		private void EnableCutCopyPaste(bool prmBool)

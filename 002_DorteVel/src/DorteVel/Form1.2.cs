@@ -74,7 +74,7 @@ namespace DorteVel {
 
                 // The connected radio's model number goes through the same four removals, so it
                 // can be compared directly with CpRadioModelFamily.
-                if (this.ConnectedRadioModelNumber.Length >= 9) {
+                if (ConnectedRadioModelNumber.Length >= 9) {
                     ConnectedRadioModelFamily = ConnectedRadioModelNumber.Remove(9, 1);
                     ConnectedRadioModelFamily = ConnectedRadioModelFamily.Remove(8, 1);
                     ConnectedRadioModelFamily = ConnectedRadioModelFamily.Remove(7, 1);
@@ -220,7 +220,7 @@ namespace DorteVel {
         private void DisplayRepeaterDetail(int prmRadioIdx, int prmSlctSite) {
             ClearPanel(pnlDisplay);
 
-            ucRepeater rep = new ucRepeater(this.FreqFile, this.Cp, this, prmRadioIdx, prmSlctSite);
+            ucRepeater rep = new ucRepeater(FreqFile, Cp, this, prmRadioIdx, prmSlctSite);
             pnlDisplay.Controls.Add(rep);
             pnlDisplay.BringToFront();
         }
@@ -228,7 +228,7 @@ namespace DorteVel {
         private void DisplayRepeaterList() {
             ClearPanel(this.pnlDisplay);
 
-            ucRepeaterList repList = new ucRepeaterList(this.FreqFile, this.Cp, this, treeViewFrequencies.SelectedNode.Parent.Index);
+            ucRepeaterList repList = new ucRepeaterList(FreqFile, Cp, this, treeViewFrequencies.SelectedNode.Parent.Index);
             pnlDisplay.Controls.Add(repList);
             pnlDisplay.BringToFront();
         }
@@ -265,7 +265,7 @@ namespace DorteVel {
             string data = "";
             byte[] data2 = null;
             bool tempZoneChecked = true;
-            Config.CommEnum.Result result = Config.CommEnum.Result.SUCCESS;
+            Util.Common.Config.CommEnum.Result result = Util.Common.Config.CommEnum.Result.SUCCESS;
             allow_open_newCpfile = true;
             allow_open_newFrfile = true;
             OpenFileDialog ofd = new OpenFileDialog();
@@ -451,8 +451,8 @@ namespace DorteVel {
                             }
                             result = Cp.UpdateFromOtaFile(data2);
                         }
-                        if (result == Config.CommEnum.Result.SUCCESS) {
-                            this.selectedZoneIndex = 0;
+                        if (result == Util.Common.Config.CommEnum.Result.SUCCESS) {
+                            selectedZoneIndex = 0;
                             // The model type reported by the parsed codeplug takes precedence over
                             // the file-name test for the Paradise flag.
                             if (Cp.GetModelType() == 1) {

@@ -13,7 +13,6 @@ using DorteVel.Localization;
 using DorteVel.CodeplugArea;
 using DorteVel.Util.Common.Control;
 using DorteVel.FrequencyFile_Area;
-using DorteVel.Util.FrequencyUtil_Area;
 namespace DorteVel
 {
     public partial class Form1 : Form
@@ -39,26 +38,8 @@ namespace DorteVel
 
         #endregion
 
-        public static ComCodeplug Cp;
-        public static int selectedZoneIndex = 0;
-        public static string ConnectedRadioModelNumber;
-        public static string ConnectedRadioSerialNumber;
-
         public int untitle_count;
         private bool isParadiseRadio;
-        private UndoEngine undoEngine;
-        public string CpRadioModelFamily;
-        public string ConnectedRadioModelFamily;
-        public string pre_do;
-        public string openedCp_filename;
-        public string openedFr_filename;
-        public bool allow_open_newCpfile = true;
-        public bool allow_open_newFrfile = true;
-
-        public List<FrequencyFile> listFr = new List<FrequencyFile>();
-
-        private string filePath;
-        private TreeViewExpansionCollection tvfrExpansions;
 
         #region Add Contact Node event
         /// <summary>

@@ -4,20 +4,10 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DorteVel.Localization;
-using FileLogger;
-using DorteVel.CpsGlobals;
 using DorteVel.Util.Common;
 using DorteVel.Util.Common.Control;
-using DorteVel.Util.Common.Control.ContextMenu;
-using DorteVel.Util.CPS;
-using DorteVel.Util.CPS.Menu;
-using DorteVel.Util.CPS.Menu.MenuCommands;
-using DorteVel.Util.Common.Control.TreeView;
-using DorteVel.Util.CPS.Menu.DataManipulator;
 
 using System.Text;
-using Trident.IO;
-using Trident.Util;
 using DorteVel.FrequencyFile_Area;
 using DorteVel.CodeplugArea;
 using System.Security.Principal;
@@ -274,7 +264,13 @@ namespace DorteVel
 
         private void switchRadiosToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            xnlEngine.TcpDisconnect();
             this.xnlEngine = new XnlEngine(this);
+            xnlEngine.CpUploadCompleteEvent += UpdateCodeplugControls;
+            xnlEngine.FfUploadCompleteEvent += UpdateFrequencyFileControls;
+            xnlEngine.MultiFfUploadCompleteEvent += UpdateMultiFrequencyFiles;
+            xnlEngine.ObOperationCompleteEvent += SetupDeviceMenuEnable;
+            xnlEngine.PcpUploadCompleteEvent += UpdateParadiseCodeplug;
         }
         /// <summary>
         /// Generates the default contact string.

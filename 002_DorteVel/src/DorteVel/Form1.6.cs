@@ -9,7 +9,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml.Schema;
 using System.Reflection;
-using DorteVel.Util.Common.Logger;
 using DorteVel.Util.Common.Config;
 using DorteVel.Util.Common;
 using DorteVel.Localization;
@@ -17,7 +16,6 @@ using System.Deployment;
 using System.Deployment.Application;
 using System.Threading;
 using Timer = System.Threading.Timer;
-using NeptuneProtocol;
 using DorteVel.CodeplugArea;
 using DorteVel.FrequencyFile_Area;
 using System.Data.SqlTypes;
@@ -253,8 +251,8 @@ namespace DorteVel
                             fc.RxFreq = 403000000.0;
                             break;
                         case 'R':
-                            fc.TxFreq = GetMinFrequencyRange();
-                            fc.RxFreq = GetMinFrequencyRange();
+                            fc.TxFreq = (double)GetMinFrequencyRange();
+                            fc.RxFreq = (double)GetMinFrequencyRange();
                             break;
                         case 'T':
                             fc.TxFreq = 450000000.0;
@@ -402,8 +400,8 @@ namespace DorteVel
                                 }
                                 break;
                             case 'R':
-                                fc.TxFreq = GetMinFrequencyRange();
-                                fc.RxFreq = GetMinFrequencyRange();
+                                fc.TxFreq = (double)GetMinFrequencyRange();
+                                fc.RxFreq = (double)GetMinFrequencyRange();
                                 break;
                             case 'X':
                                 fc.TxFreq = 450000000.0;

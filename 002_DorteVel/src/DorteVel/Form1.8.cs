@@ -54,8 +54,8 @@ namespace DorteVel
                         switch (model[3])
                         {
                             case 'R':
-                                FreqFile.Sites[prevSiteIndex].Channels[prevChanIndex].TxFreq = GetMinFrequencyRange();
-                                FreqFile.Sites[prevSiteIndex].Channels[prevChanIndex].RxFreq = GetMinFrequencyRange();
+                                FreqFile.Sites[prevSiteIndex].Channels[prevChanIndex].TxFreq = (double)GetMinFrequencyRange();
+                                FreqFile.Sites[prevSiteIndex].Channels[prevChanIndex].RxFreq = (double)GetMinFrequencyRange();
                                 break;
                             case 'Q':
                                 FreqFile.Sites[prevSiteIndex].Channels[prevChanIndex].TxFreq = 403000000.0;

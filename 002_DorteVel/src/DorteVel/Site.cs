@@ -44,9 +44,9 @@ namespace DorteVel
         /// <summary>
         /// Stays INVALID until a bandwidth is assigned.
         /// </summary>
-        private FrequencyFile.Bandwidth bandWidth = FrequencyFile.Bandwidth.INVALID;
+        private Util.Common.Config.CommEnum.Bandwidth bandWidth = Util.Common.Config.CommEnum.Bandwidth.INVALID;
 
-        public FrequencyFile.Bandwidth BandWidth
+        public Util.Common.Config.CommEnum.Bandwidth BandWidth
         {
             get { return bandWidth; }
             set { bandWidth = value; }

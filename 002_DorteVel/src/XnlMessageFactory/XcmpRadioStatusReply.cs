@@ -32,6 +32,21 @@ namespace XnlMessageFactory
 		{
 		}
 
+		/**
+			* Writes one byte per character of Status, as GetStringFromBuf reads it back; the
+			* sender sets PayloadLength to 4 + Status.Length.
+			*/
+		public override void Encode(Stream os) 
+		{
+			base.Encode(os);
+			os.WriteByte(Result);
+			os.WriteByte(Condition);
+			foreach (char ch in Status)
+			{
+				os.WriteByte((byte)ch);
+			}
+		}
+
 		public override void Decode(Stream ios) 
 		{
 			base.Decode(ios);

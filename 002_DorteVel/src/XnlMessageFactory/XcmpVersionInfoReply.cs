@@ -17,6 +17,19 @@ namespace XnlMessageFactory
         }
         
         
+        /// <summary>
+        /// One byte per character of Value; the sender sets PayloadLength to 3 + Value.Length.
+        /// </summary>
+        public override void Encode(Stream os)
+        {
+            base.Encode(os);
+            os.WriteByte(Result);
+            foreach (char ch in Value)
+            {
+                os.WriteByte((byte)ch);
+            }
+        }
+
         public override void Decode(Stream ios)
         {
             // The base header is read first so the stream sits at the result byte; reversing the

@@ -45,13 +45,13 @@ namespace XnlMessageFactory
 		public override void Encode(Stream os) 
 		{
 			base.Encode(os);
-			// Only Type is sent; Value is filled in only by Decode.
+			// Only Type is sent, and Decode reads it back into Type; Value is not on the wire.
 			os.WriteByte(Type);
 		}
 		public override void Decode(Stream ios) 
 		{
 			base.Decode(ios);
-			Value = (byte)ios.ReadByte();
+			Type = (byte)ios.ReadByte();
 		}
 
 	}//EOC

@@ -29,6 +29,22 @@ namespace XnlMessageFactory
         }
 
 
+        /// <summary>
+        /// Writes SysMapSize and then every element; the sender sets PayloadLength to 2 + 5 per
+        /// element.
+        /// </summary>
+        public override void Encode(System.IO.Stream os)
+        {
+            base.Encode(os);
+            ByteShift.PutUShortInBuff(SysMapSize, os, ProcType.AIR181);
+            foreach (SysMapElement sm in Elements)
+            {
+                ByteShift.PutUShortInBuff(sm.LogicalId, os, ProcType.AIR181);
+                ByteShift.PutUShortInBuff(sm.XnlAddress, os, ProcType.AIR181);
+                os.WriteByte(sm.AuthIndex);
+            }
+        }
+
         public override void Decode(System.IO.Stream ios)
         {
             base.Decode(ios);

@@ -22,6 +22,18 @@ namespace XnlMessageFactory
 
 
         /// <summary>
+        /// Writes the 7 payload bytes that Decode reads; the sender sets PayloadLength to 7.
+        /// </summary>
+        public override void Encode(System.IO.Stream os)
+        {
+            base.Encode(os);
+            ByteShift.PutUShortInBuff((ushort)MinorXnlVersion, os, ProcType.AIR181);
+            ByteShift.PutUShortInBuff((ushort)MajorXnlVersion, os, ProcType.AIR181);
+            ByteShift.PutUShortInBuff((ushort)MasterLogicalId, os, ProcType.AIR181);
+            os.WriteByte((byte)DataMessageSent);
+        }
+
+        /// <summary>
         /// Reads 7 payload bytes: minor version, major version and master logical id as 16-bit
         /// values, then one byte.
         /// </summary>

@@ -3,8 +3,6 @@ using System.Data.Common;
 using SysData = System.Data;
 
 
-using Trident.Nts.Communications;
-using Trident.Nts.Data.NtsTable;
 
 namespace Trident.Nts.Data
 {

@@ -5,11 +5,17 @@ using DorteVel.Buttons;
 using DorteVel.CodeplugArea;
 using DorteVel.Localization;
 using System.Windows.Forms;
+using DorteVel.Util.Common.Config;
 
 namespace DorteVel.Buttons
 {
     public static class ButtonCommon
     {
+        public enum CallType
+        {
+            NONE = CommEnum.CallType.UNASSIGNED
+        }
+
         public static List<string> CreateOtcZoneNameListItem(List<CpZone> prmlist)
         {
             List<string> result = new List<string>() ;

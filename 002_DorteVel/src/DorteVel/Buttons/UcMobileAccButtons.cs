@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using DorteVel.CommonControl;
-using DorteVel.CommonControl.Tree;
-using DorteVel.CustomControl;
 using DorteVel.CodeplugArea;
 namespace DorteVel.Buttons
 {

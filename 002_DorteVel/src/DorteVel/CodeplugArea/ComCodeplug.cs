@@ -12,8 +12,19 @@ namespace DorteVel.CodeplugArea
     /// Common codeplug class.
     /// </summary>
     [Serializable()]
-    public abstract class ComCodeplug : ICloneable
+    public abstract class ComCodeplug : ComConfig, ICloneable
     {
+        /// <summary>
+        /// Codeplug versions of the releases whose rules Form1 applies. Release 2.10 brought the
+        /// per-network revert groups and the one-zone minimum, which Form1 elsewhere gates at 8204
+        /// (1.3); release 2.9.8 is the codeplug version before it (1.2).
+        /// </summary>
+        public enum CpVersion : ushort
+        {
+            Release2dot9_8 = CODEPLUG_VERSION_ONE_DOT_TWO,
+            Release2dot10 = CODEPLUG_VERSION_ONE_DOT_THREE
+        }
+
         #region Common stuff
 
         // Instantiate these in ComCodeplug beacuse we may omit them when saving the codeplug depends on the board type.

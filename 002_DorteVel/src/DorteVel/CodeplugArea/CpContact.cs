@@ -1,11 +1,29 @@
 using System;
 
+using DorteVel.Util.Common.Config;
+
 namespace DorteVel.CodeplugArea
 {
     [Serializable]
     public class CpContact : IComparable<CpContact>, ICloneable
     {
         public const ushort RING_STYLE_TONE_NO_STYLE = 0x0000;
+
+        /// <summary>
+        /// Contact call types, in the order the contact tree is sorted by type.
+        /// </summary>
+        public enum CallTypeEnum
+        {
+            EXTERNAL_PRIVATE = CommEnum.CallType.GROUP_CALL,
+            INDIVIDUAL = CommEnum.CallType.PRIVATE_CALL,
+            MULTI_GROUP_CALL = CommEnum.CallType.MULTIGROUP_CALL,
+            DISPATCH_CALL = CommEnum.CallType.DISPATCH_CALL,
+            SITE_ALLCALLVOICE = CommEnum.CallType.SITE_ALL_CALL_VOICE,
+            SITE_ALLCALLTEXT = CommEnum.CallType.SITE_ALL_CALL_TEXT,
+            Group_Call = MULTI_GROUP_CALL,
+            All_Call = SITE_ALLCALLVOICE,
+            Broadcast = SITE_ALLCALLTEXT
+        }
 
         // members
         private int contactIndex;

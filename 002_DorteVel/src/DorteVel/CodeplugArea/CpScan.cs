@@ -1,11 +1,8 @@
 using DorteVel.Util.Common.Control;
 using System;
-using DorteVel.ErrorException;
 using DorteVel.Util.Common.Config;
-using DorteVel.Util.Common.Control.GPIO;
 using System.Windows.Forms;
 using System.Resources;
-using DorteVel.Util.Common.Parser;
 
 namespace DorteVel.CodeplugArea
 {

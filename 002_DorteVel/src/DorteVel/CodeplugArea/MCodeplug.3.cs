@@ -4,12 +4,9 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using DorteVel.Util.Common.Config;
-using DorteVel.CustomControlArea;
 using Trident;
 using DorteVel.Localization;
-using DorteVel.CodeplugArea.Help;
 
-using DorteVel.ManageProPaketArea.Resources;
 
 namespace DorteVel.CodeplugArea
 {
@@ -52,8 +49,8 @@ namespace DorteVel.CodeplugArea
 
                 // Files at version 0x2401 or above are handed to a new PCodeplug, which replaces
                 // Form1.Cp, and that reader's result is returned. Of this object, only
-                // CodeplugVersion is set in that case.
-                if (CodeplugVersion >= 0x2401)
+                // CodeplugVersion is set in that case. A PCodeplug reads them itself.
+                if (CodeplugVersion >= 0x2401 && GetModelType() == (int)CommEnum.ModelType.MATRIX)
                 {
                     Form1.Cp = new PCodeplug();
                     ret = Form1.Cp.UpdateFromFile(xmlData);
@@ -814,16 +811,16 @@ namespace DorteVel.CodeplugArea
                             tempZone.ManDownAlarmToneDelayTime = UInt16.Parse(node.InnerText);
 
                             node = zoneAttributeNodes.Item(16);
-                            tempZone.AntiMovementAlarmToneDelayTime = UInt16.Parse(node.InnerText);
-
-                            node = zoneAttributeNodes.Item(17);
-                            tempZone.MovementAlarmToneDelayTime = UInt16.Parse(node.InnerText);
-
-                            node = zoneAttributeNodes.Item(18);
                             tempZone.ManDownAlarmActivationTime = UInt16.Parse(node.InnerText);
 
-                            node = zoneAttributeNodes.Item(19);
+                            node = zoneAttributeNodes.Item(17);
+                            tempZone.AntiMovementAlarmToneDelayTime = UInt16.Parse(node.InnerText);
+
+                            node = zoneAttributeNodes.Item(18);
                             tempZone.AntiMovementAlarmActivationTime = UInt16.Parse(node.InnerText);
+
+                            node = zoneAttributeNodes.Item(19);
+                            tempZone.MovementAlarmToneDelayTime = UInt16.Parse(node.InnerText);
 
                             node = zoneAttributeNodes.Item(20);
                             tempZone.MovementAlarmActivationTime = UInt16.Parse(node.InnerText);

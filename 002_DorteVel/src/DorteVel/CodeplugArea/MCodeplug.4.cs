@@ -4,7 +4,6 @@ using System.IO;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using DorteVel.Util.Common.Config;
-using Self_Describing_Binary_Data_Stream;
 
 namespace DorteVel.CodeplugArea
 {
@@ -454,11 +453,11 @@ namespace DorteVel.CodeplugArea
             // File header stuff begins here:
             System.IO.MemoryStream headerMs = null;
             headerMs = new MemoryStream();
-            // Shift values to where they're supposed to be and "or" them together at the appropriate bytes.
+            // Version bytes: major (bits 13-15), minor (bits 10-12), build bits 4-9, build bits 0-3.
             headerMs.WriteByte((byte)9);
             headerMs.WriteByte((byte)((CodeplugVersion & 0xe000) >> 13));
             headerMs.WriteByte((byte)((CodeplugVersion & 0x1c00) >> 10));
-            headerMs.WriteByte((byte)((CodeplugVersion & 0x03c0) >> 8));
+            headerMs.WriteByte((byte)((CodeplugVersion & 0x03f0) >> 4));
             headerMs.WriteByte((byte)(CodeplugVersion & 0x000f));
             Trident.ByteShift.PutUIntInBuff((uint)(16 + parametersArray.Length), headerMs, 0);
             headerMs.WriteByte((byte)9);
@@ -502,7 +501,7 @@ namespace DorteVel.CodeplugArea
                     }
                     CodeplugVersion = (ushort)((otaArray[(int)OtaCodeplugFile.MajorVer] & 7) << 13);
                     CodeplugVersion |= (ushort)((otaArray[(int)OtaCodeplugFile.MinorVer] & 7) << 10);
-                    CodeplugVersion |= (ushort)((otaArray[(int)OtaCodeplugFile.BuildVerHi] & 0xf0) << 8);
+                    CodeplugVersion |= (ushort)((otaArray[(int)OtaCodeplugFile.BuildVerHi] & 0x3f) << 4);
                     CodeplugVersion |= (ushort)(otaArray[(int)OtaCodeplugFile.BuildVerLo] & 0x0f);
                     if (CodeplugVersion < CODEPLUG_VERSION_1_0)  // Codeplug version must be at least 1.0a
                     {
@@ -544,7 +543,8 @@ namespace DorteVel.CodeplugArea
                     OtaSubscriberId |= (uint)otaArray[(int)OtaCodeplugFile.DestId + 1] << 8;
                     OtaSubscriberId |= otaArray[(int)OtaCodeplugFile.DestId + 2];
                     RadioModelNumberIndex = otaArray[(int)OtaCodeplugFile.RadioModelNumberIndex];
-                    if (RadioModelNumberIndex < 1 || RadioModelNumberIndex > ZONE_WIDE_1_0A_BYTES)
+                    // Model indexes above 22 belong to the Paradise models (PCodeplug).
+                    if (RadioModelNumberIndex < 1 || (RadioModelNumberIndex > ZONE_WIDE_1_0A_BYTES && GetModelType() == (int)CommEnum.ModelType.MATRIX))
                     {
                         result = CommEnum.Result.FAILURE;
                         break;

@@ -9,8 +9,31 @@ namespace DorteVel.CodeplugArea
     /// <summary>
     /// This class holds the instance variables that pertain to a M radio codeplug.
     /// </summary>
+    [Serializable]
     public partial class MCodeplug : ComCodeplug, ICloneable
     {
+        /// <summary>
+        /// Number of failsoft records in each network block; set by SetupMaxNumSites from the
+        /// codeplug version.
+        /// </summary>
+        private int curMaxSites;
+        /// <summary>
+        /// Padding trimmed from the fixed-width strings of the image and the XML.
+        /// </summary>
+        private char[] nulls = new char[] { '\0' };
+
+        /// <summary>
+        /// Fills the six one-touch call slots and sets the newest version this board writes.
+        /// </summary>
+        public MCodeplug()
+        {
+            CodeplugVersionNewest = CODEPLUG_VERSION_ONE_DOT_FOUR;
+            for (int i = 0; i < OneTouchCalls.Length; i++)
+            {
+                OneTouchCalls[i] = new CpOneTouchCall();
+            }
+        }
+
         /// <summary>
         /// Decodes a codeplug image from the stream's current position into this object, in fixed
         /// order: radio-wide, then one block per zone, then one block per used network. Every read
@@ -856,6 +879,400 @@ namespace DorteVel.CodeplugArea
                 }
                 // Field II End
                 Networks.Add(tmpNetwork);
+            }
+        }
+
+        /// <summary>
+        /// Encodes this object into the image that Decode reads: the radio-wide section, one
+        /// section per zone and, from 1.3 on, one section per network with a nonzero NetworkID,
+        /// each its own stream. Fields are written in Decode's order and width, multi-byte fields
+        /// big-endian, and every section is padded with 0xFF to its fixed length (radio-wide
+        /// 2048 from 1.3 on, else 1536; zone ZONE_WIDE_PARAMETERS_LENGTH_ONEDOTTHREE from 1.3 on,
+        /// else 2048; network 1024 from 8205 on, else NETWORK_WIDE_PARAMETERS_LENGTH), so the
+        /// image decodes with padding set. Skipped bytes are written as 0. The cloning flag does
+        /// not change the image.
+        /// </summary>
+        public override List<MemoryStream> Encode(bool cloning)
+        {
+            List<MemoryStream> streamList = new List<MemoryStream>();
+            MemoryStream ms = new MemoryStream();
+
+            // Radio-wide
+            ByteShift.PutUShortInBuff(CodeplugVersion, ms, ProcType.BIG_ENDIAN);
+            ByteShift.PutUShortInBuff(FirmwareVersion, ms, ProcType.BIG_ENDIAN);
+            ByteShift.PutUShortInBuff(HardwareVersion, ms, ProcType.BIG_ENDIAN);
+            ByteShift.PutUShortInBuff(BootloaderVersion, ms, ProcType.BIG_ENDIAN);
+            ByteShift.PutUShortInBuff(ReservedRadioWide, ms, ProcType.BIG_ENDIAN);
+
+            ByteShift.PutUShortInBuff(NetworkId, ms, ProcType.BIG_ENDIAN);
+            ByteShift.PutUIntInBuff(SubscriberId, ms, ProcType.BIG_ENDIAN);
+            ByteShift.PutUIntInBuff(MultiGroupId, ms, ProcType.BIG_ENDIAN);
+
+            UInt32 cpflags = 0;
+            if (DisableAllTones) cpflags |= 0x00000001u;
+            if (TalkPermit) cpflags |= 0x00000002u;
+            if (EnablePrivacySettings) cpflags |= 0x00000004u;
+            if (PreTone) cpflags |= 0x00000008u;
+            if (HmResource) cpflags |= 0x00000010u;
+            ByteShift.PutUIntInBuff(cpflags, ms, ProcType.BIG_ENDIAN);
+            ByteShift.PutUShortInBuff(LongPressDuration, ms, ProcType.BIG_ENDIAN);
+
+            ms.WriteByte(OrangeButtonShortPress);
+            ms.WriteByte(OrangeButtonLongPress);
+            ms.WriteByte(SideButton1ShortPress);
+            ms.WriteByte(SideButton1LongPress);
+            ms.WriteByte(SideButton2ShortPress);
+            ms.WriteByte(SideButton2LongPress);
+            ms.WriteByte(SideButton3ShortPress);
+            ms.WriteByte(SideButton3LongPress);
+            ms.WriteByte(FrontButton1ShortPress);
+            ms.WriteByte(FrontButton1LongPress);
+            ms.WriteByte(FrontButton2ShortPress);
+            ms.WriteByte(FrontButton2LongPress);
+            ms.WriteByte(FrontButton3ShortPress);
+            ms.WriteByte(FrontButton3LongPress);
+            ms.WriteByte(FrontButton4ShortPress);
+            ms.WriteByte(FrontButton4LongPress);
+            ms.WriteByte(AccessoryOrangeButtonShortPress);
+            ms.WriteByte(AccessoryOrangeButtonLongPress);
+            ms.WriteByte(AccessoryNoDotButtonShortPress);
+            ms.WriteByte(AccessoryNoDotButtonLongPress);
+            ms.WriteByte(Accessory1DotButtonShortPress);
+            ms.WriteByte(Accessory1DotButtonLongPress);
+            ms.WriteByte(Accessory2DotButtonShortPress);
+            ms.WriteByte(Accessory2DotButtonLongPress);
+
+            for (int btnIndex = 0; btnIndex < 6; btnIndex++)
+            {
+                ms.WriteByte(OneTouchCalls[btnIndex].OneTouchCallZoneIndex);
+                ms.WriteByte(OneTouchCalls[btnIndex].OneTouchCallContactIndex);
+                ms.WriteByte(OneTouchCalls[btnIndex].OneTouchCallContactType);
+                ms.WriteByte(OneTouchCalls[btnIndex].OneTouchCallType);
+                ByteShift.PutUIntInBuff(OneTouchCalls[btnIndex].OneTouchCallContactCallId, ms, ProcType.BIG_ENDIAN);
+                ms.WriteByte(OneTouchCalls[btnIndex].OneTouchCallTextMessageIndex);
+            }
+            ByteShift.PutUIntInBuff(0, ms, ProcType.BIG_ENDIAN);
+            ms.WriteByte(0);
+
+            // Messages fill the first slots; the remaining slots are empty.
+            for (int i2 = 0; i2 < MAX_TEXT_MESSAGES; i2++)
+            {
+                PutStringInBuf(ms, (i2 < TextMessages.Count) ? TextMessages[i2] : String.Empty, TEXT_MESSAGE_SIZE);
+            }
+
+            ByteShift.PutUIntInBuff(0, ms, ProcType.BIG_ENDIAN);
+
+            ms.WriteByte(MenuHangTime);
+
+            UInt32 menuitems = 0;
+            if (MenuTextMessage) menuitems |= 0x00000001u;
+            if (ContactsCallAlert) menuitems |= 0x00000002u;
+            if (ContactsEdit) menuitems |= 0x00000004u;
+            if (ContactsManualDial) menuitems |= 0x00000008u;
+            if (ContactsRadioCheck) menuitems |= 0x00000010u;
+            if (ContactsRemoteMonitor) menuitems |= 0x00000020u;
+            if (CallLogMissedCalls) menuitems |= 0x00000040u;
+            if (CallLogAnsweredCalls) menuitems |= 0x00000080u;
+            if (CallLogOutgoingCalls) menuitems |= 0x00000100u;
+            if (UtilitiesTonesAlerts) menuitems |= 0x00000200u;
+            if (UtilitiesPower) menuitems |= 0x00000400u;
+            if (UtilitiesBacklight) menuitems |= 0x00000800u;
+            if (UtilitiesHornLights) menuitems |= 0x00001000u;
+            if (UtilitiesKeypadLock) menuitems |= 0x00002000u;
+            if (UtilitiesLedIndicator) menuitems |= 0x00004000u;
+            if (UtilitiesPrivacy) menuitems |= 0x00008000u;
+            if (MenuScan) menuitems |= 0x00010000u;
+            if (MenuEditList) menuitems |= 0x00020000u;
+            if (ContactsRadioEnable) menuitems |= 0x00040000u;
+            if (ContactsRadioDisable) menuitems |= 0x00080000u;
+            if (UtilitiesManDownAlarm) menuitems |= 0x00100000u;
+            if (UtilitiesBeacon) menuitems |= 0x00200000u;
+            ByteShift.PutUIntInBuff(menuitems, ms, ProcType.BIG_ENDIAN);
+
+            ms.WriteByte((Byte)Zones.Count);
+
+            if (CodeplugVersion >= CODEPLUG_VERSION_1_0A)
+            {
+                ByteShift.PutUShortInBuff(ErShortPressDuration, ms, ProcType.BIG_ENDIAN);
+                ms.WriteByte(RevertZoneIndex);
+                ms.WriteByte(RevertContactIndex);
+                ByteShift.PutUIntInBuff(ErrorCount, ms, ProcType.BIG_ENDIAN);
+            }
+            else
+            {
+                ms.Position += 8;
+            }
+
+            if (CodeplugVersion >= CODEPLUG_VERSION_GPIO)
+            {
+                for (int i2 = 0; i2 < 6; i2++)
+                {
+                    ms.WriteByte((Byte)GenericInputPins[i2]);
+                }
+                for (int i2 = 0; i2 < 6; i2++)
+                {
+                    ms.WriteByte((Byte)GenericOutputPins[i2]);
+                }
+                ms.WriteByte(HornLightsAlarm);
+                ms.WriteByte(HornLightsDuration);
+                ms.WriteByte(HornLightsDelayTime);
+            }
+
+            if (CodeplugVersion >= CODEPLUG_VERSION_ONE_DOT_THREE)
+            {
+                for (int i2 = 0; i2 < 16; i2++)
+                {
+                    ByteShift.PutUShortInBuff((UInt16)NetworkIDs[i2], ms, ProcType.BIG_ENDIAN);
+                }
+                PadSection(ms, 2048);
+            }
+            else
+            {
+                PadSection(ms, 1536);
+            }
+            streamList.Add(ms);
+
+            // per-Zone data
+            for (int ZoneIndex = 0; ZoneIndex < Zones.Count; ZoneIndex++)
+            {
+                CpZone tmpZone = Zones[ZoneIndex];
+                ms = new MemoryStream();
+
+                PutStringInBuf(ms, tmpZone.ZoneAlias, ALIAS_SIZE);
+                ms.WriteByte(tmpZone.PreferredSiteId);
+
+                cpflags = 0;
+                if (tmpZone.PreferLastRegistered) cpflags |= 0x00000001u;
+                if (tmpZone.DisableRoam) cpflags |= 0x00000002u;
+                if (tmpZone.EnableOtaFileTransfer) cpflags |= 0x00000004u;
+                if (tmpZone.OtaUpdateOnCompletion) cpflags |= 0x00000008u;
+                if (tmpZone.HighPower) cpflags |= 0x00000010u;
+                if (tmpZone.EmergencyAlertTone) cpflags |= 0x00000020u;
+                if (tmpZone.EmergencyCallIndication) cpflags |= 0x00000040u;
+                if (tmpZone.MovementAlertToneDisabled) cpflags |= 0x00000080u;
+                if (tmpZone.AntiMovementAlertToneDisabled) cpflags |= 0x00000100u;
+                if (tmpZone.ManDownAlertToneDisabled) cpflags |= 0x00000200u;
+                if (tmpZone.AudibleBeaconDisabled) cpflags |= 0x00000400u;
+                if (tmpZone.MaximumAudibleBeaconDisabled) cpflags |= 0x00000800u;
+                if (tmpZone.VisualBeaconDisabled) cpflags |= 0x00001000u;
+                if (tmpZone.EmergencyAlertIndicationDisabled) cpflags |= 0x00002000u;
+                if (tmpZone.FailsoftSearchEnable) cpflags |= 0x00004000u;
+                if (tmpZone.PacketDataEnable) cpflags |= 0x00008000u;
+                // ETCA is bit 15 in version 1.2 exactly and bit 16 from 1.3 on.
+                if (tmpZone.EnableEtca) cpflags |= (CodeplugVersion == CODEPLUG_VERSION_ONE_DOT_TWO) ? 0x00008000u : 0x00010000u;
+                if (tmpZone.DisableHotMicPtt) cpflags |= 0x00020000u;
+                ByteShift.PutUIntInBuff(cpflags, ms, ProcType.BIG_ENDIAN);
+
+                ByteShift.PutUShortInBuff(tmpZone.CsbkRoamDelayTime, ms, ProcType.BIG_ENDIAN);
+                ByteShift.PutUShortInBuff(tmpZone.RoamDwellTime, ms, ProcType.BIG_ENDIAN);
+                ByteShift.PutUShortInBuff(tmpZone.ReacquireTime, ms, ProcType.BIG_ENDIAN);
+                ByteShift.PutUShortInBuff(tmpZone.PttTimeoutTime, ms, ProcType.BIG_ENDIAN);
+                ms.WriteByte(tmpZone.BsiWaitTime);
+
+                ms.WriteByte(tmpZone.RemoteMonitorDurationTime);
+                ms.WriteByte(tmpZone.UnconfirmedFileXferDwellTime);
+                ms.WriteByte(tmpZone.FileTransferAttemptIntervalTime);
+                ms.WriteByte((Byte)tmpZone.RssiRoamDelayTime);
+                ms.WriteByte((Byte)tmpZone.RssiPreferred);
+                ms.WriteByte((Byte)tmpZone.RssiMinimum);
+
+                //Begin of Contact List
+                ms.WriteByte((Byte)tmpZone.Contacts.Count);
+                foreach (CpContact tmpContact in tmpZone.Contacts)
+                {
+                    PutStringInBuf(ms, tmpContact.ContactName, ALIAS_SIZE);
+                    ByteShift.PutUIntInBuff(tmpContact.CallId, ms, ProcType.BIG_ENDIAN);
+                    ByteShift.PutUShortInBuff(tmpContact.CallType, ms, ProcType.BIG_ENDIAN);
+                    ByteShift.PutUShortInBuff(tmpContact.RingStyle, ms, ProcType.BIG_ENDIAN);
+                    ByteShift.PutUShortInBuff((UInt16)(tmpContact.CallReceiveTone ? 1 : 0), ms, ProcType.BIG_ENDIAN);
+                }
+                if (CodeplugVersion >= CODEPLUG_VERSION_ONE_DOT_THREE)
+                {
+                    ms.Position += (100 - tmpZone.Contacts.Count) * CONTACT_SIZE;
+                }
+                else
+                {
+                    ms.Position += (50 - tmpZone.Contacts.Count) * CONTACT_SIZE;
+                }
+                //End of Contact List
+
+                //Begin of Knob Assignment List
+                // Decode takes the knob's contact from the stored list position, so the position is
+                // looked up by the knob's contact name; a name not in the list writes 0xFF
+                // (unassigned).
+                for (int knobindex = 0; knobindex < 16; knobindex++)
+                {
+                    CpChannelSelection knob = tmpZone.KnobAssignments[knobindex];
+                    ms.WriteByte((Byte)tmpZone.Contacts.IndexOf(tmpZone.GetContact(knob.ContactName ?? String.Empty)));
+                    ByteShift.PutUIntInBuff(knob.RegistrationGroupCallId, ms, ProcType.BIG_ENDIAN);
+                    ByteShift.PutUShortInBuff((UInt16)((knob.RxOnly ? 1 : 0) | (knob.Privacy ? 2 : 0)), ms, ProcType.BIG_ENDIAN);
+                }
+                //End of Knob Assignment List
+
+                // Emergency bytes, one skipped byte, then one knob byte per scan entry (read back
+                // only below 1.2, where the scan list has no records of its own).
+                if (CodeplugVersion >= CODEPLUG_VERSION_1_0A)
+                {
+                    ms.WriteByte(tmpZone.EmergencyType);
+                    ms.WriteByte(tmpZone.EmergencyMode);
+                    ms.WriteByte(tmpZone.EmergencyRevertGroup);
+                    ms.WriteByte(tmpZone.EmergencyAttempts);
+                    ms.WriteByte(tmpZone.EmergencyHotMicDuration);
+                    ms.WriteByte(0);
+
+                    for (int index = 0; index < 16; index++)
+                    {
+                        ms.WriteByte((index < tmpZone.ScanList.Count) ? GetScanKnobBits(tmpZone.ScanList[index]) : (Byte)255);
+                    }
+                }
+                else
+                {
+                    ms.Position += 6 + (16 * 1);
+                }
+
+                if (CodeplugVersion >= CODEPLUG_VERSION_OTA_CP)
+                {
+                    for (int i2 = 0; i2 < 16; i2++)
+                    {
+                        ms.WriteByte((Byte)tmpZone.KnobAssignments[i2].KeyId);
+                    }
+                }
+
+                if (CodeplugVersion >= CODEPLUG_VERSION_MAN_DOWN)
+                {
+                    ms.WriteByte(tmpZone.MovementType);
+                    ms.WriteByte(tmpZone.ActivationAngle);
+
+                    ByteShift.PutUShortInBuff(tmpZone.ManDownAlarmToneDelayTime, ms, ProcType.BIG_ENDIAN);
+                    ByteShift.PutUShortInBuff(tmpZone.ManDownAlarmActivationTime, ms, ProcType.BIG_ENDIAN);
+                    ByteShift.PutUShortInBuff(tmpZone.AntiMovementAlarmToneDelayTime, ms, ProcType.BIG_ENDIAN);
+                    ByteShift.PutUShortInBuff(tmpZone.AntiMovementAlarmActivationTime, ms, ProcType.BIG_ENDIAN);
+                    ByteShift.PutUShortInBuff(tmpZone.MovementAlarmToneDelayTime, ms, ProcType.BIG_ENDIAN);
+                    ByteShift.PutUShortInBuff(tmpZone.MovementAlarmActivationTime, ms, ProcType.BIG_ENDIAN);
+                }
+
+                if (CodeplugVersion >= CODEPLUG_VERSION_ONE_DOT_TWO)
+                {
+                    ms.WriteByte(0);
+
+                    for (int list_index = 0; list_index < 16; list_index++)
+                    {
+                        CpChannelSelection sitem = (list_index < tmpZone.ScanList.Count) ? tmpZone.ScanList[list_index] : null;
+                        ByteShift.PutUIntInBuff((sitem != null) ? sitem.RegistrationGroupCallId : 0, ms, ProcType.BIG_ENDIAN);
+                        PutStringInBuf(ms, (sitem != null) ? sitem.ContactName : String.Empty, ALIAS_SIZE);
+                        ms.WriteByte((sitem != null) ? sitem.ZoneIndex : (Byte)0);
+                        ms.WriteByte((sitem != null) ? sitem.ContactIndex : (Byte)0);
+                        ms.WriteByte(0);
+                        ms.WriteByte(0);
+                        ms.WriteByte(0);
+                        ms.WriteByte((sitem != null) ? GetScanKnobBits(sitem) : (Byte)255);
+                    }
+                }
+
+                if (CodeplugVersion >= CODEPLUG_VERSION_ONE_DOT_THREE)
+                {
+                    ByteShift.PutUShortInBuff(tmpZone.ZoneNetworkID, ms, ProcType.BIG_ENDIAN);
+                    ms.WriteByte(tmpZone.FsDelayTime);
+                    ms.WriteByte(tmpZone.FsDwellTime);
+                    ms.WriteByte(tmpZone.PacketDataMinReqInterval);
+                    PadSection(ms, ZONE_WIDE_PARAMETERS_LENGTH_ONEDOTTHREE);
+                }
+                else
+                {
+                    PadSection(ms, 2048);
+                }
+                streamList.Add(ms);
+            }
+
+            // per-Network data, one block per network whose NetworkID is nonzero, in list order.
+            // NetworkIDs must list the same nonzero IDs, since Decode counts the blocks there.
+            SetupMaxNumSites();
+            if (CodeplugVersion >= CODEPLUG_VERSION_ONE_DOT_THREE)
+            {
+                foreach (CpNetwork tmpNetwork in Networks)
+                {
+                    if (tmpNetwork.NetworkID == 0)
+                    {
+                        continue;
+                    }
+                    ms = new MemoryStream();
+                    ByteShift.PutUShortInBuff(tmpNetwork.NetworkID, ms, ProcType.BIG_ENDIAN);
+                    ByteShift.PutUIntInBuff(tmpNetwork.MultiGroupId, ms, ProcType.BIG_ENDIAN);
+                    ms.WriteByte(tmpNetwork.RevertZoneIndex);
+                    ms.WriteByte(tmpNetwork.RevertContactIndex);
+
+                    // A site the list does not hold (e.g. after an upgrade to 70 sites) is written
+                    // unprogrammed: site id 255 and 0xFF filler.
+                    for (int sitesIndex = 0; sitesIndex < curMaxSites; sitesIndex++)
+                    {
+                        CpFailsoft tmpFailsoft = (sitesIndex < tmpNetwork.FailsoftList.Count) ? tmpNetwork.FailsoftList[sitesIndex] : null;
+                        ms.WriteByte((tmpFailsoft != null) ? tmpFailsoft.SiteID : (Byte)255);
+                        if (tmpFailsoft == null || !tmpFailsoft.IsFailsoft)
+                        {
+                            for (int cntX = 1; cntX < 9; cntX++)
+                            {
+                                ms.WriteByte(0xFF);
+                            }
+                        }
+                        else
+                        {
+                            UInt32 i = (UInt32)(tmpFailsoft.TxFreq / 10);
+                            UInt32 k = (UInt32)(tmpFailsoft.RxFreq / 10);
+                            ms.WriteByte((Byte)(((i >> 24) & 0x7u) | (tmpFailsoft.IsCntBeacon ? 0x8u : 0u)));
+                            ms.WriteByte((Byte)(i >> 16));
+                            ms.WriteByte((Byte)(i >> 8));
+                            ms.WriteByte((Byte)i);
+                            ms.WriteByte((Byte)((tmpFailsoft.ColorCode << 4) | ((k >> 24) & 0x7u) | ((tmpFailsoft.SlotID == 2) ? 0x8u : 0u)));
+                            ms.WriteByte((Byte)(k >> 16));
+                            ms.WriteByte((Byte)(k >> 8));
+                            ms.WriteByte((Byte)k);
+                        }
+                    }
+
+                    if (CodeplugVersion >= 8205)
+                    {
+                        PadSection(ms, 1024);
+                    }
+                    else
+                    {
+                        PadSection(ms, NETWORK_WIDE_PARAMETERS_LENGTH);
+                    }
+                    streamList.Add(ms);
+                }
+            }
+
+            return streamList;
+        }
+
+        /// <summary>
+        /// Knob byte of a scan entry: bits 0-4 the position, bit 5 scan, bit 6 receive-only, bit 7
+        /// receive tone.
+        /// </summary>
+        private static Byte GetScanKnobBits(CpChannelSelection sitem)
+        {
+            return (Byte)((sitem.KnobPosition & 0x1F) | (sitem.ScanEnabled ? 0x20 : 0) | (sitem.RxOnly ? 0x40 : 0) | (sitem.RxToneEnabled ? 0x80 : 0));
+        }
+
+        /// <summary>
+        /// Writes s as len single-byte characters, cut or padded with '\0'; the inverse of
+        /// GetStringFromBuf(ms, 0, len, false).TrimEnd(nulls).
+        /// </summary>
+        private static void PutStringInBuf(MemoryStream ms, String s, int len)
+        {
+            for (int i = 0; i < len; i++)
+            {
+                ms.WriteByte((s != null && i < s.Length) ? (Byte)s[i] : (Byte)0);
+            }
+        }
+
+        /// <summary>
+        /// Fills the section with 0xFF up to len bytes.
+        /// </summary>
+        private static void PadSection(MemoryStream ms, int len)
+        {
+            while (ms.Position < len)
+            {
+                ms.WriteByte(0xFF);
             }
         }
     }

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using DorteVel.CodeplugArea;
 using DorteVel.Localization;
 using DorteVel.FrequencyFile_Area;
-using MnpPart;
 
 namespace DorteVel.FrRepeater
 {
@@ -438,7 +437,7 @@ namespace DorteVel.FrRepeater
                     case 'J': nud.Value = 136; break;
                     case 'U':
                         // For 'U', 12.5 kHz sites start at 806 and other sites at 896.
-                        if (FreqFile.Sites[selectedSiteIdx].BandWidth == FrEnums.BandWidth.BW_12P5K)
+                        if (FreqFile.Sites[selectedSiteIdx].BandWidth == Util.Common.Config.CommEnum.Bandwidth.DUAL_BAND_800)
                             nud.Value = 806;
                         else
                             nud.Value = 896;
@@ -470,7 +469,7 @@ namespace DorteVel.FrRepeater
                         if (nud.Value > 174) nud.Value = 174; else if (nud.Value < 136) nud.Value = 136;
                         break;
                     case 'U':
-                        if (FreqFile.Sites[selectedSiteIdx].BandWidth == FrEnums.BandWidth.BW_12P5K)
+                        if (FreqFile.Sites[selectedSiteIdx].BandWidth == Util.Common.Config.CommEnum.Bandwidth.DUAL_BAND_800)
                         {
                             // Tx and Rx are told apart by the name prefix set in CreateTxCtrl and
                             // CreateRxCtrl, so renaming those controls changes which limits apply.

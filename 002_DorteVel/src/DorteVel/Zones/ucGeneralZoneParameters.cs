@@ -394,6 +394,7 @@ namespace DorteVel.Zones
 
             byte zoneIndex = this.zoneCp.Zones[selectedZoneIndex].ZoneIndex;
 
+            frm.AddUndoList(true, false);
             foreach (CpNetwork network in this.zoneCp.Networks)
             {
                 if (network.NetworkID == networkId)

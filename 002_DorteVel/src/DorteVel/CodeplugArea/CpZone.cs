@@ -6,14 +6,14 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
-namespace DorteVel
+namespace DorteVel.CodeplugArea
 {
     /// <summary>
     /// Represents a zone for the option board. Contains contact and
     /// knob assignment information.
     /// </summary>
     [Serializable]
-    public class Zone : IComparable<Zone>, ICloneable
+    public class CpZone : IComparable<CpZone>, ICloneable
     {
         /// <summary>
         /// Maximum number of knob assignment positions for the option board.
@@ -74,12 +74,12 @@ namespace DorteVel
         /// <summary>
         /// Internal list of contact member.
         /// </summary>
-        private List<Contact> contacts = new List<Contact>();
+        private List<CpContact> contacts = new List<CpContact>();
         /// <summary>
         /// Internal list of knob assignments member.
         /// </summary>
-        private KnobAssignment[] knobAssignments = new
-            KnobAssignment[MAX_KNOB_POSITIONS];
+        private CpChannelSelection[] knobAssignments = new
+            CpChannelSelection[MAX_KNOB_POSITIONS];
         /// <summary>
         /// Internal BSI wait time member.
         /// </summary>
@@ -143,11 +143,11 @@ namespace DorteVel
         /// <summary>
         /// Internal sorted list of contacts member.
         /// </summary>
-        private List<Contact> sortedContacts = new List<Contact>();
+        private List<CpContact> sortedContacts = new List<CpContact>();
         /// <summary>
         /// Internal scan list member.
         /// </summary>
-        private List<KnobAssignment> scanList = new List<KnobAssignment>();
+        private List<CpChannelSelection> scanList = new List<CpChannelSelection>();
         /// <summary>
         /// Internal movement alert tone disable member.
         /// </summary>
@@ -220,7 +220,7 @@ namespace DorteVel
         /// <summary>
         /// Zone member constructor.
         /// </summary>
-        public Zone()
+        public CpZone()
         {
             // The constructor sets every default through the public setters, so a zone made here
             // is ready to save without further setup; callers that change one default should check
@@ -232,7 +232,7 @@ namespace DorteVel
             this.EnableOtaFileTransfer = false;
             this.OtaUpdateOnCompletion = false;
             this.HighPower = true;
-            this.EnableETCA = false;
+            this.EnableEtca = false;
             this.TrsmTrunking = false;
             // These timer values are stored as unsigned 16-bit numbers, so anything above 65535
             // will not fit; the defaults here are 1200, 240, 30 and 60.
@@ -255,7 +255,7 @@ namespace DorteVel
             // writes into the existing slot and would fail on a null entry.
             for (int i = 0; i < MAX_KNOB_POSITIONS; ++i)
             {
-                KnobAssignment ka = new KnobAssignment();
+                CpChannelSelection ka = new CpChannelSelection();
                 this.KnobAssignments[i] = ka;
             }
             this.EmergencyType = 0;
@@ -318,14 +318,14 @@ namespace DorteVel
         /// the sorted list of contact. This member should not
         /// be used by developers.
         /// </summary>
-        public Contact GetSortedContact(string name)
+        public CpContact GetSortedContact(string name)
         {
-            // A lookup that finds no match returns a fresh empty Contact instead of null, so
+            // A lookup that finds no match returns a fresh empty CpContact instead of null, so
             // callers never get null but must tell a real match from a blank one.
-            Contact c = new Contact();
+            CpContact c = new CpContact();
             // This searches the sorted copy, which is only as current as the last SortContacts
             // call.
-            foreach (Contact cp in this.SortedContacts)
+            foreach (CpContact cp in this.SortedContacts)
             {
                 // Trailing null characters are trimmed on both sides, so a name padded with '\0'
                 // matches the same name unpadded. A null name throws here.
@@ -342,10 +342,10 @@ namespace DorteVel
         /// contact name. This member should not be used by
         /// developers.
         /// </summary>
-        public Contact GetContact(string name)
+        public CpContact GetContact(string name)
         {
-            Contact c = new Contact();
-            foreach (Contact cp in this.Contacts)
+            CpContact c = new CpContact();
+            foreach (CpContact cp in this.Contacts)
             {
                 if (cp.ContactName.TrimEnd(nulls) == name.TrimEnd(nulls))
                 {
@@ -359,12 +359,12 @@ namespace DorteVel
         /// Used by the CpsNeptune to get a contact based upon
         /// call ID. This member should not be used by developers.
         /// </summary>
-        public Contact GetContact(uint callId)
+        public CpContact GetContact(uint callId)
         {
             // Only the first contact with this call ID is returned; duplicates after it are never
             // reached.
-            Contact c = new Contact();
-            foreach (Contact cp in this.Contacts)
+            CpContact c = new CpContact();
+            foreach (CpContact cp in this.Contacts)
             {
                 if (cp.CallId == callId)
                 {
@@ -380,7 +380,7 @@ namespace DorteVel
         /// in the CpsNeptune code. This member should not be used by
         /// developers.
         /// </summary>
-        public List<Contact> Contacts
+        public List<CpContact> Contacts
         {
             // The live list is returned, so changes made through it go straight into the zone and
             // are not reflected in SortedContacts until it is rebuilt.
@@ -392,7 +392,7 @@ namespace DorteVel
         /// not be used by developers as it should be called from
         /// the CpsNeptune code.
         /// </summary>
-        public List<Contact> SortedContacts
+        public List<CpContact> SortedContacts
         {
             get { return this.sortedContacts; }
         }
@@ -401,7 +401,7 @@ namespace DorteVel
         /// the CpsNeptune code. This member should not be used by
         /// developers.
         /// </summary>
-        public KnobAssignment[] KnobAssignments
+        public CpChannelSelection[] KnobAssignments
         {
             // The array always has 16 slots; index 0 holds knob position 1.
             get { return this.knobAssignments; }
@@ -411,7 +411,7 @@ namespace DorteVel
         /// the CpsNeptune code. This member should not be called by
         /// developers.
         /// </summary>
-        public List<KnobAssignment> ScanList
+        public List<CpChannelSelection> ScanList
         {
             get { return this.scanList; }
         }
@@ -496,7 +496,7 @@ namespace DorteVel
             get { return this.trsmTrunking; }
             set { this.trsmTrunking = value; }
         }
-        public bool EnableETCA
+        public bool EnableEtca
         {
             get { return this.enableEtca; }
             set { this.enableEtca = value; }
@@ -611,6 +611,14 @@ namespace DorteVel
             get { return this.erAlertIndicationDisabled; }
             set { this.erAlertIndicationDisabled = value; }
         }
+        public UInt16 ZoneNetworkID { get; set; }
+        public bool FailsoftSearchEnable { get; set; }
+        public byte FsDelayTime { get; set; }
+        public byte FsDwellTime { get; set; }
+        public bool PacketDataEnable { get; set; }
+        public byte PacketDataMinReqInterval { get; set; }
+        public bool DisableHotMicPtt { get; set; }
+        public bool EnableVoiceAnnouncement { get; set; }
 
         /// <summary>
         /// Sorts the list of contacts for the zone and adds them
@@ -623,11 +631,11 @@ namespace DorteVel
             // The sorted list is rebuilt from scratch on every call, so entries removed from
             // Contacts disappear here too.
             this.sortedContacts.Clear();
-            foreach (Contact c in this.Contacts)
+            foreach (CpContact c in this.Contacts)
             {
                 this.sortedContacts.Add(c);
             }
-            // Sort relies on Contact's own default comparison, and List.Sort is not stable, so
+            // Sort relies on CpContact's own default comparison, and List.Sort is not stable, so
             // equal contacts may change order.
             this.sortedContacts.Sort();
         }
@@ -670,7 +678,7 @@ namespace DorteVel
         /// Method used by the .NET generic framework so items in the
         /// list can be sorted.
         /// </summary>
-        public int CompareTo(Zone other)
+        public int CompareTo(CpZone other)
         {
             // Zones are ordered by alias with culture-sensitive string comparison; a null alias on
             // this side throws, while a null on the other side sorts first.

@@ -1,0 +1,137 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace DorteVel.Tests
+{
+    /// <summary>
+    /// Starts Form1 once, as Program does, on a UI thread of its own that runs the message loop,
+    /// and runs test code on that thread. Message boxes the program shows are closed and their
+    /// texts recorded in Messages.
+    /// </summary>
+    public sealed class UiFixture : IDisposable
+    {
+        public Form1 Form;
+        public readonly List<string> Messages = new List<string>();
+        readonly Thread ui;
+
+        public UiFixture()
+        {
+            var ready = new ManualResetEvent(false);
+            ui = new Thread(() =>
+            {
+                Form = new Form1(DataPath);
+                var closer = new System.Windows.Forms.Timer { Interval = 50 };
+                closer.Tick += (s, e) => CloseMessageBoxes();
+                closer.Start();
+                Form.Shown += (s, e) => ready.Set();
+                Application.Run(Form);
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            Assert.True(ready.WaitOne(60000), "Form1 did not show");
+        }
+
+        /// <summary>The data folder Program passes to Form1.</summary>
+        public static string DataPath
+        {
+            get { return Path.GetDirectoryName(Application.CommonAppDataPath); }
+        }
+
+        void CloseMessageBoxes()
+        {
+            foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
+            {
+                if (f.GetType().Name.Contains("MessageBox"))
+                {
+                    lock (Messages) Messages.Add(AllText(f));
+                    f.DialogResult = DialogResult.Yes;
+                    f.Close();
+                }
+            }
+        }
+
+        static string AllText(Control c)
+        {
+            string s = c.Text;
+            foreach (Control child in c.Controls) s += "\n" + AllText(child);
+            var text = c.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            if (text != null) s += "\n" + text.GetValue(c);
+            return s;
+        }
+
+        /// <summary>Runs f on the UI thread and returns its result.</summary>
+        public T Run<T>(Func<T> f)
+        {
+            return (T)Form.Invoke(f);
+        }
+
+        public void Run(Action a)
+        {
+            Form.Invoke(a);
+        }
+
+        /// <summary>Calls a member of Form1 by name (most of its handlers are private).</summary>
+        public object Call(string method, params object[] args)
+        {
+            return Run(() => Reflect.Call(Form, method, args));
+        }
+
+        public void Dispose()
+        {
+            Run(() => Form.Close());
+        }
+    }
+
+    static class Reflect
+    {
+        const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+        public static object Call(object o, string method, params object[] args)
+        {
+            foreach (MethodInfo m in o.GetType().GetMethods(All))
+            {
+                if (m.Name == method && m.GetParameters().Length == args.Length)
+                {
+                    try { return m.Invoke(o, args); }
+                    catch (TargetInvocationException e) { throw e.InnerException; }
+                }
+            }
+            throw new MissingMethodException(o.GetType().Name, method);
+        }
+
+        public static T Get<T>(object o, string name)
+        {
+            Type t = o as Type ?? o.GetType();
+            FieldInfo f = t.GetField(name, All);
+            if (f != null) return (T)f.GetValue(o is Type ? null : o);
+            return (T)t.GetProperty(name, All).GetValue(o is Type ? null : o);
+        }
+
+        public static void Set(object o, string name, object value)
+        {
+            Type t = o as Type ?? o.GetType();
+            FieldInfo f = t.GetField(name, All);
+            if (f != null) f.SetValue(o is Type ? null : o, value);
+            else t.GetProperty(name, All).SetValue(o is Type ? null : o, value);
+        }
+    }
+
+    static class FormsExtensions
+    {
+        public static IEnumerable<Form> Cast(this FormCollection forms)
+        {
+            foreach (Form f in forms) yield return f;
+        }
+    }
+
+    [CollectionDefinition("ui")]
+    public class UiCollection : ICollectionFixture<UiFixture>
+    {
+    }
+}
