@@ -566,7 +566,6 @@ namespace DorteVel
             // txtCodeplugFilename
             // 
             this.txtCodeplugFilename.Name = "txtCodeplugFilename";
-            this.txtCodeplugFilename.ReadOnly = true;
             this.txtCodeplugFilename.Size = new System.Drawing.Size(300, 25);
             // 
             // statusStrip1

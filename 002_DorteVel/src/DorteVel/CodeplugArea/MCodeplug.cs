@@ -427,6 +427,7 @@ namespace DorteVel.CodeplugArea
                 for (Byte contactIndex = 0; contactIndex < howmanycontacts; contactIndex++)
                 {
                     CpContact tmpContact = new CpContact();
+                    tmpContact.ContactIndex = contactIndex;
                     tmpContact.ContactName = ByteShift.GetStringFromBuf(ms, 0, ALIAS_SIZE, false).TrimEnd(nulls);
                     tmpContact.CallId = ByteShift.GetUIntFromBuff(ms, ProcType.BIG_ENDIAN); // Decode
                     tmpContact.CallType = ByteShift.GetUShortFromBuff(ms, ProcType.BIG_ENDIAN); // Decode & Set
@@ -1056,11 +1057,18 @@ namespace DorteVel.CodeplugArea
                 if (tmpZone.MaximumAudibleBeaconDisabled) cpflags |= 0x00000800u;
                 if (tmpZone.VisualBeaconDisabled) cpflags |= 0x00001000u;
                 if (tmpZone.EmergencyAlertIndicationDisabled) cpflags |= 0x00002000u;
-                if (tmpZone.FailsoftSearchEnable) cpflags |= 0x00004000u;
-                if (tmpZone.PacketDataEnable) cpflags |= 0x00008000u;
-                // ETCA is bit 15 in version 1.2 exactly and bit 16 from 1.3 on.
-                if (tmpZone.EnableEtca) cpflags |= (CodeplugVersion == CODEPLUG_VERSION_ONE_DOT_TWO) ? 0x00008000u : 0x00010000u;
-                if (tmpZone.DisableHotMicPtt) cpflags |= 0x00020000u;
+                if (CodeplugVersion >= CODEPLUG_VERSION_ONE_DOT_THREE)
+                {
+                    if (tmpZone.FailsoftSearchEnable) cpflags |= 0x00004000u;
+                    if (tmpZone.PacketDataEnable) cpflags |= 0x00008000u;
+                    if (tmpZone.EnableEtca) cpflags |= 0x00010000u;
+                    if (tmpZone.DisableHotMicPtt) cpflags |= 0x00020000u;
+                }
+                else if (CodeplugVersion == CODEPLUG_VERSION_ONE_DOT_TWO)
+                {
+                    // In version 1.2 exactly, ETCA is bit 15.
+                    if (tmpZone.EnableEtca) cpflags |= 0x00008000u;
+                }
                 ByteShift.PutUIntInBuff(cpflags, ms, ProcType.BIG_ENDIAN);
 
                 ByteShift.PutUShortInBuff(tmpZone.CsbkRoamDelayTime, ms, ProcType.BIG_ENDIAN);
