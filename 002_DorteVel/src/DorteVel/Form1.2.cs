@@ -497,8 +497,7 @@ namespace DorteVel {
                             }
                             if (data3 != null) {
                                 System.IO.MemoryStream ms = new System.IO.MemoryStream(data3);
-                                FreqFile.DecodeFromSavedOTA(ms);
-                                if (Check_Frequency()) {
+                                if (FreqFile.DecodeFromSavedOTA(ms) && Check_Frequency()) {
                                     this.FFFILE_OPEN_STATUS = 1;
                                     UpdateFrequencyFileControls();
                                     if (!isErrorFr) {

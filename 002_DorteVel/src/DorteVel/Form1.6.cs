@@ -454,7 +454,7 @@ namespace DorteVel
                 }
             }
             // The tree node is removed whether or not a matching site was found.
-            treeViewFrequencies.SelectedNode.Nodes.Remove(treeViewFrequencies.SelectedNode);
+            treeViewFrequencies.SelectedNode.Remove();
         }
 
 

@@ -113,7 +113,6 @@ namespace DorteVel
             this.contextMenuStripFrequency = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.addNetFrequencytoolStripMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.contextMenuStripSites = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.toolStripMenuItemPhoneCall = new System.Windows.Forms.ToolStripMenuItem();
             progress = new System.Windows.Forms.ProgressBar();
             this.menuStrip1.SuspendLayout();
             this.toolStrip1.SuspendLayout();
@@ -565,8 +564,9 @@ namespace DorteVel
             // 
             // txtCodeplugFilename
             // 
+            this.txtCodeplugFilename.AutoSize = false;
             this.txtCodeplugFilename.Name = "txtCodeplugFilename";
-            this.txtCodeplugFilename.Size = new System.Drawing.Size(300, 25);
+            this.txtCodeplugFilename.Size = new System.Drawing.Size(300, 23);
             // 
             // statusStrip1
             // 
@@ -858,13 +858,6 @@ namespace DorteVel
             this.contextMenuStripSites.Name = "contextMenuStripSites";
             this.contextMenuStripSites.Size = new System.Drawing.Size(201, 4);
             // 
-            // toolStripMenuItemPhoneCall
-            // 
-            this.toolStripMenuItemPhoneCall.Name = "toolStripMenuItemPhoneCall";
-            this.toolStripMenuItemPhoneCall.Size = new System.Drawing.Size(200, 22);
-            this.toolStripMenuItemPhoneCall.Text = "Add Phone Call";
-            this.toolStripMenuItemPhoneCall.Click += new System.EventHandler(this.toolStripMenuItemPhoneCall_Click);
-            // 
             // progress
             // 
             progress.Location = new System.Drawing.Point(188, 252);
@@ -992,6 +985,5 @@ namespace DorteVel
         private System.Windows.Forms.ContextMenuStrip contextMenuStripFrequency;
         private System.Windows.Forms.ToolStripMenuItem addNetFrequencytoolStripMenu;
         private System.Windows.Forms.ContextMenuStrip contextMenuStripSites;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemPhoneCall;
     }
 }

@@ -307,7 +307,7 @@ namespace DorteVel.Buttons
             cb.DropDownStyle = ComboBoxStyle.DropDownList;
             cb.FormattingEnabled = true;
             cb.Location = new Point(x, y);
-            cb.Size = new Size(220, 21);
+            cb.Size = new Size(200, 21);
             cb.Name = name;
             this.panelAccPortable.Controls.Add(cb);
             return cb;
@@ -324,27 +324,27 @@ namespace DorteVel.Buttons
             // 
             this.panelAccPortable.Dock = DockStyle.Fill;
             this.panelAccPortable.Name = "panelAccPortable";
-            this.lblShortPress = NewLabel("lblShortPress", "Short Press", 180, 8);
-            this.lblLongPress = NewLabel("lblLongPress", "Long Press", 420, 8);
-            this.lblAccOrangeBtn = NewLabel("lblAccOrangeBtn", "Orange Button", 12, 33);
-            this.cbAccOrangeBtnShortPortable = NewComboBox("cbAccOrangeBtnShortPortable", 180, 30);
-            this.cbAccOrangeBtnLongPortable = NewComboBox("cbAccOrangeBtnLongPortable", 420, 30);
-            this.lblAccNoDotBtn = NewLabel("lblAccNoDotBtn", "No Dot Button", 12, 61);
-            this.cbAccNoDotBtnShortPortable = NewComboBox("cbAccNoDotBtnShortPortable", 180, 58);
-            this.cbAccNoDotBtnLongPortable = NewComboBox("cbAccNoDotBtnLongPortable", 420, 58);
-            this.lblAcc1DotBtn = NewLabel("lblAcc1DotBtn", "1 Dot Button", 12, 89);
-            this.cbAcc1DotBtnShortPortable = NewComboBox("cbAcc1DotBtnShortPortable", 180, 86);
-            this.cbAcc1DotBtnLongPortable = NewComboBox("cbAcc1DotBtnLongPortable", 420, 86);
-            this.lblAcc2DotBtn = NewLabel("lblAcc2DotBtn", "2 Dot Button", 12, 117);
-            this.cbAcc2DotBtnShortPortable = NewComboBox("cbAcc2DotBtnShortPortable", 180, 114);
-            this.cbAcc2DotBtnLongPortable = NewComboBox("cbAcc2DotBtnLongPortable", 420, 114);
+            this.lblShortPress = NewLabel("lblShortPress", "Short Press", 170, 4);
+            this.lblLongPress = NewLabel("lblLongPress", "Long Press", 380, 4);
+            this.lblAccOrangeBtn = NewLabel("lblAccOrangeBtn", "Orange Button:", 10, 27);
+            this.cbAccOrangeBtnShortPortable = NewComboBox("cbAccOrangeBtnShortPortable", 170, 24);
+            this.cbAccOrangeBtnLongPortable = NewComboBox("cbAccOrangeBtnLongPortable", 380, 24);
+            this.lblAccNoDotBtn = NewLabel("lblAccNoDotBtn", "No Dot Button:", 10, 55);
+            this.cbAccNoDotBtnShortPortable = NewComboBox("cbAccNoDotBtnShortPortable", 170, 52);
+            this.cbAccNoDotBtnLongPortable = NewComboBox("cbAccNoDotBtnLongPortable", 380, 52);
+            this.lblAcc1DotBtn = NewLabel("lblAcc1DotBtn", "One Dot Button:", 10, 83);
+            this.cbAcc1DotBtnShortPortable = NewComboBox("cbAcc1DotBtnShortPortable", 170, 80);
+            this.cbAcc1DotBtnLongPortable = NewComboBox("cbAcc1DotBtnLongPortable", 380, 80);
+            this.lblAcc2DotBtn = NewLabel("lblAcc2DotBtn", "Two Dot Button:", 10, 111);
+            this.cbAcc2DotBtnShortPortable = NewComboBox("cbAcc2DotBtnShortPortable", 170, 108);
+            this.cbAcc2DotBtnLongPortable = NewComboBox("cbAcc2DotBtnLongPortable", 380, 108);
             // 
             // lblAccessoryButtonsPortable
             // 
             this.lblAccessoryButtonsPortable.BackColor = SystemColors.GradientActiveCaption;
             this.lblAccessoryButtonsPortable.ForeColor = SystemColors.ActiveCaptionText;
             this.lblAccessoryButtonsPortable.Dock = DockStyle.Top;
-            this.lblAccessoryButtonsPortable.Height = 20;
+            this.lblAccessoryButtonsPortable.Height = 23;
             this.lblAccessoryButtonsPortable.TextAlign = ContentAlignment.MiddleLeft;
             this.lblAccessoryButtonsPortable.Name = "lblAccessoryButtonsPortable";
             this.lblAccessoryButtonsPortable.Text = "Accessory Buttons";
@@ -356,7 +356,7 @@ namespace DorteVel.Buttons
             this.Controls.Add(this.panelAccPortable);
             this.Controls.Add(this.lblAccessoryButtonsPortable);
             this.Name = "ucPortableAccButtons";
-            this.Size = new Size(660, 150);
+            this.Size = new Size(680, 170);
             this.panelAccPortable.ResumeLayout(false);
             this.panelAccPortable.PerformLayout();
             this.ResumeLayout(false);

@@ -156,7 +156,7 @@ namespace DorteVel
             return row;
         }
 
-        private Label AddText(Panel row, string text, int x, int width)
+        private Label AddText(Control row, string text, int x, int width)
         {
             Label lbl = new Label();
             lbl.Text = text;
@@ -366,13 +366,22 @@ namespace DorteVel
 
         private void ShowChannelSelections(FlowLayoutPanel flp)
         {
-            Panel header = NewRow(flp);
+            // The header scales like the UserControlKnobPosition rows (same AutoScaleDimensions),
+            // so its labels stay over the row's columns on any font.
+            UserControl header = new UserControl();
+            header.SuspendLayout();
+            header.AutoScaleDimensions = new SizeF(8F, 16F);
+            header.AutoScaleMode = AutoScaleMode.Font;
+            header.Size = new Size(909, 31);
+            header.Margin = new Padding(0);
             AddText(header, "Position", 5, 60);
-            AddText(header, "Contact", 69, 180);
-            AddText(header, "Call ID", 260, 80);
-            AddText(header, "Registration Group", 343, 220);
-            AddText(header, "Group ID", 570, 90);
-            AddText(header, "RX Only", 660, 80);
+            AddText(header, "Contact", 69, 190);
+            AddText(header, "Call ID", 264, 75);
+            AddText(header, "Registration Group", 343, 230);
+            AddText(header, "Group ID", 575, 95);
+            AddText(header, "RX Only", 670, 80);
+            header.ResumeLayout(false);
+            flp.Controls.Add(header);
 
             // Every contact but a site all call text can sit on a knob position; group,
             // multigroup and site all call voice contacts can be registration groups.

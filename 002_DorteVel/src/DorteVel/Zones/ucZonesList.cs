@@ -377,8 +377,11 @@ namespace DorteVel.Zones
         {
             this.lblZones = new Label();
             this.flpZones = new FlowLayoutPanel();
-            Panel pnlHeader = new Panel();
+            // The header scales like the UserControlZone rows (same AutoScaleDimensions), so its
+            // labels stay over the row's columns on any font.
+            UserControl pnlHeader = new UserControl();
             this.SuspendLayout();
+            pnlHeader.SuspendLayout();
             // 
             // lblZones
             // 
@@ -392,8 +395,10 @@ namespace DorteVel.Zones
             // 
             // pnlHeader: one label over each column of the rows
             // 
+            pnlHeader.AutoScaleDimensions = new SizeF(8F, 16F);
+            pnlHeader.AutoScaleMode = AutoScaleMode.Font;
             pnlHeader.Name = "pnlHeader";
-            pnlHeader.Size = new Size(1760, 40);
+            pnlHeader.Size = new Size(1755, 40);
             for (int i = 0; i < columns.Length; i++)
             {
                 Label lblColumn = new Label();
@@ -402,6 +407,7 @@ namespace DorteVel.Zones
                 lblColumn.Size = new Size(i + 1 < columns.Length ? (int)columns[i + 1][0] - (int)columns[i][0] : 80, 36);
                 pnlHeader.Controls.Add(lblColumn);
             }
+            pnlHeader.ResumeLayout(false);
             // 
             // flpZones
             // 

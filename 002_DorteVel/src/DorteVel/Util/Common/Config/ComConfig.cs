@@ -5,6 +5,7 @@ namespace DorteVel.Util.Common.Config
     /// <summary>
     /// common config
     /// </summary>
+    [Serializable]
     public class ComConfig
     {
         /// <summary>
