@@ -37,11 +37,8 @@ namespace DorteVel.Tests
             Assert.True(ready.WaitOne(60000), "Form1 did not show");
         }
 
-        /// <summary>The data folder Program passes to Form1.</summary>
-        public static string DataPath
-        {
-            get { return Path.GetDirectoryName(Application.CommonAppDataPath); }
-        }
+        /// <summary>The program's data folder, a new one for each test run.</summary>
+        public static readonly string DataPath = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "DorteVelTests" + Guid.NewGuid().ToString("N"))).FullName;
 
         void CloseMessageBoxes()
         {
@@ -49,20 +46,28 @@ namespace DorteVel.Tests
             {
                 if (f.GetType().Name.Contains("MessageBox"))
                 {
-                    lock (Messages) Messages.Add(AllText(f));
-                    f.DialogResult = DialogResult.Yes;
-                    f.Close();
+                    lock (Messages) Messages.Add(Reflect.Get<string>(f, "msgbox_text"));
+                    var buttons = Reflect.Get<MessageBoxButtons>(f, "msgbox_buttons");
+                    f.DialogResult = buttons == MessageBoxButtons.YesNo || buttons == MessageBoxButtons.YesNoCancel ? DialogResult.Yes : DialogResult.OK;
                 }
             }
         }
 
-        static string AllText(Control c)
+        /// <summary>True when a message box that contains text has been shown since the last ClearMessages.</summary>
+        public bool Saw(string text)
         {
-            string s = c.Text;
-            foreach (Control child in c.Controls) s += "\n" + AllText(child);
-            var text = c.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-            if (text != null) s += "\n" + text.GetValue(c);
-            return s;
+            lock (Messages) return Messages.Exists(m => m != null && m.Contains(text));
+        }
+
+        public void ClearMessages()
+        {
+            lock (Messages) Messages.Clear();
+        }
+
+        /// <summary>Clicks a menu item's handler without waiting for it, as a user's click would.</summary>
+        public void Click(string handler)
+        {
+            Form.BeginInvoke(new MethodInvoker(() => Reflect.Call(Form, handler, null, EventArgs.Empty)));
         }
 
         /// <summary>Runs f on the UI thread and returns its result.</summary>
@@ -85,6 +90,7 @@ namespace DorteVel.Tests
         public void Dispose()
         {
             Run(() => Form.Close());
+            Directory.Delete(DataPath, true);
         }
     }
 

@@ -711,6 +711,7 @@ namespace DorteVel {
         /// newest snapshot sits at position 0, and the list keeps at most 3, dropping the oldest.
         /// </summary>
         public void AddUndoList(bool isCpChange, bool isFrChange) {
+            if (undoEngine.PauseEngine) return;
             CpsMemento fc = new CpsMemento(Cp, listFr, this);
             undoList.Insert(0, fc);
             if (undoList.Count > 3) {

@@ -768,7 +768,7 @@ namespace DorteVel
                 }
             }
 
-            treeViewCodeplug.SelectedNode.Nodes.Remove(treeViewCodeplug.SelectedNode);
+            treeViewCodeplug.SelectedNode.Remove();
 
             // Contact indexes are reset to list positions, so after a deletion they are dense from
             // 0. For example, deleting index 1 of 0,1,2 gives 0,1.

@@ -284,6 +284,9 @@ namespace DorteVel.CodeplugArea
             this.manDownAlarmActivationTime = 15;
             this.antiMovementAlarmActivationTime = 15;
             this.movementAlarmActivationTime = 15;
+            this.FsDelayTime = 30;
+            this.FsDwellTime = 5;
+            this.PacketDataMinReqInterval = 10;
         }
 
         public byte ZoneIndex

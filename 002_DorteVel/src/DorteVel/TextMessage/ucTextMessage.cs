@@ -154,7 +154,6 @@ namespace DorteVel.TextMessage
                 this.pnlTextMessages.Controls.Add(lbl);
 
                 TextBox tb = new TextBox();
-                tb.Anchor = AnchorStyles.Left | AnchorStyles.Top | AnchorStyles.Right;
                 tb.Location = new Point(130, 9 + i * 28);
                 tb.Size = new Size(570, 20);
                 tb.Name = "txtMessage" + (i + 1).ToString();
