@@ -19,7 +19,7 @@ namespace DorteVel.Menu
         /// One check box of the page: the codeplug flag it shows and edits, and whether the open
         /// codeplug's version saves that flag.
         /// </summary>
-        protected class MenuFlag
+        private class MenuFlag
         {
             public string Name;
             public string Text;
@@ -57,8 +57,8 @@ namespace DorteVel.Menu
         }
         #endregion
 
-        #region Protected Methods
-        protected static bool Always(ComCodeplug cp)
+        #region Private Methods
+        private static bool Always(ComCodeplug cp)
         {
             return true;
         }
@@ -69,7 +69,7 @@ namespace DorteVel.Menu
         /// from the GPIO version, privacy from the OTA version, man down and beacon from the man down
         /// version. Older codeplugs show such a flag disabled.
         /// </summary>
-        protected virtual List<KeyValuePair<string, MenuFlag[]>> CreateMenuGroups()
+        private static List<KeyValuePair<string, MenuFlag[]>> CreateMenuGroups()
         {
             List<KeyValuePair<string, MenuFlag[]>> groups = new List<KeyValuePair<string, MenuFlag[]>>();
             groups.Add(new KeyValuePair<string, MenuFlag[]>(ProjResourceMgrFact.GetString("@Tab_Page_Cp_Menu"), new MenuFlag[] {
@@ -100,9 +100,7 @@ namespace DorteVel.Menu
                 new MenuFlag("chkUtilitiesBeacon", "Beacon", c => c.UtilitiesBeacon, (c, v) => c.UtilitiesBeacon = v, c => c.CodeplugVersion >= ComCodeplug.CODEPLUG_VERSION_MAN_DOWN) }));
             return groups;
         }
-        #endregion
 
-        #region Private Methods
         private void UpdateMenu()
         {
             // Setting Value and Checked below raises their changed events, so undo recording is
