@@ -1,5 +1,3 @@
-using DorteVel.CodeplugArea;
-
 namespace DorteVel.Menu
 {
     /// <summary>

@@ -21,8 +21,8 @@ namespace DorteVel.TextMessage
         private Form1 frm;
         /// <summary>
         /// Characters a message may have. A message slot of the codeplug holds its text and the
-        /// terminating 0, as the 17-byte alias slots hold 16 characters: TEXT_MESSAGE_SIZE - 1, or
-        /// PARADISE_TEXT_MESSAGE_SIZE - 1 for a Paradise codeplug.
+        /// terminating 0, as the 17-byte alias slots hold 16 characters: TEXT_MESSAGE_SIZE - 1 (a
+        /// Paradise codeplug has the slots of MCodeplug).
         /// </summary>
         private int maxLength;
 
@@ -98,14 +98,7 @@ namespace DorteVel.TextMessage
             frm = fm;
             this.Dock = DockStyle.Fill;
 
-            if (tmCp.GetModelType() == Model.Paradise)
-            {
-                maxLength = ComConfig.PARADISE_TEXT_MESSAGE_SIZE - 1;
-            }
-            else
-            {
-                maxLength = ComConfig.TEXT_MESSAGE_SIZE - 1;
-            }
+            maxLength = ComConfig.TEXT_MESSAGE_SIZE - 1;
             UpdateTextMessages();
         }
 
