@@ -441,7 +441,7 @@ namespace DorteVel {
                             // The third underscore-separated field of the OTA file name selects
                             // the codeplug type. "x_y_23_z.efc" gives 23, which selects PCodeplug;
                             // 22 selects MCodeplug.
-                            if (Convert.ToInt32(ofd.FileName.Split('_')[2]) >= 23) {
+                            if (Convert.ToInt32(System.IO.Path.GetFileName(ofd.FileName).Split('_')[2]) >= 23) {
                                 isParadiseRadio = true;
                                 Cp = new PCodeplug();
                             }
