@@ -3,7 +3,8 @@
 // message classes (see XnlEngine.cs for the data session functions it serves):
 //   mono RadioStandIn.exe <port> <model number> <serial number> [data frames before it cuts the link]
 // It starts with the codeplug of a radio that was never programmed (a 2048-byte M image, version
-// 8205, no zones, no networks), keeps what is written to it while it runs and returns it when read.
+// 8205, or 0x2401 for the Paradise models M28/H56/H81, no zones, no networks), keeps what is
+// written to it while it runs and returns it when read.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -51,7 +52,8 @@ namespace RadioStandIn
             serial = args[2];
             if (args.Length > 3) cutAfter = int.Parse(args[3]);
             byte[] cp = new byte[2048];
-            ByteShift.PutUShortInBuff(cp, 0, 8205, ProcType.BIG_ENDIAN);     // CodeplugVersion
+            bool paradise = model.StartsWith("M28") || model.StartsWith("H56") || model.StartsWith("H81");
+            ByteShift.PutUShortInBuff(cp, 0, (ushort)(paradise ? 0x2401 : 8205), ProcType.BIG_ENDIAN);     // CodeplugVersion
             ByteShift.PutUShortInBuff(cp, 2, 0x3800, ProcType.BIG_ENDIAN);   // FirmwareVersion
             store[OPTION_BOARD_CODEPLUG_FILE << 16] = cp;
             TcpListener listener = new TcpListener(IPAddress.Loopback, port);
