@@ -140,19 +140,6 @@ namespace DorteVel.Accessories
             base.Dispose(disposing);
         }
 
-        private static Label NewCaption(string name, string text)
-        {
-            Label lbl = new Label();
-            lbl.Name = name;
-            lbl.Text = text;
-            lbl.BackColor = SystemColors.GradientActiveCaption;
-            lbl.ForeColor = SystemColors.ActiveCaptionText;
-            lbl.Dock = DockStyle.Top;
-            lbl.Height = 20;
-            lbl.TextAlign = ContentAlignment.MiddleLeft;
-            return lbl;
-        }
-
         /// <summary>
         /// Fills the panel with one caption and one drop-down list per pin. Each combo box gets its
         /// own copy of the list, so the boxes do not share one selection.
@@ -188,9 +175,9 @@ namespace DorteVel.Accessories
 
         private void InitializeComponent()
         {
-            this.lblInputPins = NewCaption("lblInputPins", "Generic Input Pins");
+            this.lblInputPins = CommFunc.NewCaption("lblInputPins", "Generic Input Pins");
             this.pnlInputPins = new Panel();
-            this.lblOutputPins = NewCaption("lblOutputPins", "Generic Output Pins");
+            this.lblOutputPins = CommFunc.NewCaption("lblOutputPins", "Generic Output Pins");
             this.pnlOutputPins = new Panel();
             this.pnlInputPins.SuspendLayout();
             this.pnlOutputPins.SuspendLayout();

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DorteVel.CodeplugArea;
 using DorteVel.Localization;
+using DorteVel.Util.Common.Control;
 
 namespace DorteVel.General_Setting
 {
@@ -168,28 +169,15 @@ namespace DorteVel.General_Setting
             return chk;
         }
 
-        private static Label NewCaption(string name, string text)
-        {
-            Label lbl = new Label();
-            lbl.Name = name;
-            lbl.Text = text;
-            lbl.BackColor = SystemColors.GradientActiveCaption;
-            lbl.ForeColor = SystemColors.ActiveCaptionText;
-            lbl.Dock = DockStyle.Top;
-            lbl.Height = 20;
-            lbl.TextAlign = ContentAlignment.MiddleLeft;
-            return lbl;
-        }
-
         private void InitializeComponent()
         {
-            this.lblGenSet = NewCaption("lblGenSet", ProjResourceMgrFact.GetString("@Tab_Page_Cp_General_Setting"));
+            this.lblGenSet = CommFunc.NewCaption("lblGenSet", ProjResourceMgrFact.GetString("@Tab_Page_Cp_General_Setting"));
             this.pnlGS = new Panel();
             this.lblRadioId = new Label();
             this.txtRadioId = new TextBox();
             this.chkEnablePrivacySettings = NewCheckBox("chkEnablePrivacySettings", "Enable Privacy Settings", 1);
             this.chkHmResource = NewCheckBox("chkHmResource", "Hot Mic Resource", 2);
-            this.lblTonesAlerts = NewCaption("lblTonesAlerts", "Tones/Alerts");
+            this.lblTonesAlerts = CommFunc.NewCaption("lblTonesAlerts", "Tones/Alerts");
             this.pnlTone = new Panel();
             this.chkDisableAllTones = NewCheckBox("chkDisableAllTones", "Disable All Tones", 0);
             this.chkTalkPermit = NewCheckBox("chkTalkPermit", "Talk Permit Tone", 1);

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DorteVel.CodeplugArea;
 using DorteVel.Localization;
+using DorteVel.Util.Common.Control;
 
 namespace DorteVel.Menu
 {
@@ -170,19 +171,6 @@ namespace DorteVel.Menu
             base.Dispose(disposing);
         }
 
-        private static Label NewCaption(string name, string text)
-        {
-            Label lbl = new Label();
-            lbl.Name = name;
-            lbl.Text = text;
-            lbl.BackColor = SystemColors.GradientActiveCaption;
-            lbl.ForeColor = SystemColors.ActiveCaptionText;
-            lbl.Dock = DockStyle.Top;
-            lbl.Height = 20;
-            lbl.TextAlign = ContentAlignment.MiddleLeft;
-            return lbl;
-        }
-
         /// <summary>
         /// A panel with the group's check boxes in two columns, starting at the given row.
         /// </summary>
@@ -209,7 +197,7 @@ namespace DorteVel.Menu
         private void InitializeComponent()
         {
             List<KeyValuePair<string, MenuFlag[]>> groups = CreateMenuGroups();
-            this.lblMenu = NewCaption("lblMenu", groups[0].Key);
+            this.lblMenu = CommFunc.NewCaption("lblMenu", groups[0].Key);
             this.pnlMenu = new Panel();
             this.lblMenuHangTime = new Label();
             this.numMenuHangTime = new NumericUpDown();
@@ -249,7 +237,7 @@ namespace DorteVel.Menu
                 Panel pnl = new Panel();
                 pnl.Name = "pnlGroup" + g.ToString();
                 this.Controls.Add(NewFlagPanel(pnl, groups[g].Value, 0));
-                this.Controls.Add(NewCaption("lblGroup" + g.ToString(), groups[g].Key));
+                this.Controls.Add(CommFunc.NewCaption("lblGroup" + g.ToString(), groups[g].Key));
             }
             this.Controls.Add(this.pnlMenu);
             this.Controls.Add(this.lblMenu);

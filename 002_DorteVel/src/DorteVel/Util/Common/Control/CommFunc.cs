@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.IO;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace DorteVel.Util.Common.Control
@@ -170,6 +171,22 @@ namespace DorteVel.Util.Common.Control
         /// Validating handler that puts the current Value back when the text was emptied. It never
         /// cancels.
         /// </summary>
+        /// <summary>
+        /// The caption bar at the top of a detail screen or of one of its groups.
+        /// </summary>
+        public static Label NewCaption(string name, string text)
+        {
+            Label lbl = new Label();
+            lbl.Name = name;
+            lbl.Text = text;
+            lbl.BackColor = SystemColors.GradientActiveCaption;
+            lbl.ForeColor = SystemColors.ActiveCaptionText;
+            lbl.Dock = DockStyle.Top;
+            lbl.Height = 20;
+            lbl.TextAlign = ContentAlignment.MiddleLeft;
+            return lbl;
+        }
+
         public static void NoBlanksNumeric(object sender, System.ComponentModel.CancelEventArgs e)
         {
             // Validate all of the textbox values.
