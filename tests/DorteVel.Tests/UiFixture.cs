@@ -87,9 +87,12 @@ namespace DorteVel.Tests
             return Run(() => Reflect.Call(Form, method, args));
         }
 
+        /// <summary>
+        /// Form1 is not closed: closing asks to save an edit a failed test left, and no one would
+        /// answer the file dialog. Its background UI thread ends with the test run.
+        /// </summary>
         public void Dispose()
         {
-            Run(() => Form.Close());
             Directory.Delete(DataPath, true);
         }
     }
