@@ -6,7 +6,7 @@ namespace DorteVel.CodeplugArea
     /// <summary>
     /// This class holds a Paradise radio codeplug (models M28, H56, H81). It has no layout of
     /// its own: it reads and writes the XML, image and OTA file of MCodeplug, and differs only in
-    /// its model type and the newest version it writes.
+    /// its model type, the newest version it writes and the contact ring styles it keeps.
     /// </summary>
     [Serializable]
     public class PCodeplug : MCodeplug
@@ -19,6 +19,13 @@ namespace DorteVel.CodeplugArea
         public override int GetModelType()
         {
             return (int)CommEnum.ModelType.PARADISE;
+        }
+
+        /// <summary>
+        /// A Paradise contact keeps the ring style it was saved with (MCodeplug clears it).
+        /// </summary>
+        protected override void setRingStyleDefault(CpContact contact)
+        {
         }
     }
 }
