@@ -595,6 +595,7 @@ namespace DorteVel {
                 // Codeplug versions from 8204 on carry a list of network IDs that is compared with
                 // the frequency file's network.
                 if (Cp.CodeplugVersion >= 8204) {
+                    result = false;
                     for (int i = 0; i < Cp.NetworkIDs.Length; i++) {
                         if (Cp.NetworkIDs[i] == FreqFile.NetworkId) {
                             result = true;
