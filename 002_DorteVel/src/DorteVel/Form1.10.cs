@@ -291,6 +291,9 @@ namespace DorteVel
 
 						Cp.Networks.RemoveAt(treeViewCodeplug.SelectedNode.Index);
 						UpdateNetworksNodes();
+						// The deleted network's node is gone with the rebuilt nodes, so the
+						// selection moves to the Networks node, as DeleteZone does for zones.
+						treeViewCodeplug.SelectedNode = treeViewCodeplug.Nodes.Find("NodeNetworks", true)[0];
 						treeviewCodeplugSelect();
 					}
 			}
