@@ -53,36 +53,11 @@ namespace DorteVel.Tests
             return cp;
         }
 
-        /// <summary>Reads a saved codeplug file as Form1's Open does (a Paradise one replaces Form1.Cp).</summary>
-        ComCodeplug Saved(string path)
-        {
-            ComCodeplug open = Form1.Cp;
-            Form1.Cp = new MCodeplug();
-            Assert.Equal(Util.Common.Config.CommEnum.Result.SUCCESS, Form1.Cp.UpdateFromFile(Trident.Cryptography.DecryptString(File.ReadAllText(path), Reflect.Get<string>(ui.Form, "keyString"))));
-            ComCodeplug saved = Form1.Cp;
-            Form1.Cp = open;
-            return saved;
-        }
-
-        /// <summary>
-        /// Writes the codeplug to a .cno file and opens it with the steps of Form1's Open below its
-        /// file dialog; returns the file's path.
-        /// </summary>
+        /// <summary>Opens the codeplug as UiFixture.OpenCodeplug does and expands its root, as Form1's Open does after its dialog.</summary>
         string Open(ComCodeplug cp)
         {
-            string path = Path.Combine(UiFixture.DataPath, Guid.NewGuid().ToString("N") + ".cno");
-            File.WriteAllText(path, Trident.Cryptography.EncryptString(cp.ComposeXml(), Reflect.Get<string>(ui.Form, "keyString")));
-            ui.Run(() =>
-            {
-                Reflect.Call(ui.Form, "CloseCodeplugAndFreqFiles");
-                Reflect.Set(ui.Form, "fileOpenPathCodeplug", path);
-                Reflect.Set(ui.Form, "allow_open_newCpfile", true);
-                Form1.Cp = Saved(path);
-                bool paradise = Form1.Cp.GetModelType() == Model.Paradise;
-                Reflect.Set(ui.Form, "isParadiseRadio", paradise);
-                Reflect.Call(ui.Form, paradise ? "UpdateParadiseCodeplug" : "UpdateCodeplugControls");
-                Tree.SelectedNode.Expand();
-            });
+            string path = ui.OpenCodeplug(cp);
+            ui.Run(() => Tree.SelectedNode.Expand());
             ui.ClearMessages();
             return path;
         }
@@ -160,7 +135,7 @@ namespace DorteVel.Tests
                 Assert.Equal(20, Form1.Cp.MenuHangTime);
                 Assert.False(Form1.Cp.MenuScan);
                 Save();
-                ComCodeplug saved = Saved(path);
+                ComCodeplug saved = ui.ReadSaved(path);
                 Assert.Equal(20, saved.MenuHangTime);
                 Assert.False(saved.MenuScan);
                 Undo();
@@ -182,7 +157,7 @@ namespace DorteVel.Tests
                 beacon.Checked = true;
                 Assert.True(Form1.Cp.UtilitiesBeacon);
                 Save();
-                Assert.True(Assert.IsType<PCodeplug>(Saved(path)).UtilitiesBeacon);
+                Assert.True(Assert.IsType<PCodeplug>(ui.ReadSaved(path)).UtilitiesBeacon);
                 Undo();
                 Assert.False(Find<CheckBox>(Select("NodeMenu"), "chkUtilitiesBeacon").Checked);
             });
@@ -235,7 +210,7 @@ namespace DorteVel.Tests
                 TypeIn(Find<TextBox>(screen, "txtMessage2"), "Earth");
                 Assert.Equal(new[] { "Hello", "Earth" }, Form1.Cp.TextMessages);
                 Save();
-                Assert.Equal(new[] { "Hello", "Earth" }, Saved(path).TextMessages);
+                Assert.Equal(new[] { "Hello", "Earth" }, ui.ReadSaved(path).TextMessages);
                 Undo();
                 Assert.Equal("World", Find<TextBox>(Select("NodeTextMessages"), "txtMessage2").Text);
             });
@@ -291,7 +266,7 @@ namespace DorteVel.Tests
                 Assert.Equal(new[] { 3, 3, 3 }, new int[] { Form1.Cp.Networks[0].NetworkID, Form1.Cp.NetworkIDs[0], Form1.Cp.Zones[0].ZoneNetworkID });
                 Assert.Equal("Network ID 3", NetworkNode(0).Text);
                 Save();
-                ComCodeplug saved = Saved(path);
+                ComCodeplug saved = ui.ReadSaved(path);
                 Assert.Equal(new ushort[] { 3, 3 }, new[] { saved.Networks[0].NetworkID, saved.Zones[0].ZoneNetworkID });
                 Undo();
                 Assert.Equal("1", Find<TextBox>(Select("NodeNetworks"), "txtNetworkId1").Text);
@@ -380,7 +355,7 @@ namespace DorteVel.Tests
                 Assert.Equal(2000u, Form1.Cp.Networks[0].MultiGroupId);
                 Assert.Equal(2000u, Form1.Cp.Zones[0].Contacts[1].CallId);
                 Save();
-                Assert.Equal(2000u, Saved(path).Networks[0].MultiGroupId);
+                Assert.Equal(2000u, ui.ReadSaved(path).Networks[0].MultiGroupId);
                 Undo();
                 Assert.Equal(1000, Find<NumericUpDown>(Select(NetworkNode(0)), "numMultiGroupId").Value);
             });
@@ -426,7 +401,7 @@ namespace DorteVel.Tests
                 Assert.Equal(9, Form1.Cp.Networks[0].FailsoftList[0].ColorCode);
                 Assert.True(Form1.Cp.Networks[0].FailsoftList[1].IsFailsoft);
                 Save();
-                ComCodeplug saved = Saved(path);
+                ComCodeplug saved = ui.ReadSaved(path);
                 Assert.Equal(9, saved.Networks[0].FailsoftList[0].ColorCode);
                 Assert.True(saved.Networks[0].FailsoftList[1].IsFailsoft);
                 Undo();

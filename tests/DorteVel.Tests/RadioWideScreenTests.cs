@@ -58,37 +58,6 @@ namespace DorteVel.Tests
             return cp;
         }
 
-        /// <summary>Reads a saved codeplug file as Form1's Open does, without touching the open one.</summary>
-        ComCodeplug Saved(string path)
-        {
-            ComCodeplug open = Form1.Cp;
-            Form1.Cp = new MCodeplug();
-            Assert.Equal(Util.Common.Config.CommEnum.Result.SUCCESS, Form1.Cp.UpdateFromFile(Trident.Cryptography.DecryptString(File.ReadAllText(path), Reflect.Get<string>(ui.Form, "keyString"))));
-            ComCodeplug saved = Form1.Cp;
-            Form1.Cp = open;
-            return saved;
-        }
-
-        /// <summary>
-        /// Writes the codeplug to a .cno file and opens it with the steps of Form1's Open below its
-        /// file dialog; returns the file's path.
-        /// </summary>
-        string Open(ComCodeplug cp)
-        {
-            string path = Path.Combine(UiFixture.DataPath, Guid.NewGuid().ToString("N") + ".cno");
-            File.WriteAllText(path, Trident.Cryptography.EncryptString(cp.ComposeXml(), Reflect.Get<string>(ui.Form, "keyString")));
-            ui.Run(() =>
-            {
-                Reflect.Call(ui.Form, "CloseCodeplugAndFreqFiles");
-                Reflect.Set(ui.Form, "fileOpenPathCodeplug", path);
-                Reflect.Set(ui.Form, "allow_open_newCpfile", true);
-                Form1.Cp = Saved(path);
-                Reflect.Set(ui.Form, "isParadiseRadio", Form1.Cp.GetModelType() == Model.Paradise);
-                Reflect.Call(ui.Form, Form1.Cp.GetModelType() == Model.Paradise ? "UpdateParadiseCodeplug" : "UpdateCodeplugControls");
-            });
-            return path;
-        }
-
         /// <summary>
         /// Clicks the codeplug tree node of that name and returns the screen it shows. The root is
         /// expanded first, as a user does: Undo leaves it collapsed, and so does Open above (Form1's
@@ -121,7 +90,7 @@ namespace DorteVel.Tests
         [Fact]
         public void RootShowsTheOptionBoardAndRadioReadOnly()
         {
-            Open(NewCodeplug<MCodeplug>(8205, Mobile));
+            ui.OpenCodeplug(NewCodeplug<MCodeplug>(8205, Mobile));
             ui.Run(() =>
             {
                 Control screen = Assert.IsType<ucNOB>(Select("NodeRoot"));
@@ -138,7 +107,7 @@ namespace DorteVel.Tests
         {
             var cp = NewCodeplug<MCodeplug>(8205, Mobile);
             cp.HmResource = true;
-            string path = Open(cp);
+            string path = ui.OpenCodeplug(cp);
             ui.Run(() =>
             {
                 Control screen = Assert.IsType<ucGeneralSetting>(Select("NodeGeneral"));
@@ -148,7 +117,7 @@ namespace DorteVel.Tests
                 hotMic.Checked = false;
                 Assert.False(Form1.Cp.HmResource);
                 Save();
-                Assert.False(Saved(path).HmResource);
+                Assert.False(ui.ReadSaved(path).HmResource);
                 Undo();
                 Assert.True(Find<CheckBox>(Select("NodeGeneral"), "chkHmResource").Checked);
             });
@@ -159,7 +128,7 @@ namespace DorteVel.Tests
         {
             var cp = NewCodeplug<PCodeplug>(0x2401, Paradise);
             cp.EnablePrivacySettings = true;
-            string path = Open(cp);
+            string path = ui.OpenCodeplug(cp);
             ui.Run(() =>
             {
                 Control screen = Assert.IsType<ucParadiseGeneralSetting>(Select("NodeGeneral"));
@@ -169,7 +138,7 @@ namespace DorteVel.Tests
                 privacy.Checked = false;
                 Assert.False(Form1.Cp.EnablePrivacySettings);
                 Save();
-                Assert.False(Assert.IsType<PCodeplug>(Saved(path)).EnablePrivacySettings);
+                Assert.False(Assert.IsType<PCodeplug>(ui.ReadSaved(path)).EnablePrivacySettings);
                 Undo();
                 Assert.True(Find<CheckBox>(Select("NodeGeneral"), "chkEnablePrivacySettings").Checked);
             });
@@ -181,7 +150,7 @@ namespace DorteVel.Tests
             var cp = NewCodeplug<MCodeplug>(8205, Mobile);
             cp.GenericInputPins[2] = 0;
             cp.GenericOutputPins[0] = 0;
-            string path = Open(cp);
+            string path = ui.OpenCodeplug(cp);
             ui.Run(() =>
             {
                 Control screen = Assert.IsType<ucAccessories>(Select("NodeAccessories"));
@@ -191,7 +160,7 @@ namespace DorteVel.Tests
                 pin.SelectedValue = "5";
                 Assert.Equal(5, Form1.Cp.GenericInputPins[2]);
                 Save();
-                Assert.Equal(5, Saved(path).GenericInputPins[2]);
+                Assert.Equal(5, ui.ReadSaved(path).GenericInputPins[2]);
                 Undo();
                 Assert.Equal("Channel Select 1", Find<ComboBox>(Select("NodeAccessories"), "cbInputPin3").Text);
             });
@@ -206,7 +175,7 @@ namespace DorteVel.Tests
             var cp = NewCodeplug<MCodeplug>(8205, model);
             Reflect.Set(cp, top, (byte)1);
             Reflect.Set(cp, acc, (byte)5);
-            string path = Open(cp);
+            string path = ui.OpenCodeplug(cp);
             Func<ComCodeplug, byte[]> presses = c => new[] { Reflect.Get<byte>(c, top), Reflect.Get<byte>(c, acc) };
             ui.Run(() =>
             {
@@ -216,7 +185,7 @@ namespace DorteVel.Tests
                 Find<ComboBox>(screen, accBox).SelectedValue = 27;
                 Assert.Equal(new byte[] { 7, 27 }, presses(Form1.Cp));
                 Save();
-                Assert.Equal(new byte[] { 7, 27 }, presses(Saved(path)));
+                Assert.Equal(new byte[] { 7, 27 }, presses(ui.ReadSaved(path)));
                 Undo();
                 Assert.Equal(new byte[] { 7, 5 }, presses(Form1.Cp));
                 Undo();
@@ -246,7 +215,7 @@ namespace DorteVel.Tests
             CpOneTouchCall call = cp.OneTouchCalls[0];
             call.OneTouchCallZoneIndex = call.OneTouchCallContactIndex = call.OneTouchCallContactType = call.OneTouchCallType = call.OneTouchCallTextMessageIndex = 0;
             call.OneTouchCallContactCallId = 100;
-            string path = Open(cp);
+            string path = ui.OpenCodeplug(cp);
             ui.Run(() =>
             {
                 Control screen = Select("NodeButtons");
@@ -254,7 +223,7 @@ namespace DorteVel.Tests
                 Find<ComboBox>(screen, "cmbTextMsg1").SelectedIndex = 2;
                 Assert.Equal(1, Form1.Cp.OneTouchCalls[0].OneTouchCallTextMessageIndex);
                 Save();
-                Assert.Equal(1, Saved(path).OneTouchCalls[0].OneTouchCallTextMessageIndex);
+                Assert.Equal(1, ui.ReadSaved(path).OneTouchCalls[0].OneTouchCallTextMessageIndex);
                 Undo();
                 Assert.Equal("First", Find<ComboBox>(Select("NodeButtons"), "cmbTextMsg1").Text);
             });
@@ -265,7 +234,7 @@ namespace DorteVel.Tests
         {
             var cp = NewCodeplug<MCodeplug>(8205, Mobile);
             cp.DisableAllTones = true;
-            Open(cp);
+            ui.OpenCodeplug(cp);
             ui.Run(() =>
             {
                 Control screen = Select("NodeGeneral");
@@ -282,26 +251,26 @@ namespace DorteVel.Tests
             // The Paradise screen has neither box and applies the rule to the opened values.
             var paradise = NewCodeplug<PCodeplug>(0x2401, Paradise);
             paradise.TalkPermit = true;
-            Open(paradise);
+            ui.OpenCodeplug(paradise);
             Assert.True(ui.Run(() => Find<CheckBox>(Select("NodeGeneral"), "chkPreTone").Enabled));
             paradise.DisableAllTones = true;
-            Open(paradise);
+            ui.OpenCodeplug(paradise);
             Assert.False(ui.Run(() => Find<CheckBox>(Select("NodeGeneral"), "chkPreTone").Enabled));
         }
 
         [Fact]
         public void PrivacyIsEditableOnlyFromCodeplugVersion8201()
         {
-            Open(NewCodeplug<MCodeplug>(8200, Mobile));
+            ui.OpenCodeplug(NewCodeplug<MCodeplug>(8200, Mobile));
             Assert.False(ui.Run(() => Find<CheckBox>(Select("NodeGeneral"), "chkEnablePrivacySettings").Enabled));
-            Open(NewCodeplug<MCodeplug>(8201, Mobile));
+            ui.OpenCodeplug(NewCodeplug<MCodeplug>(8201, Mobile));
             Assert.True(ui.Run(() => Find<CheckBox>(Select("NodeGeneral"), "chkEnablePrivacySettings").Enabled));
         }
 
         [Fact]
         public void AccessoryPinsOfferOnlyTheirFeaturesAndAreLockedBelowVersion8200()
         {
-            Open(NewCodeplug<MCodeplug>(8200, Mobile));
+            ui.OpenCodeplug(NewCodeplug<MCodeplug>(8200, Mobile));
             ui.Run(() =>
             {
                 Control screen = Select("NodeAccessories");
@@ -312,7 +281,7 @@ namespace DorteVel.Tests
                 Assert.Equal(new[] { "255", "0" }, output.Items.Cast<object>().Select(i => Reflect.Get<string>(i, "ValueMember")));
                 Assert.True(input.Enabled && output.Enabled);
             });
-            Open(NewCodeplug<MCodeplug>(8199, Mobile));
+            ui.OpenCodeplug(NewCodeplug<MCodeplug>(8199, Mobile));
             Assert.False(ui.Run(() => Find<ComboBox>(Select("NodeAccessories"), "cbInputPin1").Enabled));
         }
 
@@ -321,7 +290,7 @@ namespace DorteVel.Tests
         {
             var cp = NewCodeplug<MCodeplug>(8205, Portable);
             cp.AccessoryOrangeButtonLongPress = 1;
-            Open(cp);
+            ui.OpenCodeplug(cp);
             ui.Run(() =>
             {
                 Control screen = Select("NodeButtons");
@@ -343,7 +312,7 @@ namespace DorteVel.Tests
             {
                 var cp = NewCodeplug<MCodeplug>(8205, model);
                 cp.ErShortPressDuration = 800;
-                Open(cp);
+                ui.OpenCodeplug(cp);
                 string box = model == Mobile ? "numErShortPressDurationMobile" : "numErShortPressDurationPortable";
                 Assert.Equal(100, ui.Run(() => Find<NumericUpDown>(Select("NodeButtons"), box).Value));
                 Assert.Equal(100, Form1.Cp.ErShortPressDuration);

@@ -4,6 +4,7 @@ using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using DorteVel.CodeplugArea;
 using Xunit;
 
 namespace DorteVel.Tests
@@ -79,6 +80,38 @@ namespace DorteVel.Tests
         public void Run(Action a)
         {
             Form.Invoke(a);
+        }
+
+        /// <summary>Reads a saved .cno file as Form1's Open does (a Paradise one gives a PCodeplug), leaving Form1.Cp as it is.</summary>
+        public ComCodeplug ReadSaved(string path)
+        {
+            ComCodeplug open = Form1.Cp;
+            Form1.Cp = new MCodeplug();
+            Assert.Equal(Util.Common.Config.CommEnum.Result.SUCCESS, Form1.Cp.UpdateFromFile(Trident.Cryptography.DecryptString(File.ReadAllText(path), Reflect.Get<string>(Form, "keyString"))));
+            ComCodeplug saved = Form1.Cp;
+            Form1.Cp = open;
+            return saved;
+        }
+
+        /// <summary>
+        /// Writes the codeplug to a .cno file and opens it with the steps of Form1's Open below its
+        /// file dialog; returns the file's path.
+        /// </summary>
+        public string OpenCodeplug(ComCodeplug cp)
+        {
+            string path = Path.Combine(DataPath, Guid.NewGuid().ToString("N") + ".cno");
+            File.WriteAllText(path, Trident.Cryptography.EncryptString(cp.ComposeXml(), Reflect.Get<string>(Form, "keyString")));
+            Run(() =>
+            {
+                Reflect.Call(Form, "CloseCodeplugAndFreqFiles");
+                Reflect.Set(Form, "fileOpenPathCodeplug", path);
+                Reflect.Set(Form, "allow_open_newCpfile", true);
+                Form1.Cp = ReadSaved(path);
+                bool paradise = Form1.Cp.GetModelType() == Model.Paradise;
+                Reflect.Set(Form, "isParadiseRadio", paradise);
+                Reflect.Call(Form, paradise ? "UpdateParadiseCodeplug" : "UpdateCodeplugControls");
+            });
+            return path;
         }
 
         /// <summary>Calls a member of Form1 by name (most of its handlers are private).</summary>
