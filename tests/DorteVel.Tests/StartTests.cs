@@ -30,14 +30,18 @@ namespace DorteVel.Tests
         }
 
         [Fact]
-        public void StatusBarMenuHidesAndShowsTheStatusStrip()
+        public void StatusBarAndToolbarMenusHideAndShowTheirStrips()
         {
-            var item = ui.Run(() => Reflect.Get<ToolStripMenuItem>(ui.Form, "statusBarToolStripMenuItem"));
-            var strip = ui.Run(() => Reflect.Get<StatusStrip>(ui.Form, "statusStrip1"));
-            ui.Run(() => item.PerformClick());
-            Assert.False(ui.Run(() => strip.Visible));
-            ui.Run(() => item.PerformClick());
-            Assert.True(ui.Run(() => strip.Visible));
+            foreach (var names in new[] { new[] { "statusBarToolStripMenuItem", "statusStrip1" }, new[] { "toolBarToolStripMenuItem", "toolStrip1" } })
+            {
+                var item = ui.Run(() => Reflect.Get<ToolStripMenuItem>(ui.Form, names[0]));
+                var strip = ui.Run(() => Reflect.Get<ToolStrip>(ui.Form, names[1]));
+                Assert.True(ui.Run(() => item.Checked));
+                ui.Run(() => item.PerformClick());
+                Assert.False(ui.Run(() => strip.Visible || item.Checked));
+                ui.Run(() => item.PerformClick());
+                Assert.True(ui.Run(() => strip.Visible && item.Checked));
+            }
         }
     }
 }

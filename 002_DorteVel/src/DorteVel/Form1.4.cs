@@ -314,7 +314,7 @@ namespace DorteVel
         #region View Menu Click Events
         private void toolBarToolStripMenuItem_Click(System.Object sender, System.EventArgs e)
         {
-
+            this.toolStrip1.Visible = toolBarToolStripMenuItem.Checked;
         }
 
         private void statusBarToolStripMenuItem_Click(System.Object sender, System.EventArgs e)

@@ -428,6 +428,9 @@ namespace DorteVel
             // 
             // toolBarToolStripMenuItem
             // 
+            this.toolBarToolStripMenuItem.Checked = true;
+            this.toolBarToolStripMenuItem.CheckOnClick = true;
+            this.toolBarToolStripMenuItem.CheckState = System.Windows.Forms.CheckState.Checked;
             this.toolBarToolStripMenuItem.Name = "toolBarToolStripMenuItem";
             this.toolBarToolStripMenuItem.Size = new System.Drawing.Size(200, 22);
             this.toolBarToolStripMenuItem.Text = "&Toolbar";

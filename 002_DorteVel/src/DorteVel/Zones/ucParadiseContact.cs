@@ -5,8 +5,7 @@ using DorteVel.CodeplugArea;
 namespace DorteVel
 {
     /// <summary>
-    /// The contact screen of a Paradise codeplug: the fields of ucContact plus the ring style and
-    /// the repetitive text message alert tone.
+    /// The contact screen of a Paradise codeplug: the fields of ucContact plus the ring style.
     /// </summary>
     public class ucParadiseContact : ucContact
     {
@@ -15,7 +14,6 @@ namespace DorteVel
         /// </summary>
         private const int MAX_RING_STYLE = 10;
         private NumericUpDown numContactRingStyle;
-        private CheckBox chkContactTextMsgAlertRepetitive;
 
         public ucParadiseContact(int contactIndex, int zoneIndex)
             : base(contactIndex, zoneIndex)
@@ -33,12 +31,6 @@ namespace DorteVel
             numContactRingStyle.Value = selectedContact.RingStyle;
             numContactRingStyle.ValueChanged += new EventHandler(numContactRingStyle_ValueChanged);
             AddField("Ring Style", numContactRingStyle);
-
-            chkContactTextMsgAlertRepetitive = new CheckBox();
-            chkContactTextMsgAlertRepetitive.Name = "chkContactTextMsgAlertRepetitive";
-            chkContactTextMsgAlertRepetitive.Checked = selectedContact.TextMsgAlertToneRepetitive;
-            chkContactTextMsgAlertRepetitive.CheckedChanged += new EventHandler(chkContactTextMsgAlertRepetitive_CheckedChanged);
-            AddField("Repetitive Text Message Alert Tone", chkContactTextMsgAlertRepetitive);
         }
 
         private void numContactRingStyle_ValueChanged(object sender, EventArgs e)
@@ -49,16 +41,6 @@ namespace DorteVel
             }
             frm.AddUndoList(true, false);
             selectedContact.RingStyle = (ushort)numContactRingStyle.Value;
-        }
-
-        private void chkContactTextMsgAlertRepetitive_CheckedChanged(object sender, EventArgs e)
-        {
-            if (loading)
-            {
-                return;
-            }
-            frm.AddUndoList(true, false);
-            selectedContact.TextMsgAlertToneRepetitive = chkContactTextMsgAlertRepetitive.Checked;
         }
     }
 }
