@@ -3,7 +3,8 @@
 // message classes (see XnlEngine.cs for the data session functions it serves):
 //   mono RadioStandIn.exe <port> <model number> <serial number> [data frames before it cuts the link]
 // It starts with the codeplug of a radio that was never programmed (a 2048-byte M image, version
-// 8205, or 0x2401 for the Paradise models M28/H56/H81, no zones, no networks), keeps what is
+// 8205, or 0x2401 for the Paradise models M28/H56/H81, button durations the program's screens
+// take, no zones, no networks), keeps what is
 // written to it while it runs and returns it when read.
 using System;
 using System.Collections.Generic;
@@ -55,6 +56,8 @@ namespace RadioStandIn
             bool paradise = model.StartsWith("M28") || model.StartsWith("H56") || model.StartsWith("H81");
             ByteShift.PutUShortInBuff(cp, 0, (ushort)(paradise ? 0x2401 : 8205), ProcType.BIG_ENDIAN);     // CodeplugVersion
             ByteShift.PutUShortInBuff(cp, 2, 0x3800, ProcType.BIG_ENDIAN);   // FirmwareVersion
+            ByteShift.PutUShortInBuff(cp, 24, 1000, ProcType.BIG_ENDIAN);    // LongPressDuration (1000-3750 ms)
+            ByteShift.PutUShortInBuff(cp, 1499, 100, ProcType.BIG_ENDIAN);   // ErShortPressDuration (50-750 ms), after the 10 text messages of 138 bytes
             store[OPTION_BOARD_CODEPLUG_FILE << 16] = cp;
             TcpListener listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();

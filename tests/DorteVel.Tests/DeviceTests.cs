@@ -93,7 +93,15 @@ namespace DorteVel.Tests
             Assert.Equal(ComConfig_ONE_DOT_FOUR, Form1.Cp.CodeplugVersion);
             Assert.Empty(Form1.Cp.Zones);
             Assert.Equal(new[] { Model, "SER000AAA1" }, new[] { Form1.Cp.RadioModelNumber, Form1.Cp.RadioSerialNumber });
-            Assert.True(ui.Run(() => Reflect.Get<TreeView>(ui.Form, "treeViewCodeplug").Nodes.Count > 0));
+            // the radio's Buttons screen opens with the codeplug's durations
+            var buttons = ui.Run(() =>
+            {
+                var tree = Reflect.Get<TreeView>(ui.Form, "treeViewCodeplug");
+                tree.Nodes[0].Expand();
+                Reflect.Call(ui.Form, "treeViewCodeplug_NodeMouseClick", tree, new TreeNodeMouseClickEventArgs(tree.Nodes.Find("NodeButtons", true)[0], MouseButtons.Left, 1, 0, 0));
+                return Reflect.Get<Panel>(ui.Form, "pnlDisplay").Controls.Find("numLongPressDurationMobile", true);
+            });
+            Assert.Equal(1000, ui.Run(() => ((NumericUpDown)Assert.Single(buttons)).Value));
         }
 
         const ushort ComConfig_ONE_DOT_FOUR = 8205;
