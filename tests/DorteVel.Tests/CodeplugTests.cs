@@ -528,7 +528,7 @@ namespace DorteVel.Tests
             Do("pasteToolStripMenuItem_Click");
             Assert.Equal(Contacts(1), Children("Zones", "Zone B", "Contacts"));
             Assert.Equal(8, Cp.Zones[1].Contacts.Count);
-            Select("Zones", "Zone B", "Contacts", "Disp Zone B");
+            ui.RightClick(Node("Zones", "Zone B", "Contacts", "Disp Zone B"));
             Do("contactDelete_OnClick");
             Assert.DoesNotContain("Disp Zone B", Contacts(1));
             Assert.Equal(Contacts(1), Children("Zones", "Zone B", "Contacts"));

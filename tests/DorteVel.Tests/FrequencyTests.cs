@@ -277,7 +277,7 @@ namespace DorteVel.Tests
             Assert.Equal(15, ui.Run(() => Node(0, 2, 0).Nodes.Count));
             Assert.All(ListFr[0].Sites.SelectMany(s => s.Channels), c => Assert.Equal("806000000/851000000", c.TxFreq + "/" + c.RxFreq));
 
-            Click(Node(0, 1));
+            ui.RightClick(Node(0, 1));
             Menu("siteDelete_OnClick");
             Assert.Equal("Site 1,Site 3", string.Join(",", ListFr[0].Sites.Select(s => s.SiteName)));
             Assert.Equal("Site 1,Site 3", Texts(net));

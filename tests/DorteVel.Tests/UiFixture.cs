@@ -71,6 +71,22 @@ namespace DorteVel.Tests
             Form.BeginInvoke(new MethodInvoker(() => Reflect.Call(Form, handler, null, EventArgs.Empty)));
         }
 
+        /// <summary>
+        /// Presses the right mouse button on a tree node, on the tab in front, as a right-click
+        /// starts; its context menu's items are then run by their handlers.
+        /// </summary>
+        public void RightClick(TreeNode node)
+        {
+            Run(() =>
+            {
+                TabPage page = (TabPage)node.TreeView.Parent;
+                ((TabControl)page.Parent).SelectedTab = page;
+                node.EnsureVisible();
+                System.Drawing.Rectangle b = node.Bounds;
+                Reflect.Call(node.TreeView, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, b.X + 2, b.Y + b.Height / 2, 0));
+            });
+        }
+
         /// <summary>Runs f on the UI thread and returns its result.</summary>
         public T Run<T>(Func<T> f)
         {

@@ -652,6 +652,7 @@ namespace DorteVel
             this.treeViewCodeplug.DragEnter += new System.Windows.Forms.DragEventHandler(this.treeViewCodeplug_DragEnter);
             this.treeViewCodeplug.DragOver += new System.Windows.Forms.DragEventHandler(this.treeViewCodeplug_DragOver);
             this.treeViewCodeplug.MouseUp += new System.Windows.Forms.MouseEventHandler(this.treeViewCodeplug_MouseUp);
+            this.treeViewCodeplug.MouseDown += new System.Windows.Forms.MouseEventHandler(this.treeView_MouseDown);
             // 
             // tabFrequencyPage
             // 
@@ -681,6 +682,7 @@ namespace DorteVel
             this.treeViewFrequencies.DragDrop += new System.Windows.Forms.DragEventHandler(this.treeViewFrequencies_DragDrop);
             this.treeViewFrequencies.DragEnter += new System.Windows.Forms.DragEventHandler(this.treeViewFrequencies_DragEnter);
             this.treeViewFrequencies.DragOver += new System.Windows.Forms.DragEventHandler(this.treeViewFrequencies_DragOver);
+            this.treeViewFrequencies.MouseDown += new System.Windows.Forms.MouseEventHandler(this.treeView_MouseDown);
             // 
             // pnlDisplay
             // 

@@ -437,6 +437,28 @@ namespace DorteVel
             }
         }
 
+        /// <summary>
+        /// A right-click selects its node and shows its page through the tree's NodeMouseClick
+        /// handler before the node's context menu opens, so the menu acts on that node: Mono opens
+        /// the menu, and runs its item, before it raises NodeMouseClick.
+        /// </summary>
+        private void treeView_MouseDown(object sender, MouseEventArgs e)
+        {
+            TreeNode node = ((TreeView)sender).GetNodeAt(e.X, e.Y);
+            if (e.Button == MouseButtons.Right && node != null)
+            {
+                TreeNodeMouseClickEventArgs args = new TreeNodeMouseClickEventArgs(node, e.Button, e.Clicks, e.X, e.Y);
+                if (sender == treeViewCodeplug)
+                {
+                    treeViewCodeplug_NodeMouseClick(sender, args);
+                }
+                else
+                {
+                    treeViewFrequencies_NodeMouseClick(sender, args);
+                }
+            }
+        }
+
         private void treeviewCodeplugSelect()
         {
             // The undo engine is paused while a page is rebuilt so that controls filled with
