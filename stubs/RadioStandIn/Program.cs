@@ -4,8 +4,7 @@
 //   mono RadioStandIn.exe <port> <model number> <serial number> [data frames before it cuts the link]
 // It starts with the codeplug of a radio that was never programmed (a 2048-byte M image, version
 // 8205, or 0x2401 for the Paradise models M28/H56/H81, button durations the program's screens
-// take, no zones, no networks), keeps what is
-// written to it while it runs and returns it when read.
+// take, no zones, no networks), keeps what is written to it while it runs and returns it when read.
 using System;
 using System.Collections.Generic;
 using System.IO;
