@@ -218,6 +218,8 @@ namespace Trident.Iopt.Networking
                     // A serial failure ends the transaction straight away, with no net retry.
                     this.bIsComNak = (args.NtsTransaction.IsNak | args.NtsTransaction.IsNetNak);
                     this.bIsComTimeout = args.NtsTransaction.IsTimeout;
+                    this.unHookAckEvent();
+                    this.unhookExpectedMsgEvents();
                     this.bIsComplete = true;
 
                     this.raiseTransComplete();
@@ -235,6 +237,8 @@ namespace Trident.Iopt.Networking
                 {
                     this.description = "Net Timeout";
                     this.bIsNetTimeout = true;
+                    this.unHookAckEvent();
+                    this.unhookExpectedMsgEvents();
                     this.bIsComplete = true;
 
                     this.raiseTransComplete();
@@ -251,7 +255,12 @@ namespace Trident.Iopt.Networking
             catch (Exception exc)
             {
                 ErrLg.Write(exc.ToString());
-                throw;
+                this.unHookAckEvent();
+                this.unhookExpectedMsgEvents();
+                this.description = exc.Message;
+                this.bIsNetTimeout = true;
+                this.bIsComplete = true;
+                this.raiseTransComplete();
             }
         }
         private void disposeTimer()
@@ -297,10 +306,11 @@ namespace Trident.Iopt.Networking
                     IoptNetMsg netMsg = System.Activator.CreateInstance(tp) as IoptNetMsg;
                     if (netMsg != null)
                     {
-                        // bNetConnHandled is never set to true, so two NET_CONN types in the list
-                        // subscribe the handler twice.
+                        // bNetConnHandled keeps the handler from being subscribed more than once
+                        // when several NET_CONN types are in the list.
                         if (netMsg.Category == IOPT_NET_MSG_CAT.NET_CONN && !bNetConnHandled)
                         {
+                            bNetConnHandled = true;
                             this.netMsgEngine.NetConnMsgReceived += this.netMsgEngine_NetConnMsgReceived;
                         }
                     }
