@@ -95,11 +95,11 @@ namespace Trident.Nts.Communications.Messages
                             // The telemetry comming is the same than
                             //   comming inside the gps packet.
                             break;
-                        // Only the opcode byte is used, and the 16 telemetry bytes are not
-                        // skipped, so those bytes get read as opcodes; most will hit the default
-                        // case.
+                        // The 16 telemetry bytes after the opcode are skipped, so they are not
+                        // read as opcodes.
                         case TEL_SIXTEEN:
                             // Telemetry only is ignored.
+                            f.Position += TEL_SIXTEEN_LEN;
                             break;
                         // Unknown bytes are skipped one at a time until a known opcode or the end
                         // of the stream.
