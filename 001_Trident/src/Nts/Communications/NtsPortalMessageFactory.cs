@@ -252,10 +252,10 @@ namespace Trident.Nts.Communications
 			}
 			byte len = msgBytes[2];
 			byte type = msgBytes[3];
-			int headerAdj = 2;
+			int headerAdj = 1;
 			FromNtsMsg msg = null;
-			// len includes the id byte. The payload copied is len - 2 bytes starting after the id,
-			// so len 5 copies msgBytes[4] to msgBytes[6].
+			// len includes the id byte. The payload copied is len - 1 bytes starting after the id,
+			// so len 5 copies msgBytes[4] to msgBytes[7].
 			if (len < headerAdj || msgBytes.Length < len - headerAdj + 4)
 			{
 				return null;
