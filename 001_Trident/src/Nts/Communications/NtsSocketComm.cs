@@ -59,9 +59,11 @@ namespace Trident.Nts.Communications
                 {
                     this.sock = new Socket(AddressFamily.InterNetwork,
                         SocketType.Stream, ProtocolType.Tcp);
-                    // Uses the first address that DNS returns, which may be IPv6 even though the
-                    // socket is IPv4.
-                    IPAddress dnsEntry = System.Net.Dns.GetHostAddresses(connectArgs.host)[0];
+                    // Uses the first IPv4 address that DNS returns, since the socket is IPv4, and
+                    // falls back to the first address when there is none.
+                    IPAddress[] addresses = System.Net.Dns.GetHostAddresses(connectArgs.host);
+                    IPAddress dnsEntry = Array.Find(addresses, delegate(IPAddress a) { return a.AddressFamily == AddressFamily.InterNetwork; });
+                    if (dnsEntry == null) dnsEntry = addresses[0];
                     // Half the configured timeout, rounded up; a timeout of 5 gives 3 ms.
                     sock.ReceiveTimeout = (int)System.Math.Ceiling(connectArgs.timeout / 2d);
                     sock.Connect(dnsEntry, connectArgs.port);
@@ -129,7 +131,9 @@ namespace Trident.Nts.Communications
 				{
 					this.sock = new Socket(AddressFamily.InterNetwork,
 						SocketType.Stream,ProtocolType.Tcp);
-					IPAddress dnsEntry = System.Net.Dns.GetHostAddresses(connectArgs.host)[0];
+					IPAddress[] addresses = System.Net.Dns.GetHostAddresses(connectArgs.host);
+					IPAddress dnsEntry = Array.Find(addresses, delegate(IPAddress a) { return a.AddressFamily == AddressFamily.InterNetwork; });
+					if (dnsEntry == null) dnsEntry = addresses[0];
 					sock.ReceiveTimeout = (int)System.Math.Ceiling(connectArgs.timeout / 2d);
 					sock.Connect(dnsEntry,connectArgs.port);
 
@@ -298,10 +302,11 @@ namespace Trident.Nts.Communications
 							{
 								// Peek, then Dequeue only after Send succeeds, so a message whose
 								// send failed is tried again on the next pass.
-								ToNtsMsg msg = (ToNtsMsg)outMsgQ.Peek();
+								ToNtsMsg msg;
+								lock (outMsgQ) { msg = (ToNtsMsg)outMsgQ.Peek(); }
 								byte[] buf = factory.ToNtsBytes(msg);
 								sock.Send(buf);
-								outMsgQ.Dequeue();
+								lock (outMsgQ) { outMsgQ.Dequeue(); }
 							}
 							catch (SocketException e)
 							{
@@ -332,6 +337,8 @@ namespace Trident.Nts.Communications
 										break;
 
 								}
+								// Leave the inner loop so the outer loop sleeps and checks the stop flag.
+								break;
 							}//End of try/catch
 						}//End of while(outMsg.Count > 0
 					}//End f connect
@@ -347,16 +354,17 @@ namespace Trident.Nts.Communications
 			byte[] buf = new byte[256];
 			while(!qReaderDie)
 			{
-				if(this.sock != null)
+				Socket s = this.sock;
+				if(s != null)
 				{
-					if(this.sock.Connected)
+					if(s.Connected)
 					{
 						try
 						{
 							int availableBytes = 0;
-							while((availableBytes = sock.Available) != 0)
+							while((availableBytes = s.Available) != 0)
 							{
-								int readCnt = this.sock.Receive(buf);
+								int readCnt = s.Receive(buf);
 								//We've received some data!!!
 								factory.ParseRawData(buf,0,readCnt);
 								// Counts reads, not bytes.
@@ -391,6 +399,10 @@ namespace Trident.Nts.Communications
 								case 10063:
 									break;
 							}
+						}
+						catch (ObjectDisposedException)
+						{
+							// The socket was closed by Disconnect; the next pass sees the change.
 						}
 					}						
 				}//End of port open.
