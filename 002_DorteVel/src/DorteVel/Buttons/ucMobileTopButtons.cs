@@ -301,10 +301,6 @@ namespace DorteVel.Buttons
             this.buttonsCp = buttonsCp;
             this.modelName = prmStr;
             this.Dock = DockStyle.Fill;
-            // Order matters here. SetupListItemMember needs the item list, and UpdateTopButtons
-            // needs the bound data sources so SelectedValue can find the matching ButtonID.
-            this.SetupButtonItemList();
-            this.SetupListItemMember();
             // Paradise is chosen from the codeplug's RadioModelNumber, while the item lists and
             // buttons 3 and 4 go by modelName.
             if (buttonsCp.RadioModelNumber.StartsWith("M28") || buttonsCp.RadioModelNumber.StartsWith("H56") || buttonsCp.RadioModelNumber.StartsWith("H81"))
@@ -315,6 +311,10 @@ namespace DorteVel.Buttons
             {
                 this.EnableParadise(false);
             }
+            // Order matters here. SetupListItemMember needs the item list, and UpdateTopButtons
+            // needs the bound data sources so SelectedValue can find the matching ButtonID.
+            this.SetupButtonItemList();
+            this.SetupListItemMember();
             this.UpdateTopButtons();
         }
 
@@ -344,10 +344,10 @@ namespace DorteVel.Buttons
             // raise ValueChanged whenever the value differs.
             this.UnhookEventHanlder();
 
-            // Stored durations above the control's 750 maximum are replaced by 100 in the codeplug
+            // Stored durations outside the control's 50..750 range are replaced by 100 in the codeplug
             // itself, because NumericUpDown.Value throws ArgumentOutOfRangeException outside
             // Minimum..Maximum.
-            if (buttonsCp.ErShortPressDuration <= Convert.ToUInt16(this.numErShortPressDurationMobile.Maximum))
+            if (buttonsCp.ErShortPressDuration >= Convert.ToUInt16(this.numErShortPressDurationMobile.Minimum) && buttonsCp.ErShortPressDuration <= Convert.ToUInt16(this.numErShortPressDurationMobile.Maximum))
             {
                 numErShortPressDurationMobile.Value = buttonsCp.ErShortPressDuration;
             }
@@ -356,8 +356,17 @@ namespace DorteVel.Buttons
                 buttonsCp.ErShortPressDuration = 100;
                 numErShortPressDurationMobile.Value = buttonsCp.ErShortPressDuration;
             }
-            // The stored value must lie in 1000..3750, since no clamp is applied to it.
-            numLongPressDurationMobile.Value = buttonsCp.LongPressDuration;
+            // Likewise, stored long press durations outside the control's 1000..3750 range are
+            // replaced by 1000.
+            if (buttonsCp.LongPressDuration >= Convert.ToUInt16(this.numLongPressDurationMobile.Minimum) && buttonsCp.LongPressDuration <= Convert.ToUInt16(this.numLongPressDurationMobile.Maximum))
+            {
+                numLongPressDurationMobile.Value = buttonsCp.LongPressDuration;
+            }
+            else
+            {
+                buttonsCp.LongPressDuration = 1000;
+                numLongPressDurationMobile.Value = buttonsCp.LongPressDuration;
+            }
 
             cbFrontBtn1ShortMobile.SelectedValue = (int)buttonsCp.FrontButton1ShortPress;
             cbFrontBtn1LongMobile.SelectedValue = (int)buttonsCp.FrontButton1LongPress;
