@@ -66,9 +66,9 @@ namespace DorteVel.Buttons
             // writes the codeplug.
             UnhookEventHanlder();
 
-            // The control accepts 50 to 750. Assigning a larger value would throw, so the stored
-            // value is replaced with 100 and written back into the codeplug.
-            if ( this.buttonsCp.ErShortPressDuration <= 750)
+            // The control accepts 50 to 750. Assigning a value outside that range would throw, so
+            // the stored value is replaced with 100 and written back into the codeplug.
+            if ( this.buttonsCp.ErShortPressDuration >= 50 && this.buttonsCp.ErShortPressDuration <= 750)
             {
                 this.numErShortPressDurationPortable.Value = this.buttonsCp.ErShortPressDuration;
             }
@@ -78,9 +78,17 @@ namespace DorteVel.Buttons
                 this.numErShortPressDurationPortable.Value = this.buttonsCp.ErShortPressDuration;
             }
             
-            // The control only accepts 1000 to 3750 in steps of 250, and assigning a value outside
-            // that range throws.
-            this.numLongPressDurationPortable.Value = this.buttonsCp.LongPressDuration;
+            // The control only accepts 1000 to 3750 in steps of 250. Assigning a value outside
+            // that range would throw, so the stored value is replaced with 1000 and written back.
+            if (this.buttonsCp.LongPressDuration >= 1000 && this.buttonsCp.LongPressDuration <= 3750)
+            {
+                this.numLongPressDurationPortable.Value = this.buttonsCp.LongPressDuration;
+            }
+            else
+            {
+                this.buttonsCp.LongPressDuration = 1000;
+                this.numLongPressDurationPortable.Value = this.buttonsCp.LongPressDuration;
+            }
 
             // SelectedValue is matched against ButtonID with Equals, so the boxed type passed here
             // has to match the ButtonID type.
