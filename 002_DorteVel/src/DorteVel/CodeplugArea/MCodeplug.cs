@@ -549,9 +549,9 @@ namespace DorteVel.CodeplugArea
                         {
                             sitem.KnobPosition = (Byte)(kbits & 0x1F);
                             sitem.ZoneIndex = Zones[ZoneIndex].ZoneIndex;
-                            // The low 5 bits can reach 31, past the 16 knob entries, and they
-                            // index KnobAssignments directly, not knob position minus 1.
-                            if (Zones[ZoneIndex].KnobAssignments[sitem.KnobPosition] != null)
+                            // The low 5 bits can reach 31, past the 16 knob entries, so only
+                            // positions within KnobAssignments are looked up.
+                            if (sitem.KnobPosition < Zones[ZoneIndex].KnobAssignments.Length && Zones[ZoneIndex].KnobAssignments[sitem.KnobPosition] != null)
                             {   
                                 sitem.ContactName = Zones[ZoneIndex].KnobAssignments[sitem.KnobPosition].ContactName;
                                 sitem.RegistrationGroupCallId = Zones[ZoneIndex].KnobAssignments[sitem.KnobPosition].RegistrationGroupCallId;                                
