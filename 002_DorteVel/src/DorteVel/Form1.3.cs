@@ -451,6 +451,7 @@ namespace DorteVel
 			catch (Exception ex) {
 				ErrLg.Write("Exception while saving file: " + ex.ToString());
 				Console.WriteLine("Exception while saving file: " + ex.ToString());
+				MessageBox.Show(this, "Error: Unable to save file. " + ex.Message, "Error!");
 			}
 		}
 		
@@ -488,11 +489,11 @@ namespace DorteVel
 				sw.Flush();
 				sw.Close();
 			}
-			undoEngine.bAnyChangeFrMade=false;
 			}
 			catch (Exception ex) {
 				Trident.ErrLg.Write("Exception while saving file: " + ex.ToString());
 				Console.WriteLine("Exception while saving file: " + ex.ToString());
+				MessageBox.Show(this, "Error: Unable to save file. " + ex.Message, "Error!");
 			}
 		}
 		
@@ -570,6 +571,7 @@ namespace DorteVel
 				catch (Exception ex) {
 					ErrLg.Write("Exception while saving file: " + ex.ToString());
 					Console.WriteLine("Exception while saving file: " + ex.ToString());
+					MessageBox.Show(this, "Error: Unable to save file. " + ex.Message, "Error!");
 				}
 			}
 			}
@@ -618,6 +620,7 @@ namespace DorteVel
 					} catch (Exception ex) {
 						ErrLg.Write("Exception while saving file: " + ex.ToString());
 						Console.WriteLine("Exception while saving file: " + ex.ToString());
+						MessageBox.Show(this, "Error: Unable to save file. " + ex.Message, "Error!");
 					}
 				}
 			} else {
