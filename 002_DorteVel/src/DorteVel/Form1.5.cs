@@ -50,9 +50,8 @@ namespace DorteVel
 
             if (xnlEngine.conMgmtState == XnlEngine.ConMgmtState.DONE)
             {
-                // Forces the newest codeplug version, so the multi-file path below is chosen
-                // whenever that version is 8204 or later.
-                Cp.CodeplugVersion = Cp.CodeplugVersionNewest;
+                // The multi-file path below is chosen whenever the codeplug version is 8204 or
+                // later.
                 if (Cp.CodeplugVersion >= 8204)
                 {
                     WriteMultiFrequencyFiles();
@@ -826,7 +825,7 @@ namespace DorteVel
                 {
                     Cp.RevertZoneIndex = NoBankSelected;                  
                 }
-                else
+                else if (revName != "")
                 {
                     Cp.RevertContactIndex = (byte)Cp.Zones[selectedZoneIndex].Contacts.IndexOf(revConTact);
                 }              
@@ -907,7 +906,6 @@ namespace DorteVel
                             if (item.ContactName == originalText)
                             {
                                 item.ContactName = newText;
-                                break;
                             }
                         }
                     }
