@@ -46,8 +46,8 @@ namespace DorteVel
                     FreqFile.Sites[targetRepeatSite].Channels[targetRepeatChan].ColorCode = FreqFile.Sites[prevSiteIndex].Channels[prevChanIndex].ColorCode;
                     FreqFile.Sites[targetRepeatSite].Channels[targetRepeatChan].IsCc = FreqFile.Sites[prevSiteIndex].Channels[prevChanIndex].IsCc;
                     
-                    // A Move also resets the source channel; a Copy leaves it as it was.
-                    if(CurrentEffect == DragDropEffects.Move)
+                    // A Move onto a different channel also resets the source channel; a Copy leaves it as it was.
+                    if(CurrentEffect == DragDropEffects.Move && !(targetRepeatSite == prevSiteIndex && targetRepeatChan == prevChanIndex))
                     {
                         // The fourth character of model selects the reset frequencies. It must be
                         // at least four characters long.
