@@ -186,6 +186,7 @@ namespace DorteVel
                     {
                         ErrLg.Write(@"Exception in init app file read: " + ex.ToString());
                         Console.WriteLine(@"Exception in init app file read: " + ex.ToString());
+                        result = false;
                     }
 
                     try
@@ -254,6 +255,7 @@ namespace DorteVel
                     {
                         ErrLg.Write(@"Exception in file open: " + ex.ToString());
                         Console.WriteLine(@"Exception in file open: " + ex.ToString());
+                        result = false;
                     }
 
                     try
@@ -291,6 +293,7 @@ namespace DorteVel
                     {
                         ErrLg.Write(@"Exception in file open: " + ex.ToString());
                         Console.WriteLine(@"Exception in file open: " + ex.ToString());
+                        result = false;
                     }
                 }
             }
@@ -759,6 +762,7 @@ namespace DorteVel
                     {
                         ErrLg.Write(@"Exception in FTA app hex file read: " + ex.ToString());
                         Console.WriteLine(@"Exception in FTA app hex file read: " + ex.ToString());
+                        result = false;
                     }
                     try
                     {
@@ -775,6 +779,7 @@ namespace DorteVel
                     {
                         ErrLg.Write(@"Exception in GOB Bootloader file read: " + ex.ToString());
                         Console.WriteLine(@"Exception in GOB Bootloader file read: " + ex.ToString());
+                        result = false;
                     }
 
                     try
@@ -804,6 +809,7 @@ namespace DorteVel
                     {
                         ErrLg.Write(@"Exception in file open: " + ex.ToString());
                         Console.WriteLine(@"Exception in file open: " + ex.ToString());
+                        result = false;
                     }
                 }
                 else
