@@ -90,10 +90,12 @@ namespace DorteVel.FrRepeater
                 }
                 else
                 {
-                    // Other models load the stored value as is, so it must lie within the
-                    // LimitedRanges bounds.
-                    numTxFreq.Value=(decimal)(rptFr.Sites[slctSiteIndex].Channels[radioIdx].TxFreq/1000000);
-                    numRxFreq.Value=(decimal)(rptFr.Sites[slctSiteIndex].Channels[radioIdx].RxFreq/1000000);
+                    // Other models load a stored value above 1 MHz as is, so it must lie within the
+                    // LimitedRanges bounds. An unset channel (0) leaves the control where LimitedRanges put it.
+                    if(rptFr.Sites[slctSiteIndex].Channels[radioIdx].TxFreq > 1000000)
+                        numTxFreq.Value=(decimal)(rptFr.Sites[slctSiteIndex].Channels[radioIdx].TxFreq/1000000);
+                    if(rptFr.Sites[slctSiteIndex].Channels[radioIdx].RxFreq > 1000000)
+                        numRxFreq.Value=(decimal)(rptFr.Sites[slctSiteIndex].Channels[radioIdx].RxFreq/1000000);
                 }
                 // ColorCode must be 0 to 15, the numDcc range set in the designer.
                 numDcc.Value=rptFr.Sites[slctSiteIndex].Channels[radioIdx].ColorCode;
