@@ -115,20 +115,21 @@ namespace DorteVel.Networks
                     }
                 }
 
-                // Reached only when nothing above throws; the catch below does not reattach the
-                // handler.
+                // Reached only when nothing above throws; the catch below reattaches the handler
+                // itself.
                 cbDfltEmerRvrtGrpId.SelectedIndexChanged += new System.EventHandler(this.cbDfltEmerRvrtGrpId_SelectedIndexChanged);
             }
             catch (Exception ex)
             {
                 Console.WriteLine("SetDefaultEmergencyReverGroup - Exception Error : " + ex.ToString());
+                cbDfltEmerRvrtGrpId.SelectedIndexChanged += new System.EventHandler(this.cbDfltEmerRvrtGrpId_SelectedIndexChanged);
             }
         }
 
         /// <summary>
         /// Builds the combo items and ErRevertGroupItem together in the same order, so a combo
         /// index is also an ErRevertGroupItem index; the selection handler relies on this. The
-        /// order is None, then Multigroup when netCp.MultiGroupId is non-zero, then each
+        /// order is None, then Multigroup when selectedCpNet.MultiGroupId is non-zero, then each
         /// call-type-0 contact of this network's zones.
         /// </summary>
         private void CreateComboBoxItem()
@@ -145,7 +146,7 @@ namespace DorteVel.Networks
                 this.selectedCpNet.ErRevertGroupItem.Add(cmbItem00);
                 this.cbDfltEmerRvrtGrpId.Items.Add(cmbItem00);
 
-                if (0 != netCp.MultiGroupId)
+                if (0 != selectedCpNet.MultiGroupId)
                 {
                     DorteVel.Util.Common.Control.ComboBoxItems cmbItem00_2 = new DorteVel.Util.Common.Control.ComboBoxItems();
                     cmbItem00_2.DisplayMember = DorteVel.Localization.ProjResourceMgrFact.GetString("@Multigroup");
@@ -293,6 +294,7 @@ namespace DorteVel.Networks
                         if (0 != selectedCpNet.MultiGroupId)
                         {
                             cbDfltEmerRvrtGrpId.Items.RemoveAt(1);
+                            selectedCpNet.ErRevertGroupItem.RemoveAt(1);
                             cbDfltEmerRvrtGrpId.Refresh();
                         }
                     }
@@ -312,7 +314,7 @@ namespace DorteVel.Networks
                         DorteVel.Util.Common.Control.ComboBoxItems cmbItem00_2 = new DorteVel.Util.Common.Control.ComboBoxItems();
                         cmbItem00_2.DisplayMember = DorteVel.Localization.ProjResourceMgrFact.GetString("@Multigroup");
                         cmbItem00_2.ValueMember = 0xFE.ToString();
-                        this.selectedCpNet.ErRevertGroupItem.Add(cmbItem00_2);
+                        this.selectedCpNet.ErRevertGroupItem.Insert(1, cmbItem00_2);
                         this.cbDfltEmerRvrtGrpId.Items.Insert(1, cmbItem00_2);
                         this.cbDfltEmerRvrtGrpId.Refresh();
                     }
@@ -328,6 +330,7 @@ namespace DorteVel.Networks
                     numMultiGroupId.Value = selectedCpNet.MultiGroupId;
                 }
             }
+            cbDfltEmerRvrtGrpId.SelectedIndexChanged -= new System.EventHandler(this.cbDfltEmerRvrtGrpId_SelectedIndexChanged);
             cbDfltEmerRvrtGrpId.SelectedIndexChanged += new System.EventHandler(this.cbDfltEmerRvrtGrpId_SelectedIndexChanged);
         }
 
@@ -416,7 +419,10 @@ namespace DorteVel.Networks
                     {
                         if (cs.ContactCallType == 2u)
                         {
-                            result += "knob";
+                            if (!result.Contains("knob"))
+                            {
+                                result += "knob";
+                            }
                             break;
                         }
                     }
