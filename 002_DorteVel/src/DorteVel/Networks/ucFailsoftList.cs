@@ -461,7 +461,7 @@ namespace DorteVel.Networks
             // The fourth character of RadioModelNumber picks the band, with limits in MHz to match
             // the control's units. A letter with no case here leaves the value unclamped, though
             // it is still rounded below.
-            switch (fsCp.RadioModelNumber.Substring(3, 1))
+            switch (fsCp.RadioModelNumber.Length > 3 ? fsCp.RadioModelNumber.Substring(3, 1) : string.Empty)
             {
                 case "R":
                     decimal freqMaxMHz = frm.GetMaxFrequencyRange() / 1000000;
