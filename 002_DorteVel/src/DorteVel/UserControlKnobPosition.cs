@@ -67,9 +67,11 @@ namespace DorteVel
 
         public uint ContactCallId()
         {
-            // Needs a nonzero ID to have been set, because the blank label left by 0 does not
-            // parse.
-            return uint.Parse(lblKnobContactCallId.Text);
+            // A blank label maps back to 0, matching the setter.
+            if( lblKnobContactCallId.Text == "" )
+                return 0;
+            else
+                return uint.Parse(lblKnobContactCallId.Text);
         }
 
         public void RegistrationGroupName( string groupName, uint callType )
