@@ -474,12 +474,12 @@ namespace DorteVel.Util.Common.Config
         /// <summary>
         /// Constant value Maximum value for Emergency Long Press Duration
         /// </summary>
-        public const int MAX_LONG_PRESS_DURATION = 50;
+        public const int MAX_LONG_PRESS_DURATION = 1000;
 
         /// <summary>
         /// Constant value Minimum value for Emergency Long Press Duration
         /// </summary>
-        public const int MIN_LONG_PRESS_DURATION = 1000;
+        public const int MIN_LONG_PRESS_DURATION = 50;
 
         /// <summary>
         /// Constant value Default Emergency Press Duration of Long Press
