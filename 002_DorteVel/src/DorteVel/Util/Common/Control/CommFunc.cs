@@ -107,10 +107,10 @@ namespace DorteVel.Util.Common.Control
         /// </summary>
         public static string LeToString(byte[] buf, int start, int len)
         {
-            if (buf.Length <= (start + len))
+            if (buf.Length >= (start + len))
             {
                 StringBuilder sb = new StringBuilder();
-                for (int i = start; i < len; i += 2)
+                for (int i = start; i < start + len; i += 2)
                 {
                     if (((int)buf[i] + (int)buf[i + 1]) == 0)
                         break;
@@ -149,10 +149,10 @@ namespace DorteVel.Util.Common.Control
         /// </summary>
         public static string BetoString(byte[] buf, int start, int len)
         {
-            if (buf.Length <= (start + len))
+            if (buf.Length >= (start + len))
             {
                 StringBuilder sb = new StringBuilder();
-                for (int i = start; i < len; i += 2)
+                for (int i = start; i < start + len; i += 2)
                 {
                     if (((int)buf[i] + (int)buf[i + 1]) == 0)
                         break;
