@@ -68,6 +68,16 @@ namespace DorteVel.Zones
             numZonePreferredSiteId.ValueChanged -= new EventHandler(this.numZonePreferredSiteId_ValueChanged);
             this.chkPreferLastRegistered.CheckedChanged -= new System.EventHandler(this.chkPreferLastRegistered_CheckedChanged);
             chkPowerLevel.CheckedChanged -= new System.EventHandler(this.chkPowerLevel_CheckedChanged);
+            numRoamDelayTime.ValueChanged -= new System.EventHandler(this.numRoamDelayTime_ValueChanged);
+            numRoamDwellTime.ValueChanged -= new System.EventHandler(this.numRoamDwellTime_ValueChanged);
+            numReacquireTime.ValueChanged -= new System.EventHandler(this.numReacquireTime_ValueChanged);
+            numPttTimeOutTimer.ValueChanged -= new System.EventHandler(this.numPttTimeOutTimer_ValueChanged);
+            numBsiWaitTimer.ValueChanged -= new System.EventHandler(this.numBsiWaitTimer_ValueChanged);
+            numUnconfirmedFileXferDwellTimer.ValueChanged -= new System.EventHandler(this.numUnconfirmedFileXferDwellTimer_ValueChanged);
+            numFileTransferAttemptIntervalTimer.ValueChanged -= new System.EventHandler(this.numFileTransferAttemptIntervalTimer_ValueChanged);
+            numRssiPreferred.ValueChanged -= new System.EventHandler(this.numRssiPreferred_ValueChanged);
+            numRssiMinimum.ValueChanged -= new System.EventHandler(this.numRssiMinimum_ValueChanged);
+            numRssiDelayTime.ValueChanged -= new System.EventHandler(this.numRssiDelayTime_ValueChanged);
 
             // An out-of-range index falls back to the first zone. With an empty Zones list the
             // block below is skipped and only the handlers are reattached.
@@ -195,6 +205,16 @@ namespace DorteVel.Zones
             this.numZonePreferredSiteId.ValueChanged += new EventHandler(this.numZonePreferredSiteId_ValueChanged);
             this.chkPreferLastRegistered.CheckedChanged += new System.EventHandler(this.chkPreferLastRegistered_CheckedChanged);
             chkPowerLevel.CheckedChanged += new System.EventHandler(this.chkPowerLevel_CheckedChanged);
+            numRoamDelayTime.ValueChanged += new System.EventHandler(this.numRoamDelayTime_ValueChanged);
+            numRoamDwellTime.ValueChanged += new System.EventHandler(this.numRoamDwellTime_ValueChanged);
+            numReacquireTime.ValueChanged += new System.EventHandler(this.numReacquireTime_ValueChanged);
+            numPttTimeOutTimer.ValueChanged += new System.EventHandler(this.numPttTimeOutTimer_ValueChanged);
+            numBsiWaitTimer.ValueChanged += new System.EventHandler(this.numBsiWaitTimer_ValueChanged);
+            numUnconfirmedFileXferDwellTimer.ValueChanged += new System.EventHandler(this.numUnconfirmedFileXferDwellTimer_ValueChanged);
+            numFileTransferAttemptIntervalTimer.ValueChanged += new System.EventHandler(this.numFileTransferAttemptIntervalTimer_ValueChanged);
+            numRssiPreferred.ValueChanged += new System.EventHandler(this.numRssiPreferred_ValueChanged);
+            numRssiMinimum.ValueChanged += new System.EventHandler(this.numRssiMinimum_ValueChanged);
+            numRssiDelayTime.ValueChanged += new System.EventHandler(this.numRssiDelayTime_ValueChanged);
 
         }
 
@@ -653,9 +673,9 @@ namespace DorteVel.Zones
         {
             // Preferred must stay strictly above the stored minimum. For example, with a minimum
             // of -110, a preferred value of -115 is rejected and the stored value is put back.
-            if (this.zoneCp.Zones[this.selectedZoneIndex].RssiMinimum >= this.numRssiPreferred.Value)
+            if ((sbyte)this.zoneCp.Zones[this.selectedZoneIndex].RssiMinimum >= this.numRssiPreferred.Value)
             {
-                this.numRssiPreferred.Value = this.zoneCp.Zones[this.selectedZoneIndex].RssiPreferred;
+                this.numRssiPreferred.Value = (decimal)(sbyte)this.zoneCp.Zones[this.selectedZoneIndex].RssiPreferred;
                 // The message is started on its own thread, so this handler returns without
                 // waiting for it to be closed.
                 Thread thrdMsgShow = new Thread(new ParameterizedThreadStart(frm.ShowMessageBoxOnThread));
@@ -672,13 +692,13 @@ namespace DorteVel.Zones
         {
             frm.AddUndoList(true, false);
 
-            int remaining = (int)(this.numPttTimeOutTimer.Value % this.numPttTimeOutTimer.Increment);
-            int timesInterval = (int)(this.numPttTimeOutTimer.Value / this.numPttTimeOutTimer.Increment);
+            int remaining = (int)(this.numReacquireTime.Value % this.numReacquireTime.Increment);
+            int timesInterval = (int)(this.numReacquireTime.Value / this.numReacquireTime.Increment);
 
             if (remaining != 0)
             {
-                zoneCp.Zones[this.selectedZoneIndex].PttTimeoutTime = (ushort)(this.numPttTimeOutTimer.Increment * timesInterval);
-                this.numPttTimeOutTimer.Value = (decimal)zoneCp.Zones[this.selectedZoneIndex].PttTimeoutTime;
+                zoneCp.Zones[this.selectedZoneIndex].ReacquireTime = (ushort)(this.numReacquireTime.Increment * timesInterval);
+                this.numReacquireTime.Value = (decimal)zoneCp.Zones[this.selectedZoneIndex].ReacquireTime;
             }
             else
             {
@@ -690,9 +710,9 @@ namespace DorteVel.Zones
         {
             // Mirror of the preferred check: the minimum must stay strictly below the stored
             // preferred value, or the stored minimum is restored.
-            if (this.numRssiMinimum.Value >= this.zoneCp.Zones[this.selectedZoneIndex].RssiPreferred)
+            if (this.numRssiMinimum.Value >= (sbyte)this.zoneCp.Zones[this.selectedZoneIndex].RssiPreferred)
             {
-                this.numRssiMinimum.Value = this.zoneCp.Zones[this.selectedZoneIndex].RssiMinimum;
+                this.numRssiMinimum.Value = (decimal)(sbyte)this.zoneCp.Zones[this.selectedZoneIndex].RssiMinimum;
                 Thread thrdMsgShow = new Thread(new ParameterizedThreadStart(frm.ShowMessageBoxOnThread));
                 thrdMsgShow.Start(Localization.ProjResourceMgrFact.GetString("@Minimul_RSSI_Error"));
             }
@@ -731,7 +751,7 @@ namespace DorteVel.Zones
             }
             else
             {
-                this.numFailsoftDwellTime.Value = (decimal)this.zoneCp.Zones[this.selectedZoneIndex].FsDelayTime;
+                this.numFailsoftSearchTime.Value = (decimal)this.zoneCp.Zones[this.selectedZoneIndex].FsDelayTime;
             }        
         }
 
