@@ -563,7 +563,9 @@ namespace DorteVel.Tests
         [Fact]
         public void RenameOfAContactByLabelEditRenamesItsKnobToo()
         {
-            OpenBuilt(Build<MCodeplug>(ComConfig.CODEPLUG_VERSION_ONE_DOT_FOUR));
+            var cp = Build<MCodeplug>(ComConfig.CODEPLUG_VERSION_ONE_DOT_FOUR);
+            cp.Zones[0].KnobAssignments[3].ContactName = "Grp Zone A";
+            OpenBuilt(cp);
             Select("Zones", "Zone A", "Contacts", "Grp Zone A");
             TreeNode node = Node("Zones", "Zone A", "Contacts", "Grp Zone A");
             Action<string> edit = label => ui.Run(() =>
@@ -576,7 +578,7 @@ namespace DorteVel.Tests
             Assert.True(ui.Saw(string.Format(Text("@Form1_Text_Validate_Exist_Already"), "Priv Zone A")));
             Assert.Equal(new[] { "Grp Zone A", "Grp Zone A" }, new[] { Cp.Zones[0].Contacts[0].ContactName, node.Text });
             edit("Renamed");
-            Assert.Equal(new[] { "Renamed", "Renamed", "Renamed" }, new[] { Cp.Zones[0].Contacts[0].ContactName, Cp.Zones[0].KnobAssignments[0].ContactName, node.Text });
+            Assert.Equal(new[] { "Renamed", "Renamed", "Renamed", "Renamed" }, new[] { Cp.Zones[0].Contacts[0].ContactName, Cp.Zones[0].KnobAssignments[0].ContactName, Cp.Zones[0].KnobAssignments[3].ContactName, node.Text });
         }
 
         [Fact]

@@ -361,26 +361,33 @@ namespace DorteVel.Tests
             from.ColorCode = 7;
             from.IsCc = true;
             FrequencyTab();
-            TreeNode source = Node(0, 1, 0, 1), target = Node(0, 0, 0, 4);
-            Click(source);
-            ui.Run(() =>
+            void Move(TreeNode source, TreeNode target, byte site, byte chan)
             {
-                // What the tree's ItemDrag records for a left-button drag of the repeater (its DoDragDrop loop needs a real mouse).
-                TreeView tree = source.TreeView;
-                ui.Form.AddUndoList(false, true);
-                Reflect.Set(ui.Form, "dragNode", source);
-                Reflect.Set(ui.Form, "dragNodeType", 2);
-                Reflect.Set(ui.Form, "prevSiteIndex", (byte)1);
-                Reflect.Set(ui.Form, "prevChanIndex", (byte)1);
-                Reflect.Set(ui.Form, "CurrentEffect", DragDropEffects.Move);
-                tree.ExpandAll();
-                tree.TopNode = target;
-                var at = tree.PointToScreen(new System.Drawing.Point(target.Bounds.X + 5, target.Bounds.Y + target.Bounds.Height / 2));
-                Reflect.Call(ui.Form, "treeViewFrequencies_DragDrop", tree, new DragEventArgs(new DataObject(source), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move));
-            });
+                Click(source);
+                ui.Run(() =>
+                {
+                    // What the tree's ItemDrag records for a left-button drag of the repeater (its DoDragDrop loop needs a real mouse).
+                    TreeView tree = source.TreeView;
+                    ui.Form.AddUndoList(false, true);
+                    Reflect.Set(ui.Form, "dragNode", source);
+                    Reflect.Set(ui.Form, "dragNodeType", 2);
+                    Reflect.Set(ui.Form, "prevSiteIndex", site);
+                    Reflect.Set(ui.Form, "prevChanIndex", chan);
+                    Reflect.Set(ui.Form, "CurrentEffect", DragDropEffects.Move);
+                    tree.ExpandAll();
+                    tree.TopNode = target;
+                    var at = tree.PointToScreen(new System.Drawing.Point(target.Bounds.X + 5, target.Bounds.Y + target.Bounds.Height / 2));
+                    Reflect.Call(ui.Form, "treeViewFrequencies_DragDrop", tree, new DragEventArgs(new DataObject(source), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move));
+                });
+            }
+            Move(Node(0, 1, 0, 1), Node(0, 0, 0, 4), 1, 1);
             FrChannel moved = ListFr[0].Sites[0].Channels[4], left = ListFr[0].Sites[1].Channels[1];
             Assert.Equal("810500000/855250000/7/True", moved.TxFreq + "/" + moved.RxFreq + "/" + moved.ColorCode + "/" + moved.IsCc);
             Assert.Equal("806000000/851000000/0/False", left.TxFreq + "/" + left.RxFreq + "/" + left.ColorCode + "/" + left.IsCc);
+
+            // Dropped onto itself, the repeater keeps its channel.
+            Move(Node(0, 0, 0, 4), Node(0, 0, 0, 4), 0, 4);
+            Assert.Equal("810500000/855250000/7/True", moved.TxFreq + "/" + moved.RxFreq + "/" + moved.ColorCode + "/" + moved.IsCc);
         }
 
         [Fact]
@@ -414,6 +421,17 @@ namespace DorteVel.Tests
             ListFr[0].Sites[1].Channels[2].ColorCode = 9;
             Menu("saveFrequencyFileToolStripMenuItem_Click");
             Assert.Equal(9, Read(path).Sites[1].Channels[2].ColorCode);
+
+            ui.Run(() =>
+            {
+                ListFr[0].MajorVer = 0;
+                ListFr[0].MinorVer = 0;
+                ListFr[0].BuildVer = 0;
+                Reflect.Get<UndoEngine>(ui.Form, "undoEngine").bAnyChangeFrMade = true;
+            });
+            Menu("saveFrequencyFileToolStripMenuItem_Click");
+            Assert.True(ui.Saw("Frequency File version must not be 0.0.0"));
+            Assert.True(ui.Run(() => Reflect.Get<UndoEngine>(ui.Form, "undoEngine").bAnyChangeFrMade));
         }
 
         [Fact]

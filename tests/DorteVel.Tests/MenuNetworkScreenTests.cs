@@ -377,6 +377,24 @@ namespace DorteVel.Tests
                 Assert.Equal(1000, multigroup.Value);
                 Assert.Equal(1000u, Form1.Cp.Networks[0].MultiGroupId);
             });
+
+            // Two zones, each with a multigroup channel selection.
+            cp = NewCodeplug<MCodeplug>(8205, Mobile);
+            cp.Networks[0].MultiGroupId = 1000;
+            cp.Zones.Add(new CpZone { ZoneIndex = 1, ZoneAlias = "Zone B", ZoneNetworkID = 1 });
+            foreach (CpZone zone in cp.Zones)
+            {
+                zone.KnobAssignments[1].ContactName = "Multi";
+                zone.KnobAssignments[1].ContactCallType = 2;
+            }
+            Open(cp);
+            ui.Run(() =>
+            {
+                var multigroup = Find<NumericUpDown>(Select(NetworkNode(0)), "numMultiGroupId");
+                multigroup.Value = 0;
+                Assert.True(ui.Saw("cannot be set to 0 while a zone of this network has a multigroup channel selection"));
+                Assert.Equal(1000, multigroup.Value);
+            });
         }
 
         [Fact]

@@ -306,16 +306,22 @@ namespace DorteVel.Tests
         }
 
         [Fact]
-        public void EmergencyShortPressAboveItsRangeOpensAs100()
+        public void ButtonDurationsOutsideTheirRangesOpenAsDefaults()
         {
             foreach (string model in new[] { Mobile, Portable })
+            foreach (ushort shortPress in new ushort[] { 800, 20 })
             {
                 var cp = NewCodeplug<MCodeplug>(8205, model);
-                cp.ErShortPressDuration = 800;
+                cp.ErShortPressDuration = shortPress;
+                cp.LongPressDuration = 0;
                 ui.OpenCodeplug(cp);
-                string box = model == Mobile ? "numErShortPressDurationMobile" : "numErShortPressDurationPortable";
-                Assert.Equal(100, ui.Run(() => Find<NumericUpDown>(Select("NodeButtons"), box).Value));
-                Assert.Equal(100, Form1.Cp.ErShortPressDuration);
+                string suffix = model == Mobile ? "Mobile" : "Portable";
+                Assert.Equal("100 1000", ui.Run(() =>
+                {
+                    Control screen = Select("NodeButtons");
+                    return Find<NumericUpDown>(screen, "numErShortPressDuration" + suffix).Value + " " + Find<NumericUpDown>(screen, "numLongPressDuration" + suffix).Value;
+                }));
+                Assert.Equal("100 1000", Form1.Cp.ErShortPressDuration + " " + Form1.Cp.LongPressDuration);
             }
         }
     }

@@ -190,8 +190,13 @@ namespace DorteVel.Tests
         [Fact]
         public void ZoneGeneralTabEditIsSavedAndUndone()
         {
-            Open(TwoZones());
+            var cp = TwoZones();
+            cp.Zones[1].CsbkRoamDelayTime = 1250;
+            Open(cp);
             Assert.IsType<ucZone>(Select("Zones", "South"));
+            Assert.Equal(1250, Form1.Cp.Zones[1].CsbkRoamDelayTime);
+            Set(Find<NumericUpDown>("numReacquireTime"), 37);
+            Assert.Equal(30, Form1.Cp.Zones[1].ReacquireTime);
             var power = Find<CheckBox>("chkPowerLevel");
             Assert.True(ui.Run(() => power.Checked));
             Set(power, false);
