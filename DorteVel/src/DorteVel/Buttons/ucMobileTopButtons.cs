@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using DorteVel.Util.Common.Config;
 using DorteVel.CodeplugArea;
 
 
@@ -353,7 +354,7 @@ namespace DorteVel.Buttons
             }
             else
             {
-                buttonsCp.ErShortPressDuration = 100;
+                buttonsCp.ErShortPressDuration = ComConfig.DEFAULT_EMERGENCY_SHORT_PRESS_DURATION;
                 numErShortPressDurationMobile.Value = buttonsCp.ErShortPressDuration;
             }
             // Likewise, stored long press durations outside the control's 1000..3750 range are
@@ -364,7 +365,7 @@ namespace DorteVel.Buttons
             }
             else
             {
-                buttonsCp.LongPressDuration = 1000;
+                buttonsCp.LongPressDuration = ComConfig.DEFAULT_LONG_PRESS_DURATION;
                 numLongPressDurationMobile.Value = buttonsCp.LongPressDuration;
             }
 
@@ -694,7 +695,7 @@ namespace DorteVel.Buttons
                 }
                 else
                 {
-                    this.buttonsCp.ErShortPressDuration = 100;
+                    this.buttonsCp.ErShortPressDuration = ComConfig.DEFAULT_EMERGENCY_SHORT_PRESS_DURATION;
                 }
             }
             catch (Exception exc)
@@ -719,7 +720,7 @@ namespace DorteVel.Buttons
                 }
                 else
                 {
-                    this.buttonsCp.LongPressDuration = 1000;
+                    this.buttonsCp.LongPressDuration = ComConfig.DEFAULT_LONG_PRESS_DURATION;
                 }
             }
             catch (Exception exc)

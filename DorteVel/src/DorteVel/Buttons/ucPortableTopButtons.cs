@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using DorteVel.Util.Common.Config;
 
 
 namespace DorteVel.Buttons
@@ -68,13 +69,13 @@ namespace DorteVel.Buttons
 
             // The control accepts 50 to 750. Assigning a value outside that range would throw, so
             // the stored value is replaced with 100 and written back into the codeplug.
-            if ( this.buttonsCp.ErShortPressDuration >= 50 && this.buttonsCp.ErShortPressDuration <= 750)
+            if ( this.buttonsCp.ErShortPressDuration >= ComConfig.MIN_EMERGENCY_SHORT_PRESS_DURATION && this.buttonsCp.ErShortPressDuration <= ComConfig.MAX_EMERGENCY_SHORT_PRESS_DURATION)
             {
                 this.numErShortPressDurationPortable.Value = this.buttonsCp.ErShortPressDuration;
             }
             else
             {
-                this.buttonsCp.ErShortPressDuration = 100;
+                this.buttonsCp.ErShortPressDuration = ComConfig.DEFAULT_EMERGENCY_SHORT_PRESS_DURATION;
                 this.numErShortPressDurationPortable.Value = this.buttonsCp.ErShortPressDuration;
             }
             
@@ -86,7 +87,7 @@ namespace DorteVel.Buttons
             }
             else
             {
-                this.buttonsCp.LongPressDuration = 1000;
+                this.buttonsCp.LongPressDuration = ComConfig.DEFAULT_LONG_PRESS_DURATION;
                 this.numLongPressDurationPortable.Value = this.buttonsCp.LongPressDuration;
             }
 
@@ -290,7 +291,7 @@ namespace DorteVel.Buttons
                 {
                     // Used only if the event did not come from a NumericUpDown; 100 is the
                     // designer default.
-                    this.buttonsCp.ErShortPressDuration = 100;
+                    this.buttonsCp.ErShortPressDuration = ComConfig.DEFAULT_EMERGENCY_SHORT_PRESS_DURATION;
                 }
             }
             catch (Exception ex)
@@ -315,7 +316,7 @@ namespace DorteVel.Buttons
                 {
                     // Used only if the event did not come from a NumericUpDown; 1000 is the
                     // minimum and the designer default.
-                    this.buttonsCp.LongPressDuration = 1000;
+                    this.buttonsCp.LongPressDuration = ComConfig.DEFAULT_LONG_PRESS_DURATION;
                 }
             }
             catch (Exception ex)
