@@ -62,27 +62,27 @@ namespace XnlMessageFactory
 							ret = new XcmpRadioStatusReply();
 							ret.Decode(ios);
 							break;
-						case 0x800F: 
+						case XcmpVersionInfoReply.XCMP_OPCODE: 
 							ret = new XcmpVersionInfoReply();
 							ret.Decode(ios);
 							break;
-						case 0x841D: 
+						case XcmpDataSessionReply.XCMP_OPCODE: 
 							ret = new XcmpDataSessionReply();
 							ret.Decode(ios);
 							break;
-						case 0x840A: 
+						case XcmpShutdownReply.XCMP_OPCODE: 
 							ret = new XcmpShutdownReply();
 							ret.Decode(ios);
 							break;
-						case 0xB400: 
+						case XcmpDevInitStatus.XCMP_OPCODE: 
 							ret = new XcmpDevInitStatus();
 							ret.Decode(ios);
 							break;
-						case 0x8428: 
+						case XcmpDevMgmtReply.XCMP_OPCODE: 
 							ret = new XcmpDevMgmtReply();
 							ret.Decode(ios);
 							break;
-						case 0xB41D: 
+						case XcmpDataSessionBroadcast.XCMP_OPCODE: 
 							ret = new XcmpDataSessionBroadcast();
 							ret.Decode(ios);
 							break;

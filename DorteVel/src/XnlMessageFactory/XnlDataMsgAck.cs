@@ -20,7 +20,7 @@ namespace XnlMessageFactory
         public XnlDataMsgAck(XnlDataMsg dm)
             : base()
         {
-            ProtocolId = 1;
+            ProtocolId = XNL_PROTO_XCMP;
             xnlFlags.Counter = dm.xnlFlags.Counter;
             DestinationAddress = dm.SourceAddress;
             TransactionId = dm.TransactionId;
@@ -34,7 +34,7 @@ namespace XnlMessageFactory
         public XnlDataMsgAck(XnlFlags flags, UInt16 destAddr, UInt16 transId)
             : base()
         { 
-            ProtocolId = 1;
+            ProtocolId = XNL_PROTO_XCMP;
             xnlFlags.Counter = flags.Counter;
             DestinationAddress = destAddr;
             TransactionId = transId;

@@ -107,31 +107,31 @@ namespace XnlMessageFactory
 
 		switch (opCode) 
 		{
-			case 0x0002: 
+			case XnlMasterStatusBroadcast.XNL_OPCODE: 
 				message = new XnlMasterStatusBroadcast();
 				message.Decode(ios);
 				break;
-			case 0x0003: 
+			case XnlMasterQuery.XNL_OPCODE: 
 				message = new XnlMasterQuery();
 				message.Decode(ios);
 				break;
-			case 0x0004: 
+			case XnlAuthKeyRequest.XNL_OPCODE: 
 				message = new XnlAuthKeyRequest();
 				message.Decode(ios);
 				break;
-			case 0x0005: 
+			case XnlAuthKeyReply.XNL_OPCODE: 
 				message	= new XnlAuthKeyReply();
 				message.Decode(ios);
 				break;
-			case 0x0006: 
+			case XnlDevConReq.XNL_OPCODE: 
 				message	= new XnlDevConReq();
 				message.Decode(ios);
 				break;
-			case 0x0007: 
+			case XnlDevConReply.XNL_OPCODE: 
 				message	= new XnlDevConReply();
 				message.Decode(ios);
 				break;
-			case 0x0009: 
+			case XnlDevSysmapBroadcast.XNL_OPCODE: 
 				message = new XnlDevSysmapBroadcast();
 				message.Decode(ios);
 				break;
@@ -140,7 +140,7 @@ namespace XnlMessageFactory
 				// subclass.
 				message = XcmpMessage.DecodeXcmpStream(ios);
 				break;
-			case 0x000C: 
+			case XnlDataMsgAck.XNL_OPCODE: 
 				message = new XnlDataMsgAck();
 				message.Decode(ios);
 				break;
