@@ -51,7 +51,7 @@ namespace DorteVel.Tests
         /// <summary>Answers an open file or folder dialog with the next path, the subscriber id dialog with the next id; cancels when none is queued.</summary>
         void AnswerDialogs()
         {
-            List<Form> forms = Application.OpenForms.Cast().ToList();
+            List<Form> forms = Application.OpenForms.Cast<Form>().ToList();
             if (answering || forms.Any(f => f.GetType().Name.Contains("MessageBox"))) return;
             answering = true;
             foreach (Form f in forms.Where(f => f.Visible))
@@ -95,7 +95,7 @@ namespace DorteVel.Tests
             get { return Form1.Cp; }
         }
 
-        string F(string name)
+        string PathInDir(string name)
         {
             return Path.Combine(dir, name);
         }
@@ -123,7 +123,7 @@ namespace DorteVel.Tests
         /// <summary>Writes the codeplug as plain XML and opens it through File > Open (All files).</summary>
         void OpenBuilt(ComCodeplug cp)
         {
-            string xml = F("built" + Guid.NewGuid().ToString("N") + ".xml");
+            string xml = PathInDir("built" + Guid.NewGuid().ToString("N") + ".xml");
             File.WriteAllText(xml, cp.ComposeXml());
             Open(xml);
         }
@@ -272,7 +272,7 @@ namespace DorteVel.Tests
                 cp.Zones.Add(Zone(n == 0 ? "Zone A" : "Zone B", (ushort)(n + 1), n));
                 var net = new CpNetwork { NetworkID = (ushort)(n + 1), MultiGroupId = (uint)(1001 + n), RevertZoneIndex = (byte)n, RevertContactIndex = (byte)n };
                 net.FailsoftList.Clear();
-                for (int s = 0; s < (version >= 8205 ? 70 : 35); s++)
+                for (int s = 0; s < (version >= ComConfig.CODEPLUG_VERSION_ONE_DOT_FOUR ? ComConfig.MAX_SITE_NUMBER : ComConfig.MAX_MATRIX_ONEDOTTHREE_SITE_NUMBER); s++)
                     net.FailsoftList.Add(s < 3
                         ? new CpFailsoft { SiteID = (byte)(s + 1), IsFailsoft = true, TxFreq = 451012500 + s * 12500 + n * 1000000, RxFreq = 456012500 + s * 12500, ColorCode = (byte)(s + 5 + n), SlotID = (byte)(s % 2 + 1), IsCntBeacon = s == 1 }
                         : new CpFailsoft { SiteID = (byte)(s + 1) });
@@ -320,7 +320,7 @@ namespace DorteVel.Tests
             {
                 byte[] bytes = (byte[])efc.Clone();
                 damage(bytes);
-                string file = F("SU_654321_6_" + Guid.NewGuid().ToString("N") + ".efc");
+                string file = PathInDir("SU_654321_6_" + Guid.NewGuid().ToString("N") + ".efc");
                 File.WriteAllBytes(file, bytes);
                 ui.ClearMessages();
                 Open(file);
@@ -360,8 +360,8 @@ namespace DorteVel.Tests
         {
             OpenBuilt(Build<MCodeplug>(ComConfig.CODEPLUG_VERSION_ONE_DOT_FOUR));
             var before = Cp;
-            Do("saveAsMaintainVersionToolStripMenuItem_Click", F("saved.cno"));
-            Open(F("saved.cno"));
+            Do("saveAsMaintainVersionToolStripMenuItem_Click", PathInDir("saved.cno"));
+            Open(PathInDir("saved.cno"));
             Assert.NotSame(before, Cp);
             Same(before, Cp, "isSaveAsUpgrade", "radioModelNumberIndex");
         }
@@ -370,10 +370,10 @@ namespace DorteVel.Tests
         public void SaveWritesTheEditedCodeplugToItsFile()
         {
             OpenBuilt(Build<MCodeplug>(ComConfig.CODEPLUG_VERSION_ONE_DOT_FOUR));
-            Do("saveAsMaintainVersionToolStripMenuItem_Click", F("edited.cno"));
+            Do("saveAsMaintainVersionToolStripMenuItem_Click", PathInDir("edited.cno"));
             Cp.TextMessages[1] = "Edited";
             Do("saveCodeplugToolStripMenuItem_Click");
-            Open(F("edited.cno"));
+            Open(PathInDir("edited.cno"));
             Assert.Equal("Edited", Cp.TextMessages[1]);
         }
 
@@ -382,11 +382,11 @@ namespace DorteVel.Tests
         {
             OpenBuilt(Build<MCodeplug>(ComConfig.CODEPLUG_VERSION_ONE_DOT_THREE));
             Assert.True(ui.Run(() => Reflect.Get<ToolStripMenuItem>(ui.Form, "saveAsUpgradeVersionToolStripMenuItem").Enabled));
-            Do("saveAsUpgradeVersionToolStripMenuItem_Click", F("upgraded.cno"));
+            Do("saveAsUpgradeVersionToolStripMenuItem_Click", PathInDir("upgraded.cno"));
             Assert.False(Cp.IsSaveAsUpgrade);
-            Open(F("upgraded.cno"));
+            Open(PathInDir("upgraded.cno"));
             Assert.Equal(ComConfig.CODEPLUG_VERSION_ONE_DOT_FOUR, Cp.CodeplugVersion);
-            Assert.Equal(70, Cp.Networks[1].FailsoftList.Count);
+            Assert.Equal(ComConfig.MAX_SITE_NUMBER, Cp.Networks[1].FailsoftList.Count);
             Assert.Equal(new[] { "Zone A", "Zone B" }, Zones());
         }
 
@@ -426,11 +426,11 @@ namespace DorteVel.Tests
             Do("addNetworkIDStripMenuItem_Click");
             Cp.Networks[2].NetworkID = 3;
             string name = Reflect.Get<string>(ui.Form, "openedCp_filename");
-            Do("closeToolStripMenuItem_Click", F("closed.cno"));
+            Do("closeToolStripMenuItem_Click", PathInDir("closed.cno"));
             Assert.True(ui.Saw(string.Format(Text("@Form1_Saving_File"), name)));
             Assert.Equal(0, Reflect.Get<int>(ui.Form, "CODEFILE_OPEN_STATUS"));
             Assert.False(ui.Run(() => Reflect.Get<ToolStripMenuItem>(ui.Form, "saveCodeplugToolStripMenuItem").Enabled));
-            Open(F("closed.cno"));
+            Open(PathInDir("closed.cno"));
             Assert.Equal(3, Cp.Networks.Count);
         }
 
@@ -442,8 +442,8 @@ namespace DorteVel.Tests
         public void SaveWithARuleBrokenShowsItsMessageAndWritesNothing(string message)
         {
             OpenBuilt(Build<MCodeplug>(ComConfig.CODEPLUG_VERSION_ONE_DOT_FOUR));
-            Do("saveAsMaintainVersionToolStripMenuItem_Click", F("rule.cno"));
-            byte[] saved = File.ReadAllBytes(F("rule.cno"));
+            Do("saveAsMaintainVersionToolStripMenuItem_Click", PathInDir("rule.cno"));
+            byte[] saved = File.ReadAllBytes(PathInDir("rule.cno"));
             CpZone zone = Cp.Zones[0];
             switch (message)
             {
@@ -470,9 +470,9 @@ namespace DorteVel.Tests
             ui.ClearMessages();
             Do("saveCodeplugToolStripMenuItem_Click");
             Assert.True(ui.Saw(Text(message)), string.Join(" | ", ui.Messages));
-            Do("saveAsMaintainVersionToolStripMenuItem_Click", F("rule2.cno"));
-            Assert.Equal(saved, File.ReadAllBytes(F("rule.cno")));
-            Assert.False(File.Exists(F("rule2.cno")));
+            Do("saveAsMaintainVersionToolStripMenuItem_Click", PathInDir("rule2.cno"));
+            Assert.Equal(saved, File.ReadAllBytes(PathInDir("rule.cno")));
+            Assert.False(File.Exists(PathInDir("rule2.cno")));
         }
 
         // ---- Edit menu and the codeplug tree

@@ -8,6 +8,7 @@ using System.Threading;
 using System.Windows.Forms;
 using DorteVel.CodeplugArea;
 using DorteVel.FrequencyFile_Area;
+using DorteVel.Util.Common.Config;
 using Xunit;
 
 namespace DorteVel.Tests
@@ -90,7 +91,7 @@ namespace DorteVel.Tests
         {
             StartRadio("SER000AAA1");
             ReadCodeplug();
-            Assert.Equal(ComConfig_ONE_DOT_FOUR, Form1.Cp.CodeplugVersion);
+            Assert.Equal(ComConfig.CODEPLUG_VERSION_ONE_DOT_FOUR, Form1.Cp.CodeplugVersion);
             Assert.Empty(Form1.Cp.Zones);
             Assert.Equal(new[] { Model, "SER000AAA1" }, new[] { Form1.Cp.RadioModelNumber, Form1.Cp.RadioSerialNumber });
             // the radio's Buttons screen opens with the codeplug's durations
@@ -103,8 +104,6 @@ namespace DorteVel.Tests
             });
             Assert.Equal(1000, ui.Run(() => ((NumericUpDown)Assert.Single(buttons)).Value));
         }
-
-        const ushort ComConfig_ONE_DOT_FOUR = 8205;
 
         void EditCodeplug()
         {
@@ -216,7 +215,7 @@ namespace DorteVel.Tests
             Assert.True(completed.WaitOne(30000));
             ui.Run(() =>
             {
-                Form1.Cp.CodeplugVersion = 8203;
+                Form1.Cp.CodeplugVersion = ComConfig.CODEPLUG_VERSION_ONE_DOT_TWO;
                 Form1.Cp.NetworkId = 100;
                 if (Form1.Cp.Networks.Count == 0) Form1.Cp.Networks.Add(new CpNetwork());
                 Form1.Cp.Networks[0].NetworkID = 100;

@@ -118,7 +118,7 @@ namespace DorteVel.Tests
             {
                 if (DateTime.Now > until)
                 {
-                    ui.Run(() => { foreach (Form f in Application.OpenForms.Cast().Where(f => !(f is Form1)).ToList()) f.Close(); });
+                    ui.Run(() => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !(f is Form1)).ToList()) f.Close(); });
                     Assert.True(false, handler + " did not return: " + string.Join(" | ", ui.Messages));
                 }
                 // The dialog is filled once it has been up for one round, after it has set its own name.
@@ -131,7 +131,7 @@ namespace DorteVel.Tests
 
         static string TypeFileName(string path, ref Form seen)
         {
-            foreach (Form f in Application.OpenForms.Cast())
+            foreach (Form f in Application.OpenForms.Cast<Form>())
             {
                 if (f is Form1 || f.GetType().Name.Contains("MessageBox")) continue;
                 ComboBox name = All(f).OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.Visible && c.DropDownStyle == ComboBoxStyle.DropDown);
@@ -155,7 +155,7 @@ namespace DorteVel.Tests
         {
             var cp = new MCodeplug();
             cp.RadioModelNumber = Model;
-            cp.CodeplugVersion = 8205;
+            cp.CodeplugVersion = ComConfig.CODEPLUG_VERSION_ONE_DOT_FOUR;
             foreach (ushort id in new ushort[] { 5, 7 })
             {
                 cp.NetworkIDs[cp.Networks.Count] = id;

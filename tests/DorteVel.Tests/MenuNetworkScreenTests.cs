@@ -8,6 +8,7 @@ using DorteVel.CodeplugArea;
 using DorteVel.Menu;
 using DorteVel.Networks;
 using DorteVel.TextMessage;
+using DorteVel.Util.Common.Config;
 using Xunit;
 
 namespace DorteVel.Tests
@@ -119,7 +120,7 @@ namespace DorteVel.Tests
         [Fact]
         public void MenuEditIsSavedAndUndone()
         {
-            var cp = NewCodeplug<MCodeplug>(8205, Mobile);
+            var cp = NewCodeplug<MCodeplug>(ComConfig.CODEPLUG_VERSION_ONE_DOT_FOUR, Mobile);
             cp.MenuHangTime = 10;
             cp.MenuScan = true;
             string path = Open(cp);
@@ -149,7 +150,7 @@ namespace DorteVel.Tests
         [Fact]
         public void ParadiseMenuEditIsSavedAndUndone()
         {
-            string path = Open(NewCodeplug<PCodeplug>(0x2401, Paradise));
+            string path = Open(NewCodeplug<PCodeplug>(ComConfig.CODEPLUG_VERSION_PARADISE, Paradise));
             ui.Run(() =>
             {
                 var beacon = Find<CheckBox>(Assert.IsType<ucParadiseMenu>(Select("NodeMenu")), "chkUtilitiesBeacon");
@@ -166,7 +167,7 @@ namespace DorteVel.Tests
         [Fact]
         public void MenuHangTimeTypedAboveAByteIsClampedTo255()
         {
-            Open(NewCodeplug<MCodeplug>(8205, Mobile));
+            Open(NewCodeplug<MCodeplug>(ComConfig.CODEPLUG_VERSION_ONE_DOT_FOUR, Mobile));
             ui.Run(() =>
             {
                 var hangTime = Find<NumericUpDown>(Select("NodeMenu"), "numMenuHangTime");
@@ -200,7 +201,7 @@ namespace DorteVel.Tests
         [Fact]
         public void TextMessageEditIsSavedAndUndone()
         {
-            var cp = NewCodeplug<MCodeplug>(8205, Mobile);
+            var cp = NewCodeplug<MCodeplug>(ComConfig.CODEPLUG_VERSION_ONE_DOT_FOUR, Mobile);
             cp.TextMessages.AddRange(new[] { "Hello", "World" });
             string path = Open(cp);
             ui.Run(() =>
@@ -219,7 +220,7 @@ namespace DorteVel.Tests
         [Fact]
         public void TextMessageLongerThanTheSlotIsRefused()
         {
-            var cp = NewCodeplug<PCodeplug>(0x2401, Paradise);
+            var cp = NewCodeplug<PCodeplug>(ComConfig.CODEPLUG_VERSION_PARADISE, Paradise);
             cp.TextMessages.Add("Hello");
             Open(cp);
             ui.Run(() =>
@@ -238,7 +239,7 @@ namespace DorteVel.Tests
         [Fact]
         public void TextMessageRowsKeepTheListWithoutGaps()
         {
-            var cp = NewCodeplug<MCodeplug>(8205, Mobile);
+            var cp = NewCodeplug<MCodeplug>(ComConfig.CODEPLUG_VERSION_ONE_DOT_FOUR, Mobile);
             cp.TextMessages.AddRange(new[] { "One", "Two" });
             Open(cp);
             ui.Run(() =>
@@ -255,7 +256,7 @@ namespace DorteVel.Tests
         [Fact]
         public void NetworksListEditIsSavedAndUndone()
         {
-            string path = Open(NewCodeplug<MCodeplug>(8205, Mobile));
+            string path = Open(NewCodeplug<MCodeplug>(ComConfig.CODEPLUG_VERSION_ONE_DOT_FOUR, Mobile));
             ui.Run(() =>
             {
                 Control screen = Assert.IsType<ucNetworksList>(Select("NodeNetworks"));
@@ -277,7 +278,7 @@ namespace DorteVel.Tests
         [Fact]
         public void NetworkIdOutsideRangeOrTakenIsRefusedAndZeroMayBeShared()
         {
-            var cp = NewCodeplug<MCodeplug>(8205, Mobile);
+            var cp = NewCodeplug<MCodeplug>(ComConfig.CODEPLUG_VERSION_ONE_DOT_FOUR, Mobile);
             cp.Networks.Add(new CpNetwork { NetworkID = 2 });
             cp.NetworkIDs[1] = 2;
             Open(cp);
@@ -303,7 +304,7 @@ namespace DorteVel.Tests
         [Fact]
         public void NetworkScreenRefusesAnIdOutsideRangeOrTaken()
         {
-            var cp = NewCodeplug<MCodeplug>(8205, Mobile);
+            var cp = NewCodeplug<MCodeplug>(ComConfig.CODEPLUG_VERSION_ONE_DOT_FOUR, Mobile);
             cp.Networks.Add(new CpNetwork { NetworkID = 2 });
             cp.NetworkIDs[1] = 2;
             Open(cp);
@@ -325,7 +326,7 @@ namespace DorteVel.Tests
         [Fact]
         public void NetworkAddedFromTheMenuGetsARowOnTheShownList()
         {
-            Open(NewCodeplug<MCodeplug>(8205, Mobile));
+            Open(NewCodeplug<MCodeplug>(ComConfig.CODEPLUG_VERSION_ONE_DOT_FOUR, Mobile));
             ui.Run(() =>
             {
                 Control screen = Select("NodeNetworks");
@@ -342,7 +343,7 @@ namespace DorteVel.Tests
         [Fact]
         public void NetworkEditIsSavedAndUndone()
         {
-            var cp = NewCodeplug<MCodeplug>(8205, Mobile);
+            var cp = NewCodeplug<MCodeplug>(ComConfig.CODEPLUG_VERSION_ONE_DOT_FOUR, Mobile);
             cp.Zones[0].Contacts.Add(new CpContact { ContactName = "Multi", CallType = 2, CallId = 1000 });
             string path = Open(cp);
             ui.Run(() =>
@@ -364,7 +365,7 @@ namespace DorteVel.Tests
         [Fact]
         public void MultigroupIdEqualToAGroupOrZeroWhileInUseIsRefused()
         {
-            var cp = NewCodeplug<MCodeplug>(8205, Mobile);
+            var cp = NewCodeplug<MCodeplug>(ComConfig.CODEPLUG_VERSION_ONE_DOT_FOUR, Mobile);
             cp.Zones[0].Contacts.Add(new CpContact { ContactName = "Multi", CallType = 2, CallId = 1000 });
             Open(cp);
             ui.Run(() =>
@@ -379,7 +380,7 @@ namespace DorteVel.Tests
             });
 
             // Two zones, each with a multigroup channel selection.
-            cp = NewCodeplug<MCodeplug>(8205, Mobile);
+            cp = NewCodeplug<MCodeplug>(ComConfig.CODEPLUG_VERSION_ONE_DOT_FOUR, Mobile);
             cp.Networks[0].MultiGroupId = 1000;
             cp.Zones.Add(new CpZone { ZoneIndex = 1, ZoneAlias = "Zone B", ZoneNetworkID = 1 });
             foreach (CpZone zone in cp.Zones)
@@ -400,7 +401,7 @@ namespace DorteVel.Tests
         [Fact]
         public void FailsoftEditIsSavedAndUndone()
         {
-            var cp = NewCodeplug<MCodeplug>(8205, Mobile);
+            var cp = NewCodeplug<MCodeplug>(ComConfig.CODEPLUG_VERSION_ONE_DOT_FOUR, Mobile);
             CpFailsoft entry = cp.Networks[0].FailsoftList[0];
             entry.IsFailsoft = true;
             entry.ColorCode = 3;
@@ -433,7 +434,7 @@ namespace DorteVel.Tests
         [Fact]
         public void FailsoftSiteOutside1To100OrEmptyIsRefused()
         {
-            var cp = NewCodeplug<MCodeplug>(8205, Mobile);
+            var cp = NewCodeplug<MCodeplug>(ComConfig.CODEPLUG_VERSION_ONE_DOT_FOUR, Mobile);
             cp.Networks[0].FailsoftList[0].IsFailsoft = true;
             Open(cp);
             ui.Run(() =>
@@ -455,7 +456,7 @@ namespace DorteVel.Tests
         [Fact]
         public void FailsoftSiteTakenByAnotherEnabledEntryIsRefused()
         {
-            var cp = NewCodeplug<MCodeplug>(8205, Mobile);
+            var cp = NewCodeplug<MCodeplug>(ComConfig.CODEPLUG_VERSION_ONE_DOT_FOUR, Mobile);
             List<CpFailsoft> list = cp.Networks[0].FailsoftList;
             list[0].IsFailsoft = list[1].IsFailsoft = true;
             list[2].SiteID = 1;
@@ -479,7 +480,7 @@ namespace DorteVel.Tests
         [Fact]
         public void FailsoftFrequenciesKeepToTheBandAnd10HzSteps()
         {
-            var cp = NewCodeplug<MCodeplug>(8205, "M27UMC9JB1AN");
+            var cp = NewCodeplug<MCodeplug>(ComConfig.CODEPLUG_VERSION_ONE_DOT_FOUR, "M27UMC9JB1AN");
             cp.Networks[0].FailsoftList[0].IsFailsoft = true;
             Open(cp);
             ui.Run(() =>

@@ -6,6 +6,7 @@ using DorteVel.Accessories;
 using DorteVel.Buttons;
 using DorteVel.CodeplugArea;
 using DorteVel.General_Setting;
+using DorteVel.Util.Common.Config;
 using Xunit;
 
 namespace DorteVel.Tests
@@ -90,7 +91,7 @@ namespace DorteVel.Tests
         [Fact]
         public void RootShowsTheOptionBoardAndRadioReadOnly()
         {
-            ui.OpenCodeplug(NewCodeplug<MCodeplug>(8205, Mobile));
+            ui.OpenCodeplug(NewCodeplug<MCodeplug>(ComConfig.CODEPLUG_VERSION_ONE_DOT_FOUR, Mobile));
             ui.Run(() =>
             {
                 Control screen = Assert.IsType<ucNOB>(Select("NodeRoot"));
@@ -105,7 +106,7 @@ namespace DorteVel.Tests
         [Fact]
         public void GeneralSettingEditIsSavedAndUndone()
         {
-            var cp = NewCodeplug<MCodeplug>(8205, Mobile);
+            var cp = NewCodeplug<MCodeplug>(ComConfig.CODEPLUG_VERSION_ONE_DOT_FOUR, Mobile);
             cp.HmResource = true;
             string path = ui.OpenCodeplug(cp);
             ui.Run(() =>
@@ -126,7 +127,7 @@ namespace DorteVel.Tests
         [Fact]
         public void ParadiseGeneralSettingEditIsSavedAndUndone()
         {
-            var cp = NewCodeplug<PCodeplug>(0x2401, Paradise);
+            var cp = NewCodeplug<PCodeplug>(ComConfig.CODEPLUG_VERSION_PARADISE, Paradise);
             cp.EnablePrivacySettings = true;
             string path = ui.OpenCodeplug(cp);
             ui.Run(() =>
@@ -147,7 +148,7 @@ namespace DorteVel.Tests
         [Fact]
         public void AccessoriesEditIsSavedAndUndone()
         {
-            var cp = NewCodeplug<MCodeplug>(8205, Mobile);
+            var cp = NewCodeplug<MCodeplug>(ComConfig.CODEPLUG_VERSION_ONE_DOT_FOUR, Mobile);
             cp.GenericInputPins[2] = 0;
             cp.GenericOutputPins[0] = 0;
             string path = ui.OpenCodeplug(cp);
@@ -172,7 +173,7 @@ namespace DorteVel.Tests
         /// </summary>
         void ButtonEditsAreSavedAndUndone(string model, string topBox, string top, string accBox, string acc)
         {
-            var cp = NewCodeplug<MCodeplug>(8205, model);
+            var cp = NewCodeplug<MCodeplug>(ComConfig.CODEPLUG_VERSION_ONE_DOT_FOUR, model);
             Reflect.Set(cp, top, (byte)1);
             Reflect.Set(cp, acc, (byte)5);
             string path = ui.OpenCodeplug(cp);
@@ -209,7 +210,7 @@ namespace DorteVel.Tests
         [Fact]
         public void OneTouchCallEditIsSavedAndUndone()
         {
-            var cp = NewCodeplug<MCodeplug>(8205, Mobile);
+            var cp = NewCodeplug<MCodeplug>(ComConfig.CODEPLUG_VERSION_ONE_DOT_FOUR, Mobile);
             cp.TextMessages.Add("First");
             cp.TextMessages.Add("Second");
             CpOneTouchCall call = cp.OneTouchCalls[0];
@@ -232,7 +233,7 @@ namespace DorteVel.Tests
         [Fact]
         public void PreToneIsEditableOnlyWithTalkPermitOnAndTonesNotAllDisabled()
         {
-            var cp = NewCodeplug<MCodeplug>(8205, Mobile);
+            var cp = NewCodeplug<MCodeplug>(ComConfig.CODEPLUG_VERSION_ONE_DOT_FOUR, Mobile);
             cp.DisableAllTones = true;
             ui.OpenCodeplug(cp);
             ui.Run(() =>
@@ -249,7 +250,7 @@ namespace DorteVel.Tests
             });
 
             // The Paradise screen has neither box and applies the rule to the opened values.
-            var paradise = NewCodeplug<PCodeplug>(0x2401, Paradise);
+            var paradise = NewCodeplug<PCodeplug>(ComConfig.CODEPLUG_VERSION_PARADISE, Paradise);
             paradise.TalkPermit = true;
             ui.OpenCodeplug(paradise);
             Assert.True(ui.Run(() => Find<CheckBox>(Select("NodeGeneral"), "chkPreTone").Enabled));
@@ -288,7 +289,7 @@ namespace DorteVel.Tests
         [Fact]
         public void PortableAccessoryPressesPairEmergencyOnAndOff()
         {
-            var cp = NewCodeplug<MCodeplug>(8205, Portable);
+            var cp = NewCodeplug<MCodeplug>(ComConfig.CODEPLUG_VERSION_ONE_DOT_FOUR, Portable);
             cp.AccessoryOrangeButtonLongPress = 1;
             ui.OpenCodeplug(cp);
             ui.Run(() =>
@@ -311,7 +312,7 @@ namespace DorteVel.Tests
             foreach (string model in new[] { Mobile, Portable })
             foreach (ushort shortPress in new ushort[] { 800, 20 })
             {
-                var cp = NewCodeplug<MCodeplug>(8205, model);
+                var cp = NewCodeplug<MCodeplug>(ComConfig.CODEPLUG_VERSION_ONE_DOT_FOUR, model);
                 cp.ErShortPressDuration = shortPress;
                 cp.LongPressDuration = 0;
                 ui.OpenCodeplug(cp);

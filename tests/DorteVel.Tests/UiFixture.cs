@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -43,7 +44,7 @@ namespace DorteVel.Tests
 
         void CloseMessageBoxes()
         {
-            foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
+            foreach (Form f in new List<Form>(Application.OpenForms.Cast<Form>()))
             {
                 if (f.GetType().Name.Contains("MessageBox"))
                 {
@@ -177,14 +178,6 @@ namespace DorteVel.Tests
             FieldInfo f = t.GetField(name, All);
             if (f != null) f.SetValue(o is Type ? null : o, value);
             else t.GetProperty(name, All).SetValue(o is Type ? null : o, value);
-        }
-    }
-
-    static class FormsExtensions
-    {
-        public static IEnumerable<Form> Cast(this FormCollection forms)
-        {
-            foreach (Form f in forms) yield return f;
         }
     }
 

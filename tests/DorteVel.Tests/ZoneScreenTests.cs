@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using DorteVel.CodeplugArea;
+using DorteVel.Util.Common.Config;
 using DorteVel.Zones;
 using Xunit;
 
@@ -41,7 +42,7 @@ namespace DorteVel.Tests
         /// </summary>
         static MCodeplug TwoZones(MCodeplug cp = null)
         {
-            cp = cp ?? new MCodeplug { CodeplugVersion = 8205, RadioModelNumber = "M27UCH9LB3AN" };
+            cp = cp ?? new MCodeplug { CodeplugVersion = ComConfig.CODEPLUG_VERSION_ONE_DOT_FOUR, RadioModelNumber = "M27UCH9LB3AN" };
             cp.RadioSerialNumber = "123ABC4567";
             cp.Networks.Add(new CpNetwork { NetworkID = 1, MultiGroupId = 1000 });
             cp.NetworkIDs[0] = 1;
@@ -71,7 +72,7 @@ namespace DorteVel.Tests
                 Assert.Equal("SUCCESS", Form1.Cp.UpdateFromFile(xml).ToString());
                 Form1.selectedZoneIndex = 0;
                 ui.Form.allow_open_newCpfile = true;
-                if (Form1.Cp.GetModelType() == 1)
+                if (Form1.Cp.GetModelType() == Model.Paradise)
                 {
                     Reflect.Call(ui.Form, "UpdateParadiseCodeplug");
                 }
@@ -253,7 +254,7 @@ namespace DorteVel.Tests
         [Fact]
         public void ParadiseContactEditIsSavedAndUndone()
         {
-            Open(TwoZones(new PCodeplug { CodeplugVersion = 0x2401, RadioModelNumber = "M28UCH9LB3AN" }));
+            Open(TwoZones(new PCodeplug { CodeplugVersion = ComConfig.CODEPLUG_VERSION_PARADISE, RadioModelNumber = "M28UCH9LB3AN" }));
             Assert.IsType<ucParadiseContact>(Select("Zones", "North", "Contacts", "Call 1"));
             Set(Find<NumericUpDown>("numContactRingStyle"), 3);
             Assert.Equal(3, North.Contacts[0].RingStyle);
