@@ -161,7 +161,7 @@ namespace Trident.Nts.Alerts
         {
             // Throws IndexOutOfRangeException on an empty dictionary. Which end counts as highest
             // depends on sortAscending.
-            NtsAlert[] alerts = (NtsAlert[])Sort(sortAscending);
+            NtsAlert[] alerts = Sort(sortAscending);
             return alerts[0];
         }
 
@@ -179,7 +179,7 @@ namespace Trident.Nts.Alerts
             int index = 0;
             // need to do some nasty conversion for the arrays first
             foreach (string key in Keys)
-                ret[index++] = (NtsAlert)this[key];
+                ret[index++] = this[key];
 
             if (this.Count > 1)
             {
@@ -291,7 +291,7 @@ namespace Trident.Nts.Alerts
             {
                 NtsAlert alert = (NtsAlert)val;
                 if (ValidateAlert != null)
-                    ValidateAlert((NtsAlert)alert, isUpdate);
+                    ValidateAlert(alert, isUpdate);
             }
             else
                 throw new ArgumentException("NtsAlertDictionary may only store NtsAlert objects.", "alert");

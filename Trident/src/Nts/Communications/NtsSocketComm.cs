@@ -16,7 +16,7 @@ namespace Trident.Nts.Communications
         /// <summary>
         /// Poll interval in milliseconds, shared by both the reader loop and the writer loop.
         /// </summary>
-        private const int READER_DELAY = 10;
+        private const int POLL_DELAY = 10;
         private NtsSerialFactory factory = null;
 
         private volatile bool qWriterDie = false;
@@ -343,7 +343,7 @@ namespace Trident.Nts.Communications
 						}//End of while(outMsg.Count > 0
 					}//End f connect
 				}//End of closed
-				System.Threading.Thread.Sleep(READER_DELAY);
+				System.Threading.Thread.Sleep(POLL_DELAY);
 			}
 		}//End of Writer
 
@@ -406,7 +406,7 @@ namespace Trident.Nts.Communications
 						}
 					}						
 				}//End of port open.
-				System.Threading.Thread.Sleep(READER_DELAY);
+				System.Threading.Thread.Sleep(POLL_DELAY);
 			}//End of outer while.
 		}//End of Reader
     } // End of class

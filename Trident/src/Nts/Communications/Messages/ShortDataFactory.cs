@@ -87,7 +87,7 @@ namespace Trident.Nts.Communications.Messages
                             // GPS part has to be read first.
                             NtsGpsMsgTs gpsTse = this.ReadGpsMsg(idBytes, f);
                             retList.Add(gpsTse);
-                            retList.Add(this.ReadTelemetryEight(idBytes, gpsTse.Timestamp, f) as FromNtsMsg);
+                            retList.Add(this.ReadTelemetryEight(idBytes, gpsTse.Timestamp, f));
                             break;
                         case GPS_TEL_SIXTEEN:
                             NtsGpsTelemetry gpsTsx = this.ReadGpsTelMsg(idBytes, f);
@@ -148,7 +148,7 @@ namespace Trident.Nts.Communications.Messages
         {
             MemoryStream gPacked8 = new MemoryStream();
             // 8 read bytes plus 56 zero bytes gives the 64-byte block that ParseShortBytes takes.
-            for (int i = 0; i < 8; i++) gPacked8.WriteByte((byte)s.ReadByte());
+            for (int i = 0; i < TEL_EIGHT_LEN; i++) gPacked8.WriteByte((byte)s.ReadByte());
             for (int i = 0; i < 56; i++) gPacked8.WriteByte((byte)0);
             gPacked8.Flush();
             NtsTelemetryMsg tmc = new NtsTelemetryMsg();
@@ -159,13 +159,13 @@ namespace Trident.Nts.Communications.Messages
         /// Reads a 16-byte packeted telemetry after a Gps packet.
         private FromNtsMsg ReadTelemetrySixteen(byte[] idBytes, DateTime tsInsert, Stream s)
         {
-            MemoryStream gPacked8 = new MemoryStream();
+            MemoryStream gPacked16 = new MemoryStream();
             // 16 read bytes plus 48 zero bytes also gives 64 bytes.
-            for (int i = 0; i < TEL_SIXTEEN_LEN; i++) gPacked8.WriteByte((byte)s.ReadByte());
-            for (int i = 0; i < 48; i++) gPacked8.WriteByte((byte)0);
-            gPacked8.Flush();
+            for (int i = 0; i < TEL_SIXTEEN_LEN; i++) gPacked16.WriteByte((byte)s.ReadByte());
+            for (int i = 0; i < 48; i++) gPacked16.WriteByte((byte)0);
+            gPacked16.Flush();
             NtsTelemetryMsg tmc = new NtsTelemetryMsg();
-            tmc.ParseShortBytes(idBytes, tsInsert, gPacked8.ToArray());
+            tmc.ParseShortBytes(idBytes, tsInsert, gPacked16.ToArray());
             return tmc;
         } /// End private NtsTelemetryMsg ReadTelemetrySixteen...
 
@@ -348,9 +348,8 @@ namespace Trident.Nts.Communications.Messages
                 mssgStatus &= 0x1F;
 
                 // Place it in those 3 bits.
-                byte pByte = (byte)(value << 5);
                 // To place the 3-bit value in the first 3 bits, we shift it over 5 spaces.
-                mssgStatus |= pByte;
+                mssgStatus |= (byte)(value << 5);
             }
         }
 
@@ -366,7 +365,7 @@ namespace Trident.Nts.Communications.Messages
             MemoryStream s = new MemoryStream(256);
 
             /// Place the attempts code into the stream.
-            s.WriteByte((byte)this.sendAttempts);
+            s.WriteByte(this.sendAttempts);
 
             /// Place the minitor id and the HSID into the stream.
             /// MS-5 has the HSID as a 3 byte value.  It is written as a ushort,
@@ -376,7 +375,7 @@ namespace Trident.Nts.Communications.Messages
             s.Write(ByteShift.ToUshortBuf((ushort)unitHsid), 0, 2);
 
             /// Place the message status into the stream.
-            s.WriteByte((byte)mssgStatus);
+            s.WriteByte(mssgStatus);
 
             /// Place the body.  MS-5 is different here, MS-5 always sends a full
             /// 130 bytes with blank space at the end, but, we can fix this because

@@ -67,8 +67,7 @@ namespace Trident.Nts.Communications.Messages
 		/// </summary>
 		public override byte[] ToNtsBytes()
 		{
-			int msgLen = 2 + msgSignature.Length;
-			byte [] b = new byte[msgLen];
+			byte [] b = new byte[SIG_POS + msgSignature.Length];
 
 			ByteShift.PutUShortInBuff(b, TO_SITE_POS, toSite, ProcType.BigEndian);
 			ByteShift.PutBytesInBuff(b, SIG_POS, msgSignature, msgSignature.Length);
