@@ -12,14 +12,6 @@ namespace DorteVel
     }
 
     /// <summary>
-    /// Values of ComCodeplug.GetModelType().
-    /// </summary>
-    public static class ModelType1
-    {
-        public const int Paradise = Model.Paradise;
-    }
-
-    /// <summary>
     /// The tabs of the zone screen.
     /// </summary>
     public enum ZoneSelection

@@ -263,8 +263,8 @@ namespace DorteVel {
             // take its Paradise index from the last connected radio.
             xnlEngine.deviceEnum = 0;
             string data = "";
-            byte[] data2 = null;
-            bool tempZoneChecked = true;
+            byte[] otaFileBytes = null;
+            bool openConfirmed = true;
             Util.Common.Config.CommEnum.Result result = Util.Common.Config.CommEnum.Result.SUCCESS;
             allow_open_newCpfile = true;
             allow_open_newFrfile = true;
@@ -292,7 +292,7 @@ namespace DorteVel {
                     }
                     else if (ofd.FileName.EndsWith(".efc")) {
                         using (System.IO.BinaryReader br = new System.IO.BinaryReader(System.IO.File.Open(ofd.FileName, System.IO.FileMode.Open, System.IO.FileAccess.Read))) {
-                            data2 = br.ReadBytes((int)br.BaseStream.Length);
+                            otaFileBytes = br.ReadBytes((int)br.BaseStream.Length);
                         }
                     }
                     // Frequency files belong to the open codeplug. Opening another codeplug closes
@@ -309,16 +309,16 @@ namespace DorteVel {
                                     if (cp.Equals(DialogResult.Cancel)) {
                                         allow_open_newCpfile = false;
                                         allow_open_newFrfile = false;
-                                        tempZoneChecked = false;
+                                        openConfirmed = false;
                                     }
                                     else if (cp.Equals(DialogResult.Yes)) {
-                                        tempZoneChecked = saveCodePlug();
+                                        openConfirmed = saveCodePlug();
                                     }
                                     else if (cp.Equals(DialogResult.No)) {
                                         allow_open_newCpfile = true;
                                         allow_open_newFrfile = true;
                                     }
-                                    if (tempZoneChecked) {
+                                    if (openConfirmed) {
                                         CloseCodeplugAndFreqFiles();
                                         CODEFILE_OPEN_STATUS = 1;
                                         fileOpenPathCodeplug = ofd.FileName;
@@ -349,7 +349,7 @@ namespace DorteVel {
                             else {
                                 allow_open_newCpfile = false;
                                 allow_open_newFrfile = false;
-                                tempZoneChecked = false;
+                                openConfirmed = false;
                             }
                         }
                         else {
@@ -359,16 +359,16 @@ namespace DorteVel {
                                 if (cp.Equals(DialogResult.Cancel)) {
                                     allow_open_newCpfile = false;
                                     allow_open_newFrfile = false;
-                                    tempZoneChecked = false;
+                                    openConfirmed = false;
                                 }
                                 else if (cp.Equals(DialogResult.Yes)) {
-                                    tempZoneChecked = saveCodePlug();
+                                    openConfirmed = saveCodePlug();
                                 }
                                 else if (cp.Equals(DialogResult.No)) {
                                     allow_open_newCpfile = true;
                                     allow_open_newFrfile = true;
                                 }
-                                if (tempZoneChecked) {
+                                if (openConfirmed) {
                                     CloseCodeplugAndFreqFiles();
                                     CODEFILE_OPEN_STATUS = 1;
                                     fileOpenPathCodeplug = ofd.FileName;
@@ -402,7 +402,7 @@ namespace DorteVel {
                             System.Windows.Forms.MessageBox.Show(this, ProjResourceMgrFact.GetString("@File_Open_Error"), ProjResourceMgrFact.GetString("@Error"));
                             FFFILE_OPEN_STATUS = 0;
                             readFrequenciesToolStripMenuItem.Enabled = false;
-                            tempZoneChecked = false;
+                            openConfirmed = false;
                         }
                         else {
                             tabTreeMenu.SelectedIndex = 1;
@@ -413,17 +413,17 @@ namespace DorteVel {
                         }
                     }
                 } catch (Exception ex) {
-                    tempZoneChecked = false;
+                    openConfirmed = false;
                     Trident.ErrLg.Write("Exception in file open: " + ex.ToString());
                     Console.WriteLine("Exception in file open: " + ex.ToString());
                 }
             }
             else {
-                tempZoneChecked = false;
+                openConfirmed = false;
             }
-            // tempZoneChecked stays true only if the dialog was confirmed, no read failed and the
+            // openConfirmed stays true only if the dialog was confirmed, no read failed and the
             // user did not cancel or fail a save. It gates all the loading below.
-            if (tempZoneChecked) {
+            if (openConfirmed) {
                 // OTA files cannot be saved back as codeplug files, so Save is disabled for .efc.
                 if (ofd.FileName.EndsWith(".cno") || ofd.FileName.EndsWith(".xml") || ofd.FileName.EndsWith(".efc")) {
                     if (allow_open_newCpfile) {
@@ -449,7 +449,7 @@ namespace DorteVel {
                                 isParadiseRadio = false;
                                 Cp = new MCodeplug();
                             }
-                            result = Cp.UpdateFromOtaFile(data2);
+                            result = Cp.UpdateFromOtaFile(otaFileBytes);
                         }
                         if (result == Util.Common.Config.CommEnum.Result.SUCCESS) {
                             selectedZoneIndex = 0;
@@ -485,18 +485,18 @@ namespace DorteVel {
                     if (listFr.Count < 16) {
                         if (allow_open_newFrfile) {
                             FreqFile = new FrequencyFile();
-                            byte[] data3 = null;
+                            byte[] frequencyFileBytes = null;
                             try {
                                 System.IO.FileStream fs = new System.IO.FileStream(ofd.FileName, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                                data3 = new byte[fs.Length];
-                                fs.Read(data3, 0, data3.Length);
+                                frequencyFileBytes = new byte[fs.Length];
+                                fs.Read(frequencyFileBytes, 0, frequencyFileBytes.Length);
                                 fs.Close();
                             } catch (Exception ex1) {
                                 Trident.ErrLg.Write("Exception in file open: " + ex1.ToString());
                                 Console.WriteLine("Exception in file open: " + ex1.ToString());
                             }
-                            if (data3 != null) {
-                                System.IO.MemoryStream ms = new System.IO.MemoryStream(data3);
+                            if (frequencyFileBytes != null) {
+                                System.IO.MemoryStream ms = new System.IO.MemoryStream(frequencyFileBytes);
                                 if (FreqFile.DecodeFromSavedOTA(ms) && Check_Frequency()) {
                                     this.FFFILE_OPEN_STATUS = 1;
                                     UpdateFrequencyFileControls();
@@ -515,7 +515,7 @@ namespace DorteVel {
                                     }
                                 }
                                 else {
-                                    data3 = null;
+                                    frequencyFileBytes = null;
                                     this.FFFILE_OPEN_STATUS = 0;
                                     System.Windows.Forms.MessageBox.Show(this, ProjResourceMgrFact.GetString("@Band_Incompatible"), ProjResourceMgrFact.GetString("@Error"));
                                     UpdateStatusBar("");

@@ -16,10 +16,10 @@ namespace DorteVel
 	{
 		private void UpdateNetworksNodes()
 		{
-			TreeNode[] Zns = treeViewCodeplug.Nodes.Find("NodeNetworks", true);
-			if (Zns.Length > 0)
+			TreeNode[] networksNodes = treeViewCodeplug.Nodes.Find("NodeNetworks", true);
+			if (networksNodes.Length > 0)
 			{
-				TreeNodeCollection treeNodes = Zns[0].Nodes;
+				TreeNodeCollection treeNodes = networksNodes[0].Nodes;
 				treeNodes.Clear();
 				
 				foreach (DorteVel.CodeplugArea.CpNetwork net in Cp.Networks)
@@ -700,9 +700,9 @@ namespace DorteVel
 				
 				if (Cp.Zones.Count > 0)
 				{
-					foreach (CodeplugArea.CpContact cpzone in Cp.Zones[selectedZoneIndex].Contacts)
+					foreach (CodeplugArea.CpContact contact in Cp.Zones[selectedZoneIndex].Contacts)
 					{
-						if( cpzone.CallType==2)
+						if( contact.CallType==2)
 						{
 							MessageBox.Show(this, ProjResourceMgrFact .GetString ("@Max_Multigroup_Zone"));
 							IsSet=true;
@@ -734,9 +734,9 @@ namespace DorteVel
 				bool IsSet=false;
 				if (Cp.Zones.Count>0) {
 					
-					foreach(CodeplugArea.CpContact cpzone in Cp.Zones[selectedZoneIndex].Contacts)
+					foreach(CodeplugArea.CpContact contact in Cp.Zones[selectedZoneIndex].Contacts)
 					{
-						if (cpzone.CallType==4) {
+						if (contact.CallType==4) {
 							MessageBox.Show(ProjResourceMgrFact .GetString ("@Max_SACV_Zone"));
 							IsSet=true;
 							break;

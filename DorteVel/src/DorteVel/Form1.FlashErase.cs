@@ -829,13 +829,13 @@ namespace DorteVel
 
         private void saveOtaCodeplugToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            bool isSaveOtaMaintainVersion = true;
+            bool isSaveOtaUpgradeVersion = true;
             ToolStripMenuItem tsmi = (ToolStripMenuItem)sender;
-            // Picking the item with this name sets the flag to false, which saves an
-            // upgrade-version OTA file; every other sender keeps the current version.
+            // Picking the item with this name clears the flag, which keeps the open codeplug's
+            // version; every other sender saves with the newest supported version.
             if (tsmi.Name.Equals("saveAsMaintainOtaToolStripMenuItem"))
             {
-                isSaveOtaMaintainVersion = false;
+                isSaveOtaUpgradeVersion = false;
             }
 
             if (ValidateZoneGroups() && ValidateZoneChannelSelections() && ValidateRegistrationGroups())
@@ -861,12 +861,12 @@ namespace DorteVel
                                     {
                                         if (CheckOtaSettings())
                                         {
-                                            saveOtaCodeplug(isSaveOtaMaintainVersion);
+                                            saveOtaCodeplug(isSaveOtaUpgradeVersion);
                                         }
                                     }
                                     else
                                     {
-                                        saveOtaCodeplug(isSaveOtaMaintainVersion);
+                                        saveOtaCodeplug(isSaveOtaUpgradeVersion);
                                     }
                                 }
                             }

@@ -232,12 +232,12 @@ namespace DorteVel
         /// </summary>
         private void byPositionToolStripMenuItem_Click(System.Object sender, System.EventArgs e)
         {
+            List<string> dispatchCallNames = new List<string>();
             List<string> groupCallNames = new List<string>();
+            List<string> multiGroupCallNames = new List<string>();
             List<string> privateCallNames = new List<string>();
-            List<string> allCallNames = new List<string>();
-            List<string> textMsgCallNames = new List<string>();
-            List<string> zoneSACTCallNames = new List<string>();
-            List<string> siteSACTCallNames = new List<string>();
+            List<string> siteAllCallTextNames = new List<string>();
+            List<string> siteAllCallVoiceNames = new List<string>();
             // add into separate lists
             foreach (CpContact cpContact in Cp.Zones[selectedZoneIndex].Contacts)
             {
@@ -246,32 +246,32 @@ namespace DorteVel
                 {
                     case 3:
                         {
-                            groupCallNames.Add(cpContact.ContactName);
+                            dispatchCallNames.Add(cpContact.ContactName);
                             break;
                         }
                     case 0:
                         {
-                            privateCallNames.Add(cpContact.ContactName);
+                            groupCallNames.Add(cpContact.ContactName);
                             break;
                         }
                     case 2:
                         {
-                            allCallNames.Add(cpContact.ContactName);
+                            multiGroupCallNames.Add(cpContact.ContactName);
                             break;
                         }
                     case 1:
                         {
-                            textMsgCallNames.Add(cpContact.ContactName);
+                            privateCallNames.Add(cpContact.ContactName);
                             break;
                         }
                     case 5:
                         {
-                            zoneSACTCallNames.Add(cpContact.ContactName);
+                            siteAllCallTextNames.Add(cpContact.ContactName);
                             break;
                         }
                     case 4:
                         {
-                            siteSACTCallNames.Add(cpContact.ContactName);
+                            siteAllCallVoiceNames.Add(cpContact.ContactName);
                             break;
                         }
                 }
@@ -282,7 +282,15 @@ namespace DorteVel
                     TreeNodeCollection contactsNode = contactsNodes[0].Nodes;
                     contactsNode.Clear();
 
+                    foreach (String contactName in dispatchCallNames)
+                    {
+                        this.addContactNode(contactName, contactsNode);
+                    }
                     foreach (String contactName in groupCallNames)
+                    {
+                        this.addContactNode(contactName, contactsNode);
+                    }
+                    foreach (String contactName in multiGroupCallNames)
                     {
                         this.addContactNode(contactName, contactsNode);
                     }
@@ -290,19 +298,11 @@ namespace DorteVel
                     {
                         this.addContactNode(contactName, contactsNode);
                     }
-                    foreach (String contactName in allCallNames)
+                    foreach (String contactName in siteAllCallTextNames)
                     {
                         this.addContactNode(contactName, contactsNode);
                     }
-                    foreach (String contactName in textMsgCallNames)
-                    {
-                        this.addContactNode(contactName, contactsNode);
-                    }
-                    foreach (String contactName in zoneSACTCallNames)
-                    {
-                        this.addContactNode(contactName, contactsNode);
-                    }
-                    foreach (String contactName in siteSACTCallNames)
+                    foreach (String contactName in siteAllCallVoiceNames)
                     {
                         this.addContactNode(contactName, contactsNode);
                     }

@@ -75,15 +75,15 @@ namespace DorteVel
 		#region User Action Methods
 		/// <summary>
 		/// Writes the current codeplug as an over-the-air update file. A clone is encoded so
-		/// version overrides never touch the open codeplug. prmBool true stamps the newest
+		/// version overrides never touch the open codeplug. upgradeVersion true stamps the newest
 		/// supported codeplug version and a fixed firmware version; false keeps the open codeplug's
 		/// version.
 		/// </summary>
-		private void saveOtaCodeplug(bool prmBool)
+		private void saveOtaCodeplug(bool upgradeVersion)
 		{
 			byte[] tempArray;
 
-			if (Cp.GetModelType() == ModelType1.Paradise){
+			if (Cp.GetModelType() == Model.Paradise){
 				PCodeplug mCp = (PCodeplug)Cp.Clone();
 				tempArray = mCp.EncodeForOTA();
 
@@ -95,7 +95,7 @@ namespace DorteVel
 			else{
 				MCodeplug mCp = (MCodeplug)Cp.Clone();
 
-				if (prmBool == true) { // Save with Newest Supported Version
+				if (upgradeVersion == true) { // Save with Newest Supported Version
 					// Only the newest-version path overrides the firmware version; the other path
 					// leaves the clone's value as it was.
 					mCp.FirmwareVersion = 14336;

@@ -642,10 +642,10 @@ namespace DorteVel
 
         private void contactNodesSortByTypeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            List<String> contactNamesIndand = new List<string>();
-            List<string> contactNamesIndpriv = new List<string>();
-            List<string> contactNamesIndbell = new List<string>();
-            List<string> contactNamesGroup = new List<string>();
+            List<String> contactNamesDispatch = new List<string>();
+            List<string> contactNamesExternalPrivate = new List<string>();
+            List<string> contactNamesMultiGroup = new List<string>();
+            List<string> contactNamesIndividual = new List<string>();
             List<string> contactNamesAllText = new List<string>();
             List<string> contactNamesAllVoice = new List<string>();
             foreach (CpContact c in Cp.Zones[selectedZoneIndex].Contacts)
@@ -654,21 +654,20 @@ namespace DorteVel
                 int type = c.CallType;
                 switch (type)
                 {
-                    // These lists do not line up with their call types by name. What matters is
-                    // the order in which they are put back below: External Private, Individual,
-                    // Multi Group, Dispatch, All Call Voice, All Call Text. Contacts of any other
-                    // type are left out of the rebuilt tree.
+                    // What matters is the order in which the lists are put back below: External
+                    // Private, Individual, Multi Group, Dispatch, All Call Voice, All Call Text.
+                    // Contacts of any other type are left out of the rebuilt tree.
                     case (byte)CpContact.CallTypeEnum.DISPATCH_CALL:
-                        contactNamesIndand.Add(c.ContactName);
+                        contactNamesDispatch.Add(c.ContactName);
                         break;
                     case (byte)CpContact.CallTypeEnum.EXTERNAL_PRIVATE:
-                        contactNamesIndpriv.Add(c.ContactName);
+                        contactNamesExternalPrivate.Add(c.ContactName);
                         break;
                     case (byte)CpContact.CallTypeEnum.MULTI_GROUP_CALL:
-                        contactNamesIndbell.Add(c.ContactName);
+                        contactNamesMultiGroup.Add(c.ContactName);
                         break;
                     case (byte)CpContact.CallTypeEnum.INDIVIDUAL:
-                        contactNamesGroup.Add(c.ContactName);
+                        contactNamesIndividual.Add(c.ContactName);
                         break;
                     case (byte)CpContact.CallTypeEnum.SITE_ALLCALLTEXT:
                         contactNamesAllText.Add(c.ContactName);
@@ -687,19 +686,19 @@ namespace DorteVel
 
 
 
-            foreach (String s in contactNamesIndpriv)
+            foreach (String s in contactNamesExternalPrivate)
             {
                 addContactNode(s, conNodeColl);
             }
-            foreach (String s in contactNamesGroup)
+            foreach (String s in contactNamesIndividual)
             {
                 addContactNode(s, conNodeColl);
             }
-            foreach (String s in contactNamesIndbell)
+            foreach (String s in contactNamesMultiGroup)
             {
                 addContactNode(s, conNodeColl);
             }
-            foreach (String s in contactNamesIndand)
+            foreach (String s in contactNamesDispatch)
             {
                 addContactNode(s, conNodeColl);
             }

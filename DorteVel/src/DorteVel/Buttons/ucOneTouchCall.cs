@@ -6,7 +6,6 @@ using DorteVel.CodeplugArea;
 
 namespace DorteVel.Buttons
 {
-    // ICM-1944
     public class ucOneTouchCall : UserControl
     {
         private System.ComponentModel.IContainer components = null;
@@ -425,8 +424,7 @@ namespace DorteVel.Buttons
 
         /// <summary>
         /// Both column lists must be bound before UpdateOneTouchCallTabel sets SelectedIndex on
-        /// them. SetupZoneNameListItemMember binds the text message column and
-        /// SetupTextMsgListItemMember binds the zone column.
+        /// them.
         /// </summary>
         public ucOneTouchCall(ComCodeplug buttonsCp)
         {
@@ -434,8 +432,8 @@ namespace DorteVel.Buttons
             this.buttonsCp = buttonsCp;
 
             this.Dock = System.Windows.Forms.DockStyle.Top;
-            SetupZoneNameListItemMember();
             SetupTextMsgListItemMember();
+            SetupZoneNameListItemMember();
 
             UpdateOneTouchCallTabel();
         }
@@ -466,7 +464,7 @@ namespace DorteVel.Buttons
                     buttonsCp.OneTouchCalls[incRow].OneTouchCallContactType = 255;
                 }
 
-                // ICM-2343: Per Product team's request, All Contact-related-area should be completely cleared if one of the area is selected to be unassigned(i.e. 255)
+                // Per Product team's request, All Contact-related-area should be completely cleared if one of the area is selected to be unassigned(i.e. 255)
                 if (buttonsCp.OneTouchCalls[incRow].OneTouchCallContactType == (byte)ButtonCommon.CallType.NONE)
                 {
                     // Unlike the block above, this also zeroes the call ID, so the entry reads as
@@ -479,7 +477,7 @@ namespace DorteVel.Buttons
                     buttonsCp.OneTouchCalls[incRow].OneTouchCallContactCallId = 0;
                 }
 
-                // ICM-2336: Zone Name selection becomes None, and then Contact name, Call Type, Text message should follow
+                // Zone Name selection becomes None, and then Contact name, Call Type, Text message should follow
                 if (buttonsCp.OneTouchCalls[incRow].OneTouchCallZoneIndex == 255)
                 {
                     ((ComboBox)tblpOneTouchCall.Controls[incRow * CONTROL_NUM + ROW_BASE]).SelectedIndex = 0; // Zone Name
@@ -626,16 +624,15 @@ namespace DorteVel.Buttons
             }
         }
 
-        // ICM-2269
         private void UpdateContactName(int cc)
         {
             // Rebinds row cc's contact list for the stored zone and restores the contact. It
             // enables the call type combo only when a contact is assigned.
             byte zoneIndex = buttonsCp.OneTouchCalls[cc].OneTouchCallZoneIndex;
-            List<string> zoneCollection = new List<string>(ButtonCommon.CreateContactNameList(zoneIndex, buttonsCp));
+            List<string> contactNames = new List<string>(ButtonCommon.CreateContactNameList(zoneIndex, buttonsCp));
             ((ComboBox)tblpOneTouchCall.Controls[cc * 5 + 7]).DisplayMember = "String";
             ((ComboBox)tblpOneTouchCall.Controls[cc * 5 + 7]).ValueMember = "Index";
-            ((ComboBox)tblpOneTouchCall.Controls[cc * 5 + 7]).DataSource = zoneCollection;
+            ((ComboBox)tblpOneTouchCall.Controls[cc * 5 + 7]).DataSource = contactNames;
 
             int contactIndex = buttonsCp.OneTouchCalls[cc].OneTouchCallContactIndex;
             if (contactIndex == 255)
@@ -649,16 +646,15 @@ namespace DorteVel.Buttons
             // Zone and contact indexes are taken from the codeplug as stored. Only a contact index
             // of 255 is handled before this lookup.
             CpContact contact = buttonsCp.Zones[buttonsCp.OneTouchCalls[cc].OneTouchCallZoneIndex].Contacts[contactIndex];
-            String s = contact.ContactName;
 
-            ((ComboBox)tblpOneTouchCall.Controls[cc * 5 + 7]).SelectedItem = s;
+            ((ComboBox)tblpOneTouchCall.Controls[cc * 5 + 7]).SelectedItem = contact.ContactName;
             ((ComboBox)tblpOneTouchCall.Controls[cc * 5 + 8]).Enabled = true;
         }
 
         /// <summary>
         /// Binds the zone column (child index 5r+6) in all six rows from the codeplug's zones.
         /// </summary>
-        private void SetupTextMsgListItemMember()
+        private void SetupZoneNameListItemMember()
         {
             zoneNameList.Clear();
             zoneNameList = ButtonCommon.CreateOtcZoneNameListItem(buttonsCp.Zones);
@@ -678,7 +674,7 @@ namespace DorteVel.Buttons
         /// Binds the text message column (child index 5r+9) in all six rows. It also keeps
         /// textMsgList for the range checks in UpdateCallType.
         /// </summary>
-        private void SetupZoneNameListItemMember()
+        private void SetupTextMsgListItemMember()
         {
             textMsgList = new List<string>();
             textMsgList = ButtonCommon.CreateOtcTextMsgListItem(buttonsCp.TextMessages);
