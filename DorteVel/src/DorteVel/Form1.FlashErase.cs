@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Trident;
 using DorteVel.Localization;
 using DorteVel.CodeplugArea;
+using DorteVel.Util.Common.Config;
 
 
 ////////////////////////////////////  MAIN FORM FUNCTIONS  /////////////////////////////////
@@ -197,13 +198,12 @@ namespace DorteVel
                         {
                             /* Read in the entire file as one block. Include the checksum at the end. */
                             int binLen = (int)b.BaseStream.Length - 16;
-                            byte unknown;
-                            unknown = b.ReadByte();
+                            byte fileType = b.ReadByte();
                             // The first byte identifies the image family: 17 is required for the
                             // M28/H56/H81 models and 10 for all others. A mismatch sets
                             // fileTypeError, which also stops the bootloader file from being read
                             // below.
-                            if ((isParadiseRadio && unknown != 17) || (!isParadiseRadio && unknown != 10))
+                            if ((isParadiseRadio && fileType != ComConfig.PARADISE_OB_FIRWARE_TYPE) || (!isParadiseRadio && fileType != ComConfig.MATRIX_ENHANCED_OB_FIRMWARE_TYPE))
                             {
                                 fileTypeError = true;
                                 result = false;

@@ -221,12 +221,12 @@ namespace DorteVel
 					// The undo snapshot is taken before the list changes so undo restores the
 					// previous network list.
 					AddUndoList(true, false);
-					CpNetwork networkId = new CpNetwork();
-					Cp.Networks.Add(networkId);
-					AddNetworkNode(networkId);
+					CpNetwork network = new CpNetwork();
+					Cp.Networks.Add(network);
+					AddNetworkNode(network);
 
 					if (displayDetail is Networks.ucNetworksList)
-						((Networks.ucNetworksList)displayDetail).AddNetworkListItem(networkId);
+						((Networks.ucNetworksList)displayDetail).AddNetworkListItem(network);
 					else
 						DisplayNetworksList();
 				}
@@ -704,11 +704,11 @@ namespace DorteVel
 			TreeNode[] tna = treeViewCodeplug.Nodes.Find("NodeZones", true);
 			TreeNodeCollection tnc = tna[0].Nodes;
 
-			foreach (TreeNode strAlias in tnc)
+			foreach (TreeNode zoneNode in tnc)
 			{
-				if (strAlias.Text == oldAlias)
+				if (zoneNode.Text == oldAlias)
 				{
-					strAlias.Text = newAlias;
+					zoneNode.Text = newAlias;
 					break;
 				}
 			}
@@ -731,11 +731,11 @@ namespace DorteVel
 			TreeNode[] tna = treeViewCodeplug.Nodes.Find(prmNode, true);
 			TreeNodeCollection tnc = tna[0].Nodes;
 
-			foreach (TreeNode strAlias in tnc)
+			foreach (TreeNode contactNode in tnc)
 			{
-				if (strAlias.Text.Equals(oldAlias))
+				if (contactNode.Text.Equals(oldAlias))
 				{
-					strAlias.Text = newAlias;
+					contactNode.Text = newAlias;
 					break;
 				}
 			}

@@ -295,9 +295,7 @@ namespace DorteVel
             TreeNode NodeFr;
             NodeFr = new TreeNode(ns.SiteName);
             NodeFr.Name = ns.SiteName;
-            TreeNode[] tva = new TreeNode[1];
-            TreeNode[] znfrnd = new TreeNode[1];
-            znfrnd = treeViewFrequencies.Nodes.Find(treeViewFrequencies.SelectedNode.Name, true);
+            TreeNode[] networkNodes = treeViewFrequencies.Nodes.Find(treeViewFrequencies.SelectedNode.Name, true);
             NodeFr.ContextMenu = new ContextMenu();
             NodeFr.ContextMenu.MenuItems.Add(ProjResourceMgrFact.GetString("@Delete"), new EventHandler(siteDelete_OnClick));
 
@@ -336,10 +334,8 @@ namespace DorteVel
                 TreeNode NodeFr;
                 NodeFr = new TreeNode(ns.SiteName);
                 NodeFr.Name = ns.SiteName;
-                TreeNode[] tva = new TreeNode[1];
-                TreeNode[] znfrnd = new TreeNode[1];
-                znfrnd = treeViewFrequencies.Nodes.Find(treeViewFrequencies.SelectedNode.Name, true);
-                znfrnd[0].Nodes.Add(NodeFr);
+                TreeNode[] networkNodes = treeViewFrequencies.Nodes.Find(treeViewFrequencies.SelectedNode.Name, true);
+                networkNodes[0].Nodes.Add(NodeFr);
 
                 if (model[3] == 'U')
                 {
@@ -558,7 +554,7 @@ namespace DorteVel
             // at the end, so an empty array returns 0.
             long poly = 79764919L;
 
-            long topBit, topPacketByte;
+            long dataBit, crcTopBit;
             bool oddByte = false;
             long previousByte = 0L;
             long currentByte = 0L;
@@ -584,11 +580,11 @@ namespace DorteVel
                     oddByte = false;
                     for (int cBit = 0; cBit < 8; cBit++)
                     {
-                        topBit = (currentByte >> (7 - cBit) & 1);
-                        topPacketByte = (_val >> 31 & 1);
+                        dataBit = (currentByte >> (7 - cBit) & 1);
+                        crcTopBit = (_val >> 31 & 1);
 
                         _val <<= 1;
-                        if (((topPacketByte == 1) && (topBit == 0)) || ((topPacketByte == 0) && (topBit == 1)))
+                        if (((crcTopBit == 1) && (dataBit == 0)) || ((crcTopBit == 0) && (dataBit == 1)))
                         {
                             _val = _val ^ poly;
                         }
@@ -599,11 +595,11 @@ namespace DorteVel
 
                     for (int pBit = 0; pBit < 8; pBit++)
                     {
-                        topBit = (previousByte >> (7 - pBit) & 1);
-                        topPacketByte = (_val >> 31 & 1);
+                        dataBit = (previousByte >> (7 - pBit) & 1);
+                        crcTopBit = (_val >> 31 & 1);
 
                         _val <<= 1;
-                        if (((topPacketByte == 1) && (topBit == 0)) || ((topPacketByte == 0) && (topBit == 1)))
+                        if (((crcTopBit == 1) && (dataBit == 0)) || ((crcTopBit == 0) && (dataBit == 1)))
                         {
                             _val = _val ^ poly;
                         }
@@ -617,11 +613,11 @@ namespace DorteVel
             {
                 for (int pBit = 0; pBit < 8; pBit++)
                 {
-                    topBit = (previousByte >> (7 - pBit) & 1);
-                    topPacketByte = (_val >> 31 & 1);
+                    dataBit = (previousByte >> (7 - pBit) & 1);
+                    crcTopBit = (_val >> 31 & 1);
 
                     _val <<= 1;
-                    if (((topPacketByte == 1) && (topBit == 0)) || ((topPacketByte == 0) && (topBit == 1)))
+                    if (((crcTopBit == 1) && (dataBit == 0)) || ((crcTopBit == 0) && (dataBit == 1)))
                     {
                         _val = _val ^ poly;
                     }
@@ -719,9 +715,9 @@ namespace DorteVel
             TreeNodeCollection conNodeColl = tva[0].Nodes;
             List<string> contactNames = new List<string>(conNodeColl.Count);
 
-            foreach (TreeNode zone in conNodeColl)
+            foreach (TreeNode contactNode in conNodeColl)
             {
-                contactNames.Add(zone.Text);
+                contactNames.Add(contactNode.Text);
             }
             contactNames.Sort();
             conNodeColl.Clear();
@@ -738,12 +734,11 @@ namespace DorteVel
 
         private void SortZoneNodes()
         {
-            TreeNode[] tva = new TreeNode[1];
-            tva = treeViewCodeplug.Nodes.Find("NodeZones", true);
-            TreeNodeCollection zoneColor = tva[0].Nodes;
+            TreeNode[] zonesNodes = treeViewCodeplug.Nodes.Find("NodeZones", true);
+            TreeNodeCollection zoneNodes = zonesNodes[0].Nodes;
             ArrayList zoneArray = new ArrayList();
 
-            foreach (TreeNode tn in zoneColor)
+            foreach (TreeNode tn in zoneNodes)
             {
                 // Clones are sorted because a node still attached to the tree cannot be added
                 // again until it has been removed. The clones keep their child nodes, so contacts
@@ -753,12 +748,12 @@ namespace DorteVel
             zoneArray.Sort(new SortComparerTreeNode());
 
             // remove zones from codeplug treenode
-            zoneColor.Clear();
+            zoneNodes.Clear();
 
             // re-add nodes in sorted order
             foreach (TreeNode tn in zoneArray)
             {
-                zoneColor.Add(tn);
+                zoneNodes.Add(tn);
             }
         }
 

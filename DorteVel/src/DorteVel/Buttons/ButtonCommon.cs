@@ -38,7 +38,7 @@ namespace DorteVel.Buttons
             return result;            
         }
 
-        public static void MatchButtonSettings(ComboBox cb, ComboBox cbOther, byte p)
+        public static void MatchButtonSettings(ComboBox cb, ComboBox cbOther, byte previousValue)
         {
             switch ((int)(cb.SelectedValue))
             {
@@ -55,10 +55,10 @@ namespace DorteVel.Buttons
                     cbOther.SelectedValue = 42;
                     break;
                 default:
-                    if ((p == 41) ||
-                        (p == 42) ||
-                        (p == 25) ||
-                        (p == 26))
+                    if ((previousValue == 41) ||
+                        (previousValue == 42) ||
+                        (previousValue == 25) ||
+                        (previousValue == 26))
                     {
                         cbOther.SelectedValue = 0;
                     }

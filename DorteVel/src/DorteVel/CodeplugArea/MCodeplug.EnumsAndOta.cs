@@ -404,9 +404,9 @@ namespace DorteVel.CodeplugArea
             SubscriberId = OtaSubscriberId;
             foreach (System.IO.MemoryStream ms in streamList)
             {
-                byte[] bytePos = ms.ToArray();
-                bytePos.CopyTo(parametersArray, listIndex);
-                listIndex += bytePos.Length;
+                byte[] sectionBytes = ms.ToArray();
+                sectionBytes.CopyTo(parametersArray, listIndex);
+                listIndex += sectionBytes.Length;
             }
             Console.WriteLine("parametersArray.Length : " + parametersArray.Length);
             // CRC must be calculated before encryption of parameter data

@@ -420,7 +420,7 @@ namespace DorteVel.CodeplugArea
                 Byte howmanycontacts = (Byte)ms.ReadByte();
                 Zones[ZoneIndex].Contacts.Clear();
 
-                bool write8000 = false;
+                bool voiceGroupMatched = false;
                 // Each contact is ALIAS_SIZE bytes of name, a 4-byte call id, 2-byte call type,
                 // 2-byte ring style and 2-byte flag word, which must add up to CONTACT_SIZE for
                 // the skip below to land correctly.
@@ -493,28 +493,28 @@ namespace DorteVel.CodeplugArea
                                    Zones[ZoneIndex].KnobAssignments[knobindex].RegistrationGroupCallType = curContact.CallType;
                                    if (curContact.CallType == 4)  //voice call type
                                    {
-                                       // write8000 is set per zone and never reset between knobs,
-                                       // so after one knob matches a type-4 contact, the fallback
-                                       // below is skipped for every later knob in the zone.
-                                       write8000 = true;   //If using voice type contact, set a flag for decoding
+                                       // voiceGroupMatched is set per zone and never reset between
+                                       // knobs, so after one knob matches a type-4 contact, the
+                                       // fallback below is skipped for every later knob in the zone.
+                                       voiceGroupMatched = true;   //If using voice type contact, set a flag for decoding
                                    }
                                    break;                                   
                                }
                            }
                        }
                        // Fallback to default if group call doesn't exists in the contact.
-                       if((write8000 == false) && Zones[ZoneIndex].KnobAssignments[knobindex].RegistrationGroupCallId == 0xFFFFFF)
+                       if((voiceGroupMatched == false) && Zones[ZoneIndex].KnobAssignments[knobindex].RegistrationGroupCallId == 0xFFFFFF)
                        {
                            Zones[ZoneIndex].KnobAssignments[knobindex].RegistrationGroupName = DorteVel.Localization.ProjResourceMgrFact.GetString("@Site_All_Call_Voice");
                            Zones[ZoneIndex].KnobAssignments[knobindex].RegistrationGroupCallType = 4;
                        }
                        // Knob flag word: bit 0 is receive-only. Bit 1 is privacy, used only from
                        // the OTA version on.
-                       UInt16 kbits2 = ByteShift.GetUShortFromBuff(ms, ProcType.BIG_ENDIAN);
-                       Zones[ZoneIndex].KnobAssignments[knobindex].RxOnly = (((kbits2 & UInt16.Parse("1")) == UInt16.Parse("1")) ? true : false);
+                       UInt16 knobFlags = ByteShift.GetUShortFromBuff(ms, ProcType.BIG_ENDIAN);
+                       Zones[ZoneIndex].KnobAssignments[knobindex].RxOnly = (((knobFlags & UInt16.Parse("1")) == UInt16.Parse("1")) ? true : false);
                        if (CodeplugVersion >= CODEPLUG_VERSION_OTA_CP)
                        {
-                       Zones[ZoneIndex].KnobAssignments[knobindex].Privacy = (((kbits2 & UInt16.Parse("2")) == UInt16.Parse("2")) ? true : false);
+                       Zones[ZoneIndex].KnobAssignments[knobindex].Privacy = (((knobFlags & UInt16.Parse("2")) == UInt16.Parse("2")) ? true : false);
                        }
                        else
                        {

@@ -252,20 +252,20 @@ namespace DorteVel.FrRepeater
             }
             else
             {
-                decimal limit;
-                decimal num2;
+                decimal maxMHz;
+                decimal minMHz;
                 switch(frm.model[3])
                 {
                     case 'R':
-                        limit=frm.GetMaxFrequencyRange()/1000000;
-                        num2=frm.GetMinFrequencyRange()/1000000;
-                        if(nud.Value>limit)
+                        maxMHz=frm.GetMaxFrequencyRange()/1000000;
+                        minMHz=frm.GetMinFrequencyRange()/1000000;
+                        if(nud.Value>maxMHz)
                         {
-                            nud.Value=limit;
+                            nud.Value=maxMHz;
                         }
-                        else if((nud.Value==0)||(nud.Value<num2))
+                        else if((nud.Value==0)||(nud.Value<minMHz))
                         {
-                            nud.Value=num2;
+                            nud.Value=minMHz;
                         }
                         break;
 
@@ -362,20 +362,20 @@ namespace DorteVel.FrRepeater
                     case 'W':
                         break;
                 }
-                // num4 is the hertz value modulo 10, and num5 is 0.00001 MHz (10 Hz). A remainder
-                // from 0.5 up to 5 is dropped, one from 5 to 9 rounds up to the next 10 Hz, and
-                // anything else is kept. For example, 851.012503 becomes 851.0125 and 851.012507
+                // hzRemainder is the hertz value modulo 10, and tenHzStep is 0.00001 MHz (10 Hz). A
+                // remainder from 0.5 up to 5 is dropped, one from 5 to 9 rounds up to the next 10 Hz,
+                // and anything else is kept. For example, 851.012503 becomes 851.0125 and 851.012507
                 // becomes 851.01251.
-                double num3=(double)(nud.Value*1000000);
-                decimal num4=(decimal)(num3%10.0);
-                decimal num5=new decimal(1, 0, 0, false, 5);
-                if((num4>=new decimal(5, 0, 0, false, 1))&&(num4<new decimal(5)))
+                double hz=(double)(nud.Value*1000000);
+                decimal hzRemainder=(decimal)(hz%10.0);
+                decimal tenHzStep=new decimal(1, 0, 0, false, 5);
+                if((hzRemainder>=new decimal(5, 0, 0, false, 1))&&(hzRemainder<new decimal(5)))
                 {
-                    nud.Value-=num4/1000000m;
+                    nud.Value-=hzRemainder/1000000m;
                 }
-                else if((num4>=new decimal(5))&&(num4<=new decimal(9)))
+                else if((hzRemainder>=new decimal(5))&&(hzRemainder<=new decimal(9)))
                 {
-                    nud.Value=(nud.Value-(num4/1000000m))+num5;
+                    nud.Value=(nud.Value-(hzRemainder/1000000m))+tenHzStep;
                 }
             }
         }

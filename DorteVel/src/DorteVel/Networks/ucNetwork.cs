@@ -18,10 +18,10 @@ namespace DorteVel.Networks
 
         /// <summary>
         /// pre_nid holds the ID text captured when the ID box gets focus, and is the old ID that
-        /// zones and files are moved away from. cnt_tmp is the number of fixed leading revert
-        /// entries (1 or 2), set by CreateComboBoxItem.
+        /// zones and files are moved away from. firstContactItemIndex is the number of fixed
+        /// leading revert entries (1 or 2), set by CreateComboBoxItem.
         /// </summary>
-        private int netIndex, pre_nid, cnt_tmp;
+        private int netIndex, pre_nid, firstContactItemIndex;
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.Label lblNetwork;
         private System.Windows.Forms.Panel panel1;
@@ -63,7 +63,7 @@ namespace DorteVel.Networks
             numMultiGroupId.Value = selectedCpNet.MultiGroupId;
 
             // Must run before SetDefaultEmergencyRevertGroup, which selects by index into these
-            // items and reads cnt_tmp.
+            // items and reads firstContactItemIndex.
             CreateComboBoxItem();
             SetDefaultEmergencyRevertGroup();
             numMultiGroupId.ValueChanged += new System.EventHandler(this.numMultiGroupId_ValueChanged);
@@ -102,7 +102,7 @@ namespace DorteVel.Networks
                     // part, so valueArr[1] would not exist for them. Only the zone index and
                     // contact position are compared; the call ID is ignored. If nothing matches,
                     // the selection is left as it was.
-                    for (int index = cnt_tmp; index < selectedCpNet.ErRevertGroupItem.Count; index++)
+                    for (int index = firstContactItemIndex; index < selectedCpNet.ErRevertGroupItem.Count; index++)
                     {
                         string[] valueArr = DorteVel.Util.Common.Control.CommFunc.GetStringArr(selectedCpNet.ErRevertGroupItem[index].ValueMember, "|", "");
 
@@ -140,22 +140,22 @@ namespace DorteVel.Networks
                 // Cleared together with the combo items so the two lists stay aligned.
                 selectedCpNet.ErRevertGroupItem.Clear();
 
-                DorteVel.Util.Common.Control.ComboBoxItems cmbItem00 = new DorteVel.Util.Common.Control.ComboBoxItems();
-                cmbItem00.DisplayMember = DorteVel.Localization.ProjResourceMgrFact.GetString("@None");
-                cmbItem00.ValueMember = 0xFF.ToString();
-                this.selectedCpNet.ErRevertGroupItem.Add(cmbItem00);
-                this.cbDfltEmerRvrtGrpId.Items.Add(cmbItem00);
+                DorteVel.Util.Common.Control.ComboBoxItems noneItem = new DorteVel.Util.Common.Control.ComboBoxItems();
+                noneItem.DisplayMember = DorteVel.Localization.ProjResourceMgrFact.GetString("@None");
+                noneItem.ValueMember = 0xFF.ToString();
+                this.selectedCpNet.ErRevertGroupItem.Add(noneItem);
+                this.cbDfltEmerRvrtGrpId.Items.Add(noneItem);
 
                 if (0 != selectedCpNet.MultiGroupId)
                 {
-                    DorteVel.Util.Common.Control.ComboBoxItems cmbItem00_2 = new DorteVel.Util.Common.Control.ComboBoxItems();
-                    cmbItem00_2.DisplayMember = DorteVel.Localization.ProjResourceMgrFact.GetString("@Multigroup");
-                    cmbItem00_2.ValueMember = 0xFE.ToString();
-                    this.selectedCpNet.ErRevertGroupItem.Add(cmbItem00_2);
-                    this.cbDfltEmerRvrtGrpId.Items.Add(cmbItem00_2);
+                    DorteVel.Util.Common.Control.ComboBoxItems multigroupItem = new DorteVel.Util.Common.Control.ComboBoxItems();
+                    multigroupItem.DisplayMember = DorteVel.Localization.ProjResourceMgrFact.GetString("@Multigroup");
+                    multigroupItem.ValueMember = 0xFE.ToString();
+                    this.selectedCpNet.ErRevertGroupItem.Add(multigroupItem);
+                    this.cbDfltEmerRvrtGrpId.Items.Add(multigroupItem);
                 }
                 // Contact entries start at this index.
-                cnt_tmp = cbDfltEmerRvrtGrpId.Items.Count;
+                firstContactItemIndex = cbDfltEmerRvrtGrpId.Items.Count;
 
                 foreach (DorteVel.CodeplugArea.CpZone zone in netCp.Zones)
                 {
@@ -311,11 +311,11 @@ namespace DorteVel.Networks
                     // index 1, right after None.
                     if (0 == selectedCpNet.MultiGroupId && 0 != val)
                     {
-                        DorteVel.Util.Common.Control.ComboBoxItems cmbItem00_2 = new DorteVel.Util.Common.Control.ComboBoxItems();
-                        cmbItem00_2.DisplayMember = DorteVel.Localization.ProjResourceMgrFact.GetString("@Multigroup");
-                        cmbItem00_2.ValueMember = 0xFE.ToString();
-                        this.selectedCpNet.ErRevertGroupItem.Insert(1, cmbItem00_2);
-                        this.cbDfltEmerRvrtGrpId.Items.Insert(1, cmbItem00_2);
+                        DorteVel.Util.Common.Control.ComboBoxItems multigroupItem = new DorteVel.Util.Common.Control.ComboBoxItems();
+                        multigroupItem.DisplayMember = DorteVel.Localization.ProjResourceMgrFact.GetString("@Multigroup");
+                        multigroupItem.ValueMember = 0xFE.ToString();
+                        this.selectedCpNet.ErRevertGroupItem.Insert(1, multigroupItem);
+                        this.cbDfltEmerRvrtGrpId.Items.Insert(1, multigroupItem);
                         this.cbDfltEmerRvrtGrpId.Refresh();
                     }
 
