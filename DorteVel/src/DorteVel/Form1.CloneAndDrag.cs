@@ -544,9 +544,7 @@ namespace DorteVel
                 if (CheckNetworkList() == true)
                 {
                     
-                    bool result = false;
-                    result = CheckDefaultErReverGrp();
-                    if (result == true)
+                    if (CheckDefaultErReverGrp())
                     {
                         if (isUpgrade == true)
                         {
@@ -705,17 +703,17 @@ namespace DorteVel
                             contact = Cp.Zones[prevZoneIndex].GetContact(sourceTemp.Text);
                             // A destination zone may hold at most one contact of each of these
                             // call types.
-                            if (contact.CallType == (ushort)CpContact.CallTypeEnum.Group_Call && !ValidateCallTypeUnique((ushort)contact.CallType, destinationNode.Parent.Index))
+                            if (contact.CallType == (ushort)CpContact.CallTypeEnum.Group_Call && !ValidateCallTypeUnique(contact.CallType, destinationNode.Parent.Index))
                             {
                                 System.Windows.Forms.MessageBox.Show(this, ProjResourceMgrFact.GetString("@Form1_Unable_Copy_Move_Multigroup"));
                                 return;
                             }
-                            else if (contact.CallType == (ushort)CpContact.CallTypeEnum.All_Call && !ValidateCallTypeUnique((ushort)contact.CallType, destinationNode.Parent.Index))
+                            else if (contact.CallType == (ushort)CpContact.CallTypeEnum.All_Call && !ValidateCallTypeUnique(contact.CallType, destinationNode.Parent.Index))
                             {
                                 System.Windows.Forms.MessageBox.Show(this, ProjResourceMgrFact.GetString("@Form1_Unable_Copy_Move_Sacv"));
                                 return;
                             }
-                            else if (contact.CallType == (ushort)CpContact.CallTypeEnum.Broadcast && !ValidateCallTypeUnique((ushort)contact.CallType, destinationNode.Parent.Index))
+                            else if (contact.CallType == (ushort)CpContact.CallTypeEnum.Broadcast && !ValidateCallTypeUnique(contact.CallType, destinationNode.Parent.Index))
                             {
                                 System.Windows.Forms.MessageBox.Show(ProjResourceMgrFact.GetString("@Form1_Unable_Copy_Move_Sact"));
                                 return;
@@ -738,19 +736,19 @@ namespace DorteVel
                         foreach (CpContact c in Cp.Zones[(int)prevZoneIndex].Contacts)
                         {
                             contact = Cp.Zones[prevZoneIndex].GetContact(c.ContactName);
-                            if (contact.CallType == (ushort)CpContact.CallTypeEnum.Group_Call && !ValidateCallTypeUnique((ushort)contact.CallType, destinationNode.Index))
+                            if (contact.CallType == (ushort)CpContact.CallTypeEnum.Group_Call && !ValidateCallTypeUnique(contact.CallType, destinationNode.Index))
                             {
                                 System.Windows.Forms.MessageBox.Show(ProjResourceMgrFact.GetString("@Form1_Unable_Copy_Move_Multigroup"));
                                 validated = false;
                                 break;
                             }
-                            else if (contact.CallType == (ushort)CpContact.CallTypeEnum.All_Call && !ValidateCallTypeUnique((ushort)contact.CallType, destinationNode.Index))
+                            else if (contact.CallType == (ushort)CpContact.CallTypeEnum.All_Call && !ValidateCallTypeUnique(contact.CallType, destinationNode.Index))
                             {
                                 System.Windows.Forms.MessageBox.Show(this, ProjResourceMgrFact.GetString("@Form1_Unable_Copy_Move_Sacv"));
                                 validated = false;
                                 break;
                             }
-                            else if (contact.CallType == (ushort)CpContact.CallTypeEnum.Broadcast && !ValidateCallTypeUnique((ushort)contact.CallType, destinationNode.Index))
+                            else if (contact.CallType == (ushort)CpContact.CallTypeEnum.Broadcast && !ValidateCallTypeUnique(contact.CallType, destinationNode.Index))
                             {
                                 System.Windows.Forms.MessageBox.Show(ProjResourceMgrFact.GetString("@Form1_Unable_Copy_Move_Sact"));
                                 validated = false;

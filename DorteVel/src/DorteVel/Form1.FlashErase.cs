@@ -175,8 +175,7 @@ namespace DorteVel
                                 }
 
                                 ///* Convert the string of hex digits to an array of bytes.*/
-                                byte[] temp = new byte[str.Length];
-                                temp = SupportClass.ToByteArray(str);
+                                byte[] temp = SupportClass.ToByteArray(str);
 
                                 ///* Add the byte array to the data structure. */
                                 xnlEngine.hexDataPayloads.Add(temp);
@@ -750,8 +749,7 @@ namespace DorteVel
                                 }
 
                                 ///* Convert the string of hex digits to an array of bytes.*/
-                                byte[] temp = new byte[str.Length];
-                                temp = SupportClass.ToByteArray(str);
+                                byte[] temp = SupportClass.ToByteArray(str);
 
                                 ///* Add the byte array to the data structure. */
                                 xnlEngine.hexDataPayloads.Add(temp);

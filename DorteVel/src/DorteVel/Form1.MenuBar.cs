@@ -1035,7 +1035,7 @@ namespace DorteVel
             {
                 foreach (CpNetwork cpNetwk in Cp.Networks)
                 {
-                    if (cpNetwk.RevertZoneIndex == (byte)Byte.MaxValue)
+                    if (cpNetwk.RevertZoneIndex == Byte.MaxValue)
                     {
                         foreach (CpZone cpZone in Cp.Zones)
                         {

@@ -598,7 +598,7 @@ namespace DorteVel
                             // The contact is looked up by its display text within the selected
                             // zone, so contact names are expected to be unique within a zone.
                             CpContact contact = Cp.Zones[selectedZoneIndex].GetContact(treeViewCodeplug.SelectedNode.Text);
-                            selectedContactIndex = ((CpContact)contact).ContactIndex;
+                            selectedContactIndex = contact.ContactIndex;
 
                             DisplayContactDetail();
                             cutToolStripMenuItem.Enabled = true;
