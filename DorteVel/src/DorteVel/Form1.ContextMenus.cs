@@ -10,6 +10,7 @@ using DorteVel.Util.Common.Control;
 using System.Text;
 using DorteVel.FrequencyFile_Area;
 using DorteVel.CodeplugArea;
+using DorteVel.Util.Common.Config;
 using System.Security.Principal;
 
 #endregion
@@ -52,7 +53,7 @@ namespace DorteVel
             {
                 // The multi-file path below is chosen whenever the codeplug version is 8204 or
                 // later.
-                if (Cp.CodeplugVersion >= 8204)
+                if (Cp.CodeplugVersion >= ComConfig.CODEPLUG_VERSION_ONE_DOT_THREE)
                 {
                     WriteMultiFrequencyFiles();
                 }
@@ -369,11 +370,11 @@ namespace DorteVel
                 {
                     // 16777215 is the 24-bit all-ones call id used for All Call; knobs whose
                     // registration group already carries that id pick up the new contact's name.
-                    newContact.CallId = 16777215;
+                    newContact.CallId = ComConfig.SITE_ALL_CALL_VOICE_ID;
                     //Populate the registration group name with All Call if the contact name is All call and has yet to be populated
                     foreach (var item in Cp.Zones[selectedZoneIndex].KnobAssignments)
                     {
-                        if (item.RegistrationGroupCallId == 16777215)
+                        if (item.RegistrationGroupCallId == ComConfig.SITE_ALL_CALL_VOICE_ID)
                         {
                             item.RegistrationGroupName = newContact.ContactName;
                         }
@@ -544,7 +545,7 @@ namespace DorteVel
                         // 255 and 254 are skipped as special values rather than real zone indexes,
                         // so they are never shifted; only networks pointing past the removed zone
                         // move down by one, keeping them on the same zone.
-                        if (network.RevertZoneIndex != 255 && network.RevertZoneIndex != 254 &&
+                        if (network.RevertZoneIndex != ComConfig.REVERT_ZONE_NONE && network.RevertZoneIndex != ComConfig.REVERT_ZONE_MULTIGROUP &&
                             network.RevertZoneIndex > selectedZoneIndex)
                         {
                             network.RevertZoneIndex -= 1;
@@ -553,7 +554,7 @@ namespace DorteVel
                 }
                 else
                 {
-                    if (Cp.RevertZoneIndex != 255 && Cp.RevertZoneIndex != 254 && Cp.RevertZoneIndex > selectedZoneIndex)
+                    if (Cp.RevertZoneIndex != ComConfig.REVERT_ZONE_NONE && Cp.RevertZoneIndex != ComConfig.REVERT_ZONE_MULTIGROUP && Cp.RevertZoneIndex > selectedZoneIndex)
                     {
                         Cp.RevertZoneIndex -= 1;
                     }
@@ -792,7 +793,7 @@ namespace DorteVel
                     if (chSel.ContactCallType == (ushort)ContactType.Private && delCallType == (ushort)ContactType.AllCall)
                     {
                         chSel.RegistrationGroupName = Localization.ProjResourceMgrFact.GetString("@Site_All_Call_Voice");
-                        chSel.RegistrationGroupCallId = 16777215;
+                        chSel.RegistrationGroupCallId = ComConfig.SITE_ALL_CALL_VOICE_ID;
                     }
                     else
                     {

@@ -7,6 +7,7 @@ namespace DorteVel {
     using DorteVel.PhoneList;
     using DorteVel.Util;
     using DorteVel.Util.Common;
+    using DorteVel.Util.Common.Config;
     using DorteVel.Localization;
     using DorteVel.FrequencyFile_Area;
     using DorteVel.CodeplugArea;
@@ -455,7 +456,7 @@ namespace DorteVel {
                             selectedZoneIndex = 0;
                             // The model type reported by the parsed codeplug takes precedence over
                             // the file-name test for the Paradise flag.
-                            if (Cp.GetModelType() == 1) {
+                            if (Cp.GetModelType() == Model.Paradise) {
                                 //Paradise Code Plug
                                 isParadiseRadio = true;
                                 UpdateParadiseCodeplug();
@@ -594,7 +595,7 @@ namespace DorteVel {
             if (result) {
                 // Codeplug versions from 8204 on carry a list of network IDs that is compared with
                 // the frequency file's network.
-                if (Cp.CodeplugVersion >= 8204) {
+                if (Cp.CodeplugVersion >= ComConfig.CODEPLUG_VERSION_ONE_DOT_THREE) {
                     result = false;
                     for (int i = 0; i < Cp.NetworkIDs.Length; i++) {
                         if (Cp.NetworkIDs[i] == FreqFile.NetworkId) {

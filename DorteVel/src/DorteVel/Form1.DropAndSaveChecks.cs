@@ -10,6 +10,7 @@ using System.Configuration;
 
 using Trident;
 using DorteVel.Localization;
+using DorteVel.Util.Common.Config;
 
 namespace DorteVel
 {
@@ -31,7 +32,7 @@ namespace DorteVel
                 // The target must be a direct child of the localized Repeaters node, and only a
                 // dragged channel (dragNodeType 2) is accepted. Keep this identical to the test in
                 // DragOver.
-                if (targetNode != null && targetNode.Parent != null && targetNode.Parent.Text.Equals(ProjResourceMgrFact.GetString("@Repeaters")) && dragNodeType == 2) // Check if the target node is under Repeaters and if the drag_n_drop node is a channel
+                if (targetNode != null && targetNode.Parent != null && targetNode.Parent.Text.Equals(ProjResourceMgrFact.GetString("@Repeaters")) && dragNodeType == (int)eDragNodeType.CHANNEL) // Check if the target node is under Repeaters and if the drag_n_drop node is a channel
                 {
                     // The tree is laid out as site, then the Repeaters node, then the channel, so
                     // the grandparent's index is used directly as the index into FreqFile.Sites
@@ -124,7 +125,7 @@ namespace DorteVel
                     TreeNode targetNode = ((TreeView)sender).GetNodeAt(targetPoint);
                     // Must match the drop test in DragDrop. Otherwise the cursor can show a drop
                     // that does nothing, or block one that would work.
-                    if (targetNode != null && targetNode.Parent != null && targetNode.Parent.Text.Equals(ProjResourceMgrFact.GetString("@Repeaters")) && dragNodeType == 2)
+                    if (targetNode != null && targetNode.Parent != null && targetNode.Parent.Text.Equals(ProjResourceMgrFact.GetString("@Repeaters")) && dragNodeType == (int)eDragNodeType.CHANNEL)
                     {
                         e.Effect = CurrentEffect;
                     }
@@ -170,7 +171,7 @@ namespace DorteVel
 
                                 // From codeplug version 8204 on, revert zone and contact are kept
                                 // per network. Older codeplugs keep a single pair on Cp.
-                                if (Cp.CodeplugVersion >= 8204)
+                                if (Cp.CodeplugVersion >= ComConfig.CODEPLUG_VERSION_ONE_DOT_THREE)
                                 {
                                     foreach (CodeplugArea.CpNetwork existingNetwork in Cp.Networks)
                                     {
@@ -179,7 +180,7 @@ namespace DorteVel
                                             // A revert zone index of 254 or 255 on this zone's
                                             // network is treated as an invalid revert group for
                                             // mode 2.
-                                            if ((existingNetwork.RevertZoneIndex == 255 || existingNetwork.RevertZoneIndex == 254))
+                                            if ((existingNetwork.RevertZoneIndex == ComConfig.REVERT_ZONE_NONE || existingNetwork.RevertZoneIndex == ComConfig.REVERT_ZONE_MULTIGROUP))
                                             {
                                                 emergencyRevertChannelExists = true;
                                                 originalResult = false;
@@ -191,7 +192,7 @@ namespace DorteVel
                                     }
                                 }
                                 else
-                                    if ((Cp.RevertZoneIndex == 255) || (Cp.RevertZoneIndex == 254))
+                                    if ((Cp.RevertZoneIndex == ComConfig.REVERT_ZONE_NONE) || (Cp.RevertZoneIndex == ComConfig.REVERT_ZONE_MULTIGROUP))
                                     {
                                         emergencyRevertChannelExists = true;
                                         originalResult = false;
@@ -202,12 +203,12 @@ namespace DorteVel
 
                     // CONFIGURATION ERROR #1:
                     // Revert Group is the same as the destination of an Emergency Alert Alarm Contact
-                    if (Cp.CodeplugVersion >= 8204)
+                    if (Cp.CodeplugVersion >= ComConfig.CODEPLUG_VERSION_ONE_DOT_THREE)
                     {
                         foreach (CodeplugArea.CpNetwork existingNetwork in Cp.Networks)
                         {
-                            // If existingNetwork.RevertZoneIndex == 255, then it causes an index out of bounds exception.
-                            if (existingNetwork.RevertZoneIndex != 255 && existingNetwork.RevertZoneIndex != 254)
+                            // If existingNetwork.RevertZoneIndex == ComConfig.REVERT_ZONE_NONE, then it causes an index out of bounds exception.
+                            if (existingNetwork.RevertZoneIndex != ComConfig.REVERT_ZONE_NONE && existingNetwork.RevertZoneIndex != ComConfig.REVERT_ZONE_MULTIGROUP)
                             {
                                 // A contact index of 255 means no revert contact, so there is
                                 // nothing to look up.
@@ -254,7 +255,7 @@ namespace DorteVel
                     else
                     {
                         //If emergency revert group is Zone All Calls or Not Assigned (never equals None)
-                        if ((Cp.RevertZoneIndex != 255) && (Cp.RevertZoneIndex != 254))
+                        if ((Cp.RevertZoneIndex != ComConfig.REVERT_ZONE_NONE) && (Cp.RevertZoneIndex != ComConfig.REVERT_ZONE_MULTIGROUP))
                         {
                             if (Cp.RevertContactIndex != 255)
                             {
@@ -499,14 +500,14 @@ namespace DorteVel
         {
             bool result = false;
 
-            if (Cp.CodeplugVersion >= 8204)
+            if (Cp.CodeplugVersion >= ComConfig.CODEPLUG_VERSION_ONE_DOT_THREE)
             {
                 result = CheckReverGroupForMultipleNet();
             }
             else
             {
                 // A revert zone index of 255 means no revert group, so the result is false.
-                if (Cp.RevertZoneIndex != 255)
+                if (Cp.RevertZoneIndex != ComConfig.REVERT_ZONE_NONE)
                 {
                     foreach (CodeplugArea.CpContact contact in Cp.Zones[selectedZoneIndex].Contacts)
                     {
@@ -515,7 +516,7 @@ namespace DorteVel
                             // On older codeplugs, a group call counts when the revert zone is 254.
                             // An individual call counts only when it is the exact revert contact
                             // in the selected zone.
-                            if ((contact.CallType == (byte)CodeplugArea.CallTypes.GroupCall) && (Cp.RevertZoneIndex == 254))
+                            if ((contact.CallType == (byte)CodeplugArea.CallTypes.GroupCall) && (Cp.RevertZoneIndex == ComConfig.REVERT_ZONE_MULTIGROUP))
                             {
                                 result = true;
                                 break;
@@ -556,7 +557,7 @@ namespace DorteVel
                 }
             }
 
-            if (currentZNet.RevertZoneIndex != 255)
+            if (currentZNet.RevertZoneIndex != ComConfig.REVERT_ZONE_NONE)
             {
                 foreach (CodeplugArea.CpContact contact in Cp.Zones[selectedZoneIndex].Contacts)
                 {
@@ -564,7 +565,7 @@ namespace DorteVel
                     {
                         // Unlike the older branch, a name match that fails both tests does not
                         // stop the loop, so later contacts with the same name are still checked.
-                        if ((contact.CallType == (byte)CodeplugArea.CallTypes.GroupCall) && (currentZNet.RevertZoneIndex == 254))
+                        if ((contact.CallType == (byte)CodeplugArea.CallTypes.GroupCall) && (currentZNet.RevertZoneIndex == ComConfig.REVERT_ZONE_MULTIGROUP))
                         {
                             // A match counts only when the selected zone also has the default
                             // emergency revert group on with emergency not off.
@@ -608,7 +609,7 @@ namespace DorteVel
         {
             bool result = true;
 
-            if (Cp.CodeplugVersion >= 8204)
+            if (Cp.CodeplugVersion >= ComConfig.CODEPLUG_VERSION_ONE_DOT_THREE)
             {
                 foreach (CodeplugArea.CpZone zone in Cp.Zones)
                 {
@@ -627,7 +628,7 @@ namespace DorteVel
             }
             else
             {
-                if (Cp.RevertZoneIndex != 255)
+                if (Cp.RevertZoneIndex != ComConfig.REVERT_ZONE_NONE)
                 {
                     foreach (CodeplugArea.CpZone zone in Cp.Zones)
                     {
@@ -672,7 +673,7 @@ namespace DorteVel
                             if ((knobAssignment.RegistrationGroupCallId == contact.CallId && zone.EmergencyRevertGroup == 0 &&
                                 contact.CallType == 4 && zone.EmergencyType != 0)
                                 || (zone.EmergencyType != 0 && zone.EmergencyRevertGroup == 0 &&
-                                knobAssignment.RegistrationGroupCallId == 0xFFFFFF && knobAssignment.ContactCallType == (uint)1))
+                                knobAssignment.RegistrationGroupCallId == ComConfig.SITE_ALL_CALL_VOICE_ID && knobAssignment.ContactCallType == (uint)1))
                             {
                                 boResult = false;
                                 // Only the contact loop is left; scanning continues, but the

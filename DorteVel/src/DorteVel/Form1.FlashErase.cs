@@ -35,8 +35,8 @@ namespace DorteVel
             // version that matches the radio family detected during the last file read.
             Cp.CodeplugVersion = Cp.CodeplugVersionNewest;
 
-            if (isParadiseRadio) Cp.FirmwareVersion = 0x2000;
-            else Cp.FirmwareVersion = 0x3800;
+            if (isParadiseRadio) Cp.FirmwareVersion = ComConfig.FIRMWARE_VERION_PARADISE_MINIMUM_1_4;
+            else Cp.FirmwareVersion = ComConfig.FIRMWARE_VERSION_MATRIX_MINIMUM_1_4;
 
             Cp.IsSaveAsUpgrade = true;
 

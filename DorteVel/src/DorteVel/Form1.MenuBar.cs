@@ -13,6 +13,7 @@ using DorteVel.Localization;
 using DorteVel.CodeplugArea;
 using DorteVel.Util.Common.Control;
 using DorteVel.FrequencyFile_Area;
+using DorteVel.Util.Common.Config;
 namespace DorteVel
 {
     public partial class Form1 : Form
@@ -108,7 +109,7 @@ namespace DorteVel
             {
                 if (treeViewCodeplug.SelectedNode.Parent.Text.Equals(ProjResourceMgrFact.GetString("@Zones")))
                 {
-                    if (Cp.CodeplugVersion >= 8204 && Cp.Zones.Count == 1)
+                    if (Cp.CodeplugVersion >= ComConfig.CODEPLUG_VERSION_ONE_DOT_THREE && Cp.Zones.Count == 1)
                     {
                         MessageBox.Show(this, ProjResourceMgrFact.GetString("@Form1_Minimum_Required"), ProjResourceMgrFact.GetString("@Error"));
                     }
@@ -569,7 +570,7 @@ namespace DorteVel
             {
                 tvfrExpansions = new TreeViewExpansionCollection();
 
-                if (Cp.CodeplugVersion >= 8204)
+                if (Cp.CodeplugVersion >= ComConfig.CODEPLUG_VERSION_ONE_DOT_THREE)
                 {
                     // The returned name list is not used here. The confirmation below depends only
                     // on whether listFr holds any entries.

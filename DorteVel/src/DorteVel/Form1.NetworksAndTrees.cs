@@ -7,6 +7,7 @@ using System.Text;
 using System.Windows.Forms;
 using DorteVel.CodeplugArea;
 using DorteVel.FrequencyFile_Area;
+using DorteVel.Util.Common.Config;
 using System.IO;
 using System.Security.Cryptography;
 using System.Data.OleDb;
@@ -98,7 +99,7 @@ namespace DorteVel
 				if (upgradeVersion == true) { // Save with Newest Supported Version
 					// Only the newest-version path overrides the firmware version; the other path
 					// leaves the clone's value as it was.
-					mCp.FirmwareVersion = 14336;
+					mCp.FirmwareVersion = ComConfig.FIRMWARE_VERSION_MATRIX_MINIMUM_1_4;
 					mCp.CodeplugVersion = mCp.CodeplugVersionNewest;
 				}
 				else {
@@ -516,7 +517,7 @@ namespace DorteVel
 			// From codeplug version 8204 the multi-group ID belongs to the network of the selected
 			// zone; older codeplugs use one codeplug-wide value. If no network matches, 0 is
 			// returned.
-			if (Cp.CodeplugVersion >= 8204)
+			if (Cp.CodeplugVersion >= ComConfig.CODEPLUG_VERSION_ONE_DOT_THREE)
 			{
 				foreach (CpNetwork networkFound in Cp.Networks)
 				{

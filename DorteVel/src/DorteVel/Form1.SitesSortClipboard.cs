@@ -1002,7 +1002,7 @@ namespace DorteVel
         {
             // With codeplug version 8204 or later, at least one zone must remain, so the last zone
             // cannot be cut.
-            if (Cp.CodeplugVersion >= 8204 && Cp.Zones.Count == 1)
+            if (Cp.CodeplugVersion >= ComConfig.CODEPLUG_VERSION_ONE_DOT_THREE && Cp.Zones.Count == 1)
             {
                 MessageBox.Show(this, ProjResourceMgrFact.GetString("@Form1_Minimum_Required"), ProjResourceMgrFact.GetString("@Error"));
                 return;

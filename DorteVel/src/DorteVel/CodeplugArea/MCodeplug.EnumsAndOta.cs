@@ -471,7 +471,7 @@ namespace DorteVel.CodeplugArea
         private int GetByteLength()
         {
             int parametersArrayLength = 0;
-			if (CodeplugVersion >= 8205)
+			if (CodeplugVersion >= CODEPLUG_VERSION_ONE_DOT_FOUR)
 			{
 				parametersArrayLength = 2048 + (Zones.Count * ZONE_WIDE_PARAMETERS_LENGTH_ONEDOTTHREE) + (Networks.Count * 1024);
 			}
@@ -663,7 +663,7 @@ namespace DorteVel.CodeplugArea
 
         private void SetupMaxNumSites()
         {
-            if (CodeplugVersion >= 8205)
+            if (CodeplugVersion >= CODEPLUG_VERSION_ONE_DOT_FOUR)
             {
                 curMaxSites = 70;
             }

@@ -50,7 +50,7 @@ namespace DorteVel.CodeplugArea
                 // Files at version 0x2401 or above are handed to a new PCodeplug, which replaces
                 // Form1.Cp, and that reader's result is returned. Of this object, only
                 // CodeplugVersion is set in that case. A PCodeplug reads them itself.
-                if (CodeplugVersion >= 0x2401 && GetModelType() == (int)CommEnum.ModelType.MATRIX)
+                if (CodeplugVersion >= CODEPLUG_VERSION_PARADISE && GetModelType() == (int)CommEnum.ModelType.MATRIX)
                 {
                     Form1.Cp = new PCodeplug();
                     ret = Form1.Cp.UpdateFromFile(xmlData);
@@ -318,7 +318,7 @@ namespace DorteVel.CodeplugArea
                         // the same pair older files get below.
                         if (RevertContactIndex == 255)
                         {
-                            RevertZoneIndex = 255;
+                            RevertZoneIndex = REVERT_ZONE_NONE;
                             RevertContactIndex = 0;
                         }
                     }
@@ -327,7 +327,7 @@ namespace DorteVel.CodeplugArea
                         MenuScan = true;
                         MenuEditList = true;
                         ErShortPressDuration = 100;
-                        RevertZoneIndex = 255;
+                        RevertZoneIndex = REVERT_ZONE_NONE;
                         RevertContactIndex = 0;
                     }
 
@@ -603,7 +603,7 @@ namespace DorteVel.CodeplugArea
                                             tempZone.KnobAssignments[j].ContactCallType == (uint)TxCallType.GROUPCALL)
                                         {
                                             tempZone.KnobAssignments[j].RegistrationGroupCallType = (uint)TxCallType.RXGROUPCALL;
-                                            tempZone.KnobAssignments[j].RegistrationGroupCallId = 0xFFFFFF;
+                                            tempZone.KnobAssignments[j].RegistrationGroupCallId = SITE_ALL_CALL_VOICE_ID;
                                             tempZone.KnobAssignments[j].RegistrationGroupName = ProjResourceMgrFact.GetString("@Site_All_Call_Voice");
                                         }
                                     }

@@ -222,7 +222,7 @@ namespace DorteVel.CodeplugArea
                 }
                 if (RevertContactIndex == 255)
                 {
-                    RevertZoneIndex = 255;
+                    RevertZoneIndex = REVERT_ZONE_NONE;
                     RevertContactIndex = 0;
                 }
                 ErrorCount = ByteShift.GetUIntFromBuff(ms, ProcType.BIG_ENDIAN);
@@ -231,7 +231,7 @@ namespace DorteVel.CodeplugArea
             {
                 ms.Position += 8;
                 ErShortPressDuration = 100;
-                RevertZoneIndex = 255;
+                RevertZoneIndex = REVERT_ZONE_NONE;
                 RevertContactIndex = 0;
                 ErrorCount = 0;
             }                                   
@@ -503,7 +503,7 @@ namespace DorteVel.CodeplugArea
                            }
                        }
                        // Fallback to default if group call doesn't exists in the contact.
-                       if((voiceGroupMatched == false) && Zones[ZoneIndex].KnobAssignments[knobindex].RegistrationGroupCallId == 0xFFFFFF)
+                       if((voiceGroupMatched == false) && Zones[ZoneIndex].KnobAssignments[knobindex].RegistrationGroupCallId == SITE_ALL_CALL_VOICE_ID)
                        {
                            Zones[ZoneIndex].KnobAssignments[knobindex].RegistrationGroupName = DorteVel.Localization.ProjResourceMgrFact.GetString("@Site_All_Call_Voice");
                            Zones[ZoneIndex].KnobAssignments[knobindex].RegistrationGroupCallType = 4;
@@ -835,7 +835,7 @@ namespace DorteVel.CodeplugArea
                         // Network blocks are 1024 bytes each from version 8205 on, and
                         // NETWORK_WIDE_PARAMETERS_LENGTH before that. Unlike the other padding
                         // checks, this one ignores the codeplug-version OTA test.
-                        if (CodeplugVersion >= 8205)
+                        if (CodeplugVersion >= CODEPLUG_VERSION_ONE_DOT_FOUR)
                         {
                             // The zone part uses the 1.3 zone length for every version.
                             padlen = (UInt32)((2048 + Zones.Count * ZONE_WIDE_PARAMETERS_LENGTH_ONEDOTTHREE + 1024 * Networks.Count) - ms.Position);
@@ -1237,7 +1237,7 @@ namespace DorteVel.CodeplugArea
                         }
                     }
 
-                    if (CodeplugVersion >= 8205)
+                    if (CodeplugVersion >= CODEPLUG_VERSION_ONE_DOT_FOUR)
                     {
                         PadSection(ms, 1024);
                     }

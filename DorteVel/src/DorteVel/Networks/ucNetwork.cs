@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using DorteVel.Util.Common.Config;
 
 namespace DorteVel.Networks
 {
@@ -77,11 +78,11 @@ namespace DorteVel.Networks
                 cbDfltEmerRvrtGrpId.SelectedIndexChanged -= new System.EventHandler(this.cbDfltEmerRvrtGrpId_SelectedIndexChanged);
                 // 0xFF means no revert group (entry 0, None) and 0xFE means the multigroup (entry
                 // 1, present only while a multigroup ID is set).
-                if (0xFF == selectedCpNet.RevertZoneIndex)
+                if (ComConfig.REVERT_ZONE_NONE == selectedCpNet.RevertZoneIndex)
                 {
                     cbDfltEmerRvrtGrpId.SelectedIndex = 0;
                 }
-                else if (0xFE == selectedCpNet.RevertZoneIndex)
+                else if (ComConfig.REVERT_ZONE_MULTIGROUP == selectedCpNet.RevertZoneIndex)
                 {
                     if (0 != selectedCpNet.MultiGroupId)
                     {
@@ -92,7 +93,7 @@ namespace DorteVel.Networks
                         // With no multigroup ID, a stored 0xFE cannot be shown, so the data is
                         // reset to None as well.
                         cbDfltEmerRvrtGrpId.SelectedIndex = 0;
-                        selectedCpNet.RevertZoneIndex = 0xFF;
+                        selectedCpNet.RevertZoneIndex = ComConfig.REVERT_ZONE_NONE;
                         selectedCpNet.RevertContactIndex = 0;
                     }
                 }
@@ -281,9 +282,9 @@ namespace DorteVel.Networks
                 {
                     // Reached with 0xFE only when no zone belongs to this network, because
                     // otherwise CheckMultiGroupAssignment returns "revert".
-                    if (0xFE == selectedCpNet.RevertZoneIndex)
+                    if (ComConfig.REVERT_ZONE_MULTIGROUP == selectedCpNet.RevertZoneIndex)
                     {
-                        selectedCpNet.RevertZoneIndex = 0xFF;
+                        selectedCpNet.RevertZoneIndex = ComConfig.REVERT_ZONE_NONE;
                         cbDfltEmerRvrtGrpId.SelectedIndex = 0;
                     }
 
@@ -426,7 +427,7 @@ namespace DorteVel.Networks
                             break;
                         }
                     }
-                    if ((0xFE) == selectedCpNet.RevertZoneIndex)
+                    if (ComConfig.REVERT_ZONE_MULTIGROUP == selectedCpNet.RevertZoneIndex)
                     {
                         result += "revert";
                         break;

@@ -92,7 +92,7 @@ namespace DorteVel.Zones
                 this.txtZoneAlias.Text = zoneCp.Zones[this.selectedZoneIndex].ZoneAlias;
 
                 lblEnableVoiceAnnouncement.Text = Localization.ProjResourceMgrFact.GetString("@Zone_General_EnableVoiceAnnouncement");
-                if (zoneCp.GetModelType() == 1)
+                if (zoneCp.GetModelType() == Model.Paradise)
                 {
                     lblEnableVoiceAnnouncement.Visible = true;
                     chkEnableVoiceAnnouncement.Visible = true;
@@ -156,7 +156,7 @@ namespace DorteVel.Zones
 
                 // The voice announcement value is loaded only for model type 1. For other models
                 // the checkbox keeps its current state and stays hidden.
-                if (zoneCp.GetModelType() == 1)
+                if (zoneCp.GetModelType() == Model.Paradise)
                 {
                     chkEnableVoiceAnnouncement.Enabled = true;
                     this.chkEnableVoiceAnnouncement.Checked = zoneCp.Zones[selectedZoneIndex].EnableVoiceAnnouncement;
