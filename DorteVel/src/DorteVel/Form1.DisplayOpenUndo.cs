@@ -577,7 +577,7 @@ namespace DorteVel {
                 foreach (FrSite Site in FreqFile.Sites) {
                     // Each site is scanned over its first 15 channels. A channel with TxFreq 0
                     // marks the end of the used channels and ends that site's scan.
-                    for (i = 0; i < 15; i++) {
+                    for (i = 0; i < ComConfig.MAX_CHANNELS_PER_SITE; i++) {
                         if (Site.Channels[i].TxFreq != 0) {
                             if ((Site.Channels[i].TxFreq < fMin) || (Site.Channels[i].TxFreq > fMax)
                                 || (Site.Channels[i].RxFreq < fMin) || (Site.Channels[i].RxFreq > fMax)) {

@@ -73,7 +73,7 @@ namespace DorteVel
                             case 'U':
                                 // For this model, site bandwidth 0 selects one Tx/Rx pair and any
                                 // other value selects the other.
-                                if ((int)FreqFile.Sites[prevSiteIndex].BandWidth == 0)
+                                if (FreqFile.Sites[prevSiteIndex].BandWidth == CommEnum.Bandwidth.DUAL_BAND_800)
                                 {
                                     FreqFile.Sites[prevSiteIndex].Channels[prevChanIndex].TxFreq = 806000000.0;
                                     FreqFile.Sites[prevSiteIndex].Channels[prevChanIndex].RxFreq = 851000000.0;

@@ -9,6 +9,7 @@ using System.Diagnostics;
 using Trident;
 using DorteVel.FrequencyFile_Area;
 using DorteVel.Localization;
+using DorteVel.Util.Common.Config;
 
 namespace DorteVel
 {
@@ -216,8 +217,8 @@ namespace DorteVel
 					TreeNode repeaterNode=new TreeNode();
 					repeaterNode.Text=ProjResourceMgrFact.GetString("@Repeaters");
 					repeaterNode.Name=newNode.Name + "RepeatersNode";
-					TreeNode[] arryTreeNode=new TreeNode[15];
-					for(int i=1;i<=15;i++)
+					TreeNode[] arryTreeNode=new TreeNode[ComConfig.MAX_CHANNELS_PER_SITE];
+					for(int i=1;i<=ComConfig.MAX_CHANNELS_PER_SITE;i++)
 					{
 						TreeNode single=new TreeNode();
 						single.Text=String.Format(ProjResourceMgrFact.GetString("@Radio_ID_N"),i);

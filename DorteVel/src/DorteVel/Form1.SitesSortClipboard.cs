@@ -194,7 +194,7 @@ namespace DorteVel
             // FreqFile is pointed at the selected network before GetUnusedSiteID runs, because
             // that method reads only FreqFile.Sites when it looks for a free ID.
             FreqFile = listFr[selectedSiteNetIndex];
-            if (listFr[selectedSiteNetIndex].Sites.Count < 70)
+            if (listFr[selectedSiteNetIndex].Sites.Count < ComConfig.MAX_SITE_NUMBER)
             {
                 FrSite ns = new FrSite();
                 // SiteIndex is the site's position in the list at the moment it is added. Later
@@ -228,7 +228,7 @@ namespace DorteVel
             }
             // Every new site gets 15 channels, indexes 0 to 14, to match the 15 Radio ID nodes
             // built under its Repeaters node.
-            for (int xx = 1; xx <= 15; xx++)
+            for (int xx = 1; xx <= ComConfig.MAX_CHANNELS_PER_SITE; xx++)
             {
                 FrChannel fc = new FrChannel();
                 fc.ChannelIndex = (byte)(xx - 1);
@@ -303,7 +303,7 @@ namespace DorteVel
             nRepeaters.Text = ProjResourceMgrFact.GetString("@Repeaters");
             nRepeaters.Name = NodeFr.Name + nRepeaters.Text;
             NodeFr.Nodes.Add(nRepeaters);
-            for (int a = 1; a <= 15; a++)
+            for (int a = 1; a <= ComConfig.MAX_CHANNELS_PER_SITE; a++)
             {
 
                 TreeNode NodeRadioID1 = new TreeNode();
@@ -320,7 +320,7 @@ namespace DorteVel
 
         private void AddNewSite()
         {
-            if (FreqFile.Sites.Count < 70)
+            if (FreqFile.Sites.Count < ComConfig.MAX_SITE_NUMBER)
             {
                 // The site is added to FreqFile, which is assumed to be the network currently
                 // being edited. The Repeater Radio ID names below are built from the Repeaters
@@ -356,7 +356,7 @@ namespace DorteVel
                 nRepeaters.Text = ProjResourceMgrFact.GetString("@Repeaters");
                 nRepeaters.Name = NodeFr.Name + nRepeaters.Text;
                 NodeFr.Nodes.Add(nRepeaters);
-                for (int xx = 1; xx <= 15; xx++)
+                for (int xx = 1; xx <= ComConfig.MAX_CHANNELS_PER_SITE; xx++)
                 {
                     FrChannel fc = new FrChannel();
                     fc.ChannelIndex = (byte)(xx - 1);
@@ -481,7 +481,7 @@ namespace DorteVel
             {
                 usedID.Add(FreqFile.Sites[x].SiteId);
             }
-            while (newId < 70)
+            while (newId < ComConfig.MAX_SITE_NUMBER)
             {
                 if (!usedID.Contains(newId)) break;
                 newId++;

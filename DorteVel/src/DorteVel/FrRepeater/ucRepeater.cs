@@ -63,7 +63,7 @@ namespace DorteVel.FrRepeater
                 // separately for transmit and receive.
                 if(frm.model[3]=='U')
                 {
-                    if(rptFr.Sites[slctSiteIndex].BandWidth==0) // Dual_Band
+                    if(rptFr.Sites[slctSiteIndex].BandWidth==Util.Common.Config.CommEnum.Bandwidth.DUAL_BAND_800) // Dual_Band
                     {
                         numTxFreq.Minimum=806;
                         numRxFreq.Minimum=851;
@@ -238,7 +238,7 @@ namespace DorteVel.FrRepeater
                         nud.Value=136;
                         return; ;
                     case 'U':
-                        if(rptFr.Sites[slctSiteIndex].BandWidth==0)
+                        if(rptFr.Sites[slctSiteIndex].BandWidth==Util.Common.Config.CommEnum.Bandwidth.DUAL_BAND_800)
                         {
                             nud.Value=806;
                             return;
@@ -313,7 +313,7 @@ namespace DorteVel.FrRepeater
                         // Transmit and receive differ only for 'U'. The control is told apart by
                         // its Name, so renaming numTxFreq in the designer changes which bounds
                         // apply.
-                        if(rptFr.Sites[slctSiteIndex].BandWidth==0) //Dual_Band
+                        if(rptFr.Sites[slctSiteIndex].BandWidth==Util.Common.Config.CommEnum.Bandwidth.DUAL_BAND_800) //Dual_Band
                         {
                             if(nud.Name.Equals("numTxFreq"))
                             {
