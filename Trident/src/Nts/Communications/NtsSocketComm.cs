@@ -50,6 +50,17 @@ namespace Trident.Nts.Communications
             readerThread.Start();
         }
 
+        /// <summary>
+        /// The first IPv4 address that DNS returns for host, since the socket is IPv4, or the
+        /// first address when there is none.
+        /// </summary>
+        private static IPAddress GetHostAddress(string host)
+        {
+            IPAddress[] addresses = System.Net.Dns.GetHostAddresses(host);
+            IPAddress address = Array.Find(addresses, delegate(IPAddress a) { return a.AddressFamily == AddressFamily.InterNetwork; });
+            return address ?? addresses[0];
+        }
+
         public override void Connect(object args)
         {
             SocketConnectionArgs connectArgs = args as SocketConnectionArgs;
@@ -59,11 +70,7 @@ namespace Trident.Nts.Communications
                 {
                     this.sock = new Socket(AddressFamily.InterNetwork,
                         SocketType.Stream, ProtocolType.Tcp);
-                    // Uses the first IPv4 address that DNS returns, since the socket is IPv4, and
-                    // falls back to the first address when there is none.
-                    IPAddress[] addresses = System.Net.Dns.GetHostAddresses(connectArgs.host);
-                    IPAddress dnsEntry = Array.Find(addresses, delegate(IPAddress a) { return a.AddressFamily == AddressFamily.InterNetwork; });
-                    if (dnsEntry == null) dnsEntry = addresses[0];
+                    IPAddress dnsEntry = GetHostAddress(connectArgs.host);
                     // Half the configured timeout, rounded up; a timeout of 5 gives 3 ms.
                     sock.ReceiveTimeout = (int)System.Math.Ceiling(connectArgs.timeout / 2d);
                     sock.Connect(dnsEntry, connectArgs.port);
@@ -131,9 +138,7 @@ namespace Trident.Nts.Communications
 				{
 					this.sock = new Socket(AddressFamily.InterNetwork,
 						SocketType.Stream,ProtocolType.Tcp);
-					IPAddress[] addresses = System.Net.Dns.GetHostAddresses(connectArgs.host);
-					IPAddress dnsEntry = Array.Find(addresses, delegate(IPAddress a) { return a.AddressFamily == AddressFamily.InterNetwork; });
-					if (dnsEntry == null) dnsEntry = addresses[0];
+					IPAddress dnsEntry = GetHostAddress(connectArgs.host);
 					sock.ReceiveTimeout = (int)System.Math.Ceiling(connectArgs.timeout / 2d);
 					sock.Connect(dnsEntry,connectArgs.port);
 
