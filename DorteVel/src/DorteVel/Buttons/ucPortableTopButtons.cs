@@ -81,7 +81,7 @@ namespace DorteVel.Buttons
             
             // The control only accepts 1000 to 3750 in steps of 250. Assigning a value outside
             // that range would throw, so the stored value is replaced with 1000 and written back.
-            if (this.buttonsCp.LongPressDuration >= 1000 && this.buttonsCp.LongPressDuration <= 3750)
+            if (this.buttonsCp.LongPressDuration >= Convert.ToUInt16(this.numLongPressDurationPortable.Minimum) && this.buttonsCp.LongPressDuration <= Convert.ToUInt16(this.numLongPressDurationPortable.Maximum))
             {
                 this.numLongPressDurationPortable.Value = this.buttonsCp.LongPressDuration;
             }
