@@ -604,38 +604,65 @@ namespace DorteVel.Tests
         }
 
         /// <summary>
-        /// Drops a contact node on another zone's Contacts node. The drag start is set up as
-        /// treeViewCodeplug_ItemDrag does for a contact node (its DoDragDrop would wait for the mouse).
+        /// Drops a contact node on another zone's Contacts node, or a zone's Contacts node on another
+        /// zone. The drag start is set up as treeViewCodeplug_ItemDrag does (its DoDragDrop would
+        /// wait for the mouse); a right-button drag copies.
         /// </summary>
-        void Drag(string contact, string fromZone, string toZone)
+        void Drag(string[] source, string[] target, DragDropEffects effect = DragDropEffects.Move)
         {
-            TreeNode source = Node("Zones", fromZone, "Contacts", contact), target = Node("Zones", toZone, "Contacts");
+            TreeNode from = Node(source), to = Node(target);
+            bool group = from.Text == "Contacts";
             ui.Run(() =>
             {
                 ui.Form.AddUndoList(true, false);
-                Reflect.Set(ui.Form, "dragNode", source);
-                Reflect.Set(ui.Form, "dragNodeType", 0); // eDragNodeType.CONTACT
-                Reflect.Set(ui.Form, "prevZoneIndex", (byte)source.Parent.Parent.Index);
-                Reflect.Set(ui.Form, "CurrentEffect", DragDropEffects.Move);
+                Reflect.Set(ui.Form, "dragNode", from);
+                Reflect.Set(ui.Form, "dragNodeType", group ? 1 : 0); // eDragNodeType.CONTACTS or CONTACT
+                Reflect.Set(ui.Form, "prevZoneIndex", (byte)(group ? from.Parent : from.Parent.Parent).Index);
+                Reflect.Set(ui.Form, "CurrentEffect", effect);
                 Tree.ExpandAll();
-                Point p = Tree.PointToScreen(new Point(target.Bounds.X + 5, target.Bounds.Y + target.Bounds.Height / 2));
-                var data = new DataObject("System.Windows.Forms.TreeNode", source);
-                Reflect.Call(ui.Form, "treeViewCodeplug_DragDrop", Tree, new DragEventArgs(data, 0, p.X, p.Y, DragDropEffects.Move, DragDropEffects.Move));
+                var data = new DataObject("System.Windows.Forms.TreeNode", from);
+                Func<TreeNode, DragEventArgs> at = n =>
+                {
+                    Point p = Tree.PointToScreen(new Point(n.Bounds.X + 5, n.Bounds.Y + n.Bounds.Height / 2));
+                    return new DragEventArgs(data, 0, p.X, p.Y, effect, effect);
+                };
+                DragEventArgs over = at(Tree.Nodes[0]);
+                Reflect.Call(ui.Form, "treeViewCodeplug_DragOver", Tree, over);
+                Assert.Equal(DragDropEffects.None, over.Effect);
+                Reflect.Call(ui.Form, "treeViewCodeplug_DragDrop", Tree, at(to));
             });
         }
 
         [Fact]
         public void DragAndDropMovesAContactToAnotherZone()
         {
-            OpenBuilt(Build<MCodeplug>(ComConfig.CODEPLUG_VERSION_ONE_DOT_FOUR));
-            Drag("Disp Zone A", "Zone A", "Zone B");
+            var cp = Build<MCodeplug>(ComConfig.CODEPLUG_VERSION_ONE_DOT_FOUR);
+            cp.OneTouchCalls[1].OneTouchCallZoneIndex = 0;
+            cp.OneTouchCalls[1].OneTouchCallContactIndex = 3;
+            cp.Zones[1].Contacts[1].ContactName = "Priv Zone A";
+            OpenBuilt(cp);
+            string[] zoneA = { "Zones", "Zone A", "Contacts" }, zoneB = { "Zones", "Zone B", "Contacts" };
+            Drag(zoneA.Concat(new[] { "Disp Zone A" }).ToArray(), zoneB);
             Assert.DoesNotContain("Disp Zone A", Contacts(0));
             Assert.Equal("Disp Zone A", Contacts(1).Last());
-            Assert.Equal(Contacts(0), Children("Zones", "Zone A", "Contacts"));
-            Assert.Equal(Contacts(1), Children("Zones", "Zone B", "Contacts"));
-            Drag("Multi Zone A", "Zone A", "Zone B");
+            Assert.Equal(Contacts(0), Children(zoneA));
+            Assert.Equal(Contacts(1), Children(zoneB));
+            Assert.Equal(new[] { 1, 6 }, new int[] { Cp.OneTouchCalls[1].OneTouchCallZoneIndex, Cp.OneTouchCalls[1].OneTouchCallContactIndex });
+            // Zone B has a "Priv Zone A" already, so the moved one is renamed; Zone A's knob on it is cleared.
+            Drag(zoneA.Concat(new[] { "Priv Zone A" }).ToArray(), zoneB);
+            Assert.Equal(Text("@Unassigned"), Cp.Zones[0].KnobAssignments[1].ContactName);
+            Drag(zoneA.Concat(new[] { "Multi Zone A" }).ToArray(), zoneB);
             Assert.True(ui.Saw(Text("@Form1_Unable_Copy_Move_Multigroup")));
             Assert.Contains("Multi Zone A", Contacts(0));
+            Drag(zoneA.Concat(new[] { "Grp Zone A" }).ToArray(), zoneB, DragDropEffects.Copy);
+            Assert.Equal(new[] { "Grp Zone A", "Grp Zone A" }, new[] { Contacts(0)[0], Contacts(1).Last() });
+            Assert.Equal(0, Cp.Zones[0].Contacts[0].ContactIndex);
+            Select("Zones");
+            Do("zoneToolStripMenuItem_Click");
+            string[] moved = Contacts(0);
+            Drag(zoneA, new[] { "Zones", Cp.Zones[2].ZoneAlias });
+            Assert.Empty(Contacts(0));
+            Assert.Equal(moved, Contacts(2));
         }
 
         [Fact]
@@ -649,6 +676,7 @@ namespace DorteVel.Tests
             Select("Networks", "Network ID 2");
             Do("networkDelete_OnClick");
             Assert.Equal(new ushort[] { 1, 0 }, Cp.Networks.Select(n => n.NetworkID));
+            Assert.Equal(new[] { 1, 0 }, Cp.NetworkIDs.Take(2));
             Assert.Equal(0, Cp.Zones[1].ZoneNetworkID);
             Assert.Equal(new[] { "Network ID 1", "Network ID 0" }, Children("Networks"));
         }

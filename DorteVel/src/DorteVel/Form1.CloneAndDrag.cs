@@ -684,9 +684,11 @@ namespace DorteVel
                 CpContact contact;
 
                 // The destination zone must differ from the source zone and sit at the same tree
-                // depth; this blocks drops back into the same zone. A drop on a root node or empty
-                // space would make Parent or destinationNode null here.
-                if ((destinationNode.Parent.Text != sourceTemp.Parent.Parent.Text) && (destinationNode.Parent.Level == sourceTemp.Parent.Parent.Level))
+                // depth; this blocks drops back into the same zone. A contacts group sits one level
+                // above a contact and is dropped on a zone, so both sides are compared one level up.
+                // A drop on a root node or empty space would make Parent or destinationNode null
+                // here.
+                if ((dragNodeType == (int)eDragNodeType.CONTACTS ? destinationNode.Text != sourceTemp.Parent.Text : destinationNode.Parent.Text != sourceTemp.Parent.Parent.Text) && (destinationNode.Parent.Level == sourceTemp.Parent.Parent.Level))
                 {
 
                     if (destinationNode.Text.Equals(ProjResourceMgrFact.GetString("@Contacts")) && (dragNodeType == (int)eDragNodeType.CONTACT))
@@ -802,11 +804,17 @@ namespace DorteVel
             int destZoneIndex = destinationNode.Parent.Index;
             selectedZoneIndex = (byte)destZoneIndex;
             CpContact tempContact = Cp.Zones[prevZoneIndex].GetContact(sourceNode.Text);
+            int sourceContactIndex = tempContact.ContactIndex;
             // On move, the contact is removed from the source before the name check, so moving
             // alone never clashes with itself.
             if ((CurrentEffect == DragDropEffects.Move))
             {
                 Cp.Zones[prevZoneIndex].Contacts.Remove(tempContact);
+            }
+            else
+            {
+                // A copy gets its own contact, so the source keeps its index and name.
+                tempContact = (CpContact)tempContact.Clone();
             }
             CpContact contact = Cp.Zones[destZoneIndex].GetContact(sourceNode.Text);
             // A non-null name means the destination already has a contact with this name, so the
@@ -834,9 +842,9 @@ namespace DorteVel
                 // Update all knob assignments referring to this contact.
                 foreach (CpChannelSelection c in Cp.Zones[prevZoneIndex].KnobAssignments)
                 {
-                    // Knob assignments are matched after a possible rename, so a renamed contact's
-                    // old assignments are not cleared.
-                    if (c.ContactName == tempContact.ContactName)
+                    // Knob assignments are matched by the source node's name, which is the
+                    // contact's name before a possible rename.
+                    if (c.ContactName == sourceNode.Text)
                     {
                         c.ContactName = ProjResourceMgrFact.GetString("@Unassigned");
                         c.ContactCallId = 0;
@@ -849,9 +857,8 @@ namespace DorteVel
                 // Update all onetouch calls referring to this contact.
                 foreach (CpOneTouchCall t in Cp.OneTouchCalls)
                 {
-                    // This compares against the contact index already reassigned for the
-                    // destination, not the original source position.
-                    if ((t.OneTouchCallZoneIndex == prevZoneIndex) && (t.OneTouchCallContactIndex == tempContact.ContactIndex))
+                    // This compares against the contact index the contact had in the source zone.
+                    if ((t.OneTouchCallZoneIndex == prevZoneIndex) && (t.OneTouchCallContactIndex == sourceContactIndex))
                     {
                         t.OneTouchCallZoneIndex = (byte)destZoneIndex;
                         t.OneTouchCallContactIndex = (byte)(destinationNode.Nodes.Count - 1);
@@ -894,10 +901,9 @@ namespace DorteVel
                 Point targetPoint = ((TreeView)sender).PointToClient(new Point(e.X, e.Y));
                 TreeNode destinationNode = ((TreeView)sender).GetNodeAt(targetPoint);
 
-                    // The guard stops at destinationNode.Parent; a zone-level root node would
-                    // throw here when dragging a contacts group over it.
+                    // A root node has no parent, so it is refused before its Parent is read.
                     if ((destinationNode != null) && (((destinationNode.Text.Equals(ProjResourceMgrFact.GetString("@Contacts")) && (dragNodeType == (int)eDragNodeType.CONTACT)) ||
-                        (destinationNode.Parent.Text.Equals(ProjResourceMgrFact.GetString("@Zones")) && (dragNodeType == (int)eDragNodeType.CONTACTS)))))
+                        (destinationNode.Parent != null && destinationNode.Parent.Text.Equals(ProjResourceMgrFact.GetString("@Zones")) && (dragNodeType == (int)eDragNodeType.CONTACTS)))))
                     {
                         e.Effect = CurrentEffect;
                     }

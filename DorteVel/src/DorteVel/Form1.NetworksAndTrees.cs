@@ -283,14 +283,14 @@ namespace DorteVel
 					if (Cp.Networks[treeViewCodeplug.SelectedNode.Index] != null)
 					{
 						AddUndoList(true, false);
-						// Zones, frequency files and the radio-wide table are reset before the
-						// removal, while the network being deleted can still be read. Its ID is
-						// replaced by 0 in each of them.
+						// Zones and frequency files are reset before the removal, while the
+						// network being deleted can still be read; its ID is replaced by 0 in
+						// each of them. The radio-wide table is rebuilt from the remaining networks.
 						SetZoneNetID(Cp.Networks[treeViewCodeplug.SelectedNode.Index]);
 						SetFrNetID(Cp.Networks[treeViewCodeplug.SelectedNode.Index]);
-						SetRadioWideNetID();
 
 						Cp.Networks.RemoveAt(treeViewCodeplug.SelectedNode.Index);
+						SetRadioWideNetID();
 						UpdateNetworksNodes();
 						// The deleted network's node is gone with the rebuilt nodes, so the
 						// selection moves to the Networks node, as DeleteZone does for zones.

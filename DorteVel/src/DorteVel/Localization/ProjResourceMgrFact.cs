@@ -75,7 +75,7 @@ namespace DorteVel.Localization
         
         public static String GetDotNetGeneratedString(String key)
         {
-            return GetInstance(Assembly.GetCallingAssembly()).GetString(key);
+            return GetInstance(Assembly.GetCallingAssembly()).GetDotNetGeneratedString(key);
         }
 
 

@@ -37,6 +37,8 @@ namespace Trident.Nts.Alerts
 			// The address is cloned so the copy does not share it with the source; an alert built
 			// with a null address throws here.
 			address = (NtsAddress)alert.Address.Clone();
+			userDescription = alert.UserDescription;
+			TimeStamp = alert.TimeStamp;
 			isLatchingOnly = true;
 		}
 		#endregion

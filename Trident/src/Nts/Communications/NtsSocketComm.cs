@@ -82,8 +82,8 @@ namespace Trident.Nts.Communications
                 catch (SocketException e)
                 {
                     Console.WriteLine("Error Connecting:" + e.ToString());
-                    // Socket errors with codes not listed here are only written to the console and
-                    // leave the socket as it is.
+                    // Socket errors with codes not listed here disconnect, so the caller sees
+                    // Disconnected.
                     switch (e.ErrorCode)
                     {
                         case 10054:	//Connection reset by peer.
@@ -110,6 +110,9 @@ namespace Trident.Nts.Communications
                             break;
                         case 10063:
                             break;
+                        default:
+                            Disconnect(null);
+                            break;
                     }
                 }
             }
@@ -128,8 +131,8 @@ namespace Trident.Nts.Communications
 		/// too.  That is a definate no-no.</param>
 		public override string TryConnect(object args)
 		{
-			// Stays null on success and on the unlisted error codes; only the cases below that set
-			// it return text to show.
+			// Stays null on success and on the codes below that set nothing; the other failures
+			// return text to show.
 			string retStr = null;
 			SocketConnectionArgs connectArgs = args as SocketConnectionArgs;
 			if (connectArgs != null)
@@ -175,6 +178,10 @@ namespace Trident.Nts.Communications
 						case 10062:
 							break;
 						case 10063:
+							break;
+						default:
+							Disconnect(null);
+							retStr = e.Message;
 							break;
 					}
 				}
